@@ -1,0 +1,16 @@
+using LuaInterface;
+
+/// <summary>
+/// Registers every Lua binding in the build with a Lua state.
+/// </summary>
+public static class LuaBinder
+{
+    public static void Bind(LuaState L)
+    {
+        LuaDebugToolWrap.Register(L);
+        LuaFramework_DDZ_AlgorithmsWrap.Register(L);
+        LuaFramework_DDZCardsInfoWrap.Register(L);
+        LuaFramework_DDZCardsTypeWrap.Register(L);
+        LuaFramework_UITypeWrap.Register(L);
+    }
+}
