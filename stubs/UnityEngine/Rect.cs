@@ -1,9 +1,19 @@
-// Stand-in for UnityEngine.Rect (placeholder, to be completed with the engine stand-in).
+// Stand-in for UnityEngine.Rect: a plain value rectangle.
 namespace UnityEngine
 {
     public struct Rect
     {
-        public float x, y, width, height;
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public Rect(float x, float y, float width, float height) : this()
+        {
+            this.x = x; this.y = y; this.width = width; this.height = height;
+        }
+
+        public float x { get; set; }
+        public float y { get; set; }
+        public float width { get; set; }
+        public float height { get; set; }
+
+        public static bool operator ==(Rect lhs, Rect rhs) { return lhs.x == rhs.x && lhs.y == rhs.y && lhs.width == rhs.width && lhs.height == rhs.height; }
+        public static bool operator !=(Rect lhs, Rect rhs) { return !(lhs == rhs); }
     }
 }

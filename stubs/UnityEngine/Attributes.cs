@@ -1,0 +1,27 @@
+// Stand-in for UnityEngine's RequireComponent (honoured by AddComponent), ExecuteInEditMode and
+// AddComponentMenu attributes, and the UnityEngine.UI namespace (named only in a using).
+using System;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        internal readonly Type type;
+
+        public RequireComponent(Type requiredComponent) { type = requiredComponent; }
+    }
+
+    public sealed class ExecuteInEditMode : Attribute
+    {
+    }
+
+    public sealed class AddComponentMenu : Attribute
+    {
+        public AddComponentMenu(string menuName) { }
+    }
+}
+
+namespace UnityEngine.UI
+{
+}

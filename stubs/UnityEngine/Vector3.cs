@@ -1,9 +1,0 @@
-// Stand-in for UnityEngine.Vector3 (placeholder, to be completed with the engine stand-in).
-namespace UnityEngine
-{
-    public struct Vector3
-    {
-        public float x, y, z;
-        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-    }
-}
