@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's RequireComponent (honoured by AddComponent), ExecuteInEditMode and
-// AddComponentMenu attributes, and the UnityEngine.UI namespace (named only in a using).
+// AddComponentMenu attributes, and the UnityEngine.UI namespace (named only in a using; a namespace
+// of another assembly exists for the compiler only when it holds a type).
 using System;
 
 namespace UnityEngine
@@ -24,4 +25,7 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
+    sealed class NamespaceMarker
+    {
+    }
 }
