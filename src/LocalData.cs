@@ -18,6 +18,9 @@ public class LocalData  {
             local.AddComponent<GetDataFromUrl>();
             local.AddComponent<GetDataFromUrlPost>();
             local.AddComponent<TimerTool>();
+            PickGameObjectHelper pick = local.AddComponent<PickGameObjectHelper>();
+            pick.SetAction(PickCallback);
+            pick.SetDrugAction(DragCallback);
         }
     }
 

@@ -7,10 +7,15 @@ public static class LuaBinder
 {
     public static void Bind(LuaState L)
     {
+        LocalDataWrap.Register(L);
         LuaDebugToolWrap.Register(L);
         LuaFramework_DDZ_AlgorithmsWrap.Register(L);
         LuaFramework_DDZCardsInfoWrap.Register(L);
         LuaFramework_DDZCardsTypeWrap.Register(L);
+        LuaFramework_MiniGameManagerWrap.Register(L);
         LuaFramework_UITypeWrap.Register(L);
+        LuaFramework_UpdateManagerWrap.Register(L);
+        LuaFramework_UtilWrap.Register(L);
+        TimerToolWrap.Register(L);
     }
 }
