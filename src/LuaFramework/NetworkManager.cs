@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using LuaInterface;
 using System.IO;
+using GarlaNix;
 
 namespace LuaFramework
 {
