@@ -8,6 +8,7 @@ public static class LuaBinder
     public static void Bind(LuaState L)
     {
         LuaDebugToolWrap.Register(L);
+        LuaFramework_ByteBufferWrap.Register(L);
         LuaFramework_DDZ_AlgorithmsWrap.Register(L);
         LuaFramework_DDZCardsInfoWrap.Register(L);
         LuaFramework_DDZCardsTypeWrap.Register(L);

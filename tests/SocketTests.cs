@@ -5,6 +5,7 @@ using System.IO;
 using System.Threading;
 using GarlaNix;
 using LuaFramework;
+using LuaInterface;
 using Xunit;
 
 // The socket layer (GarlaNix.CNetWorkGlobal) against the stand-in server, in-process.
@@ -92,5 +93,24 @@ public class SocketTests : IDisposable
 
         Assert.False(net.Connect("127.0.0.1", port));
         Assert.False(net.IsConnected());
+    }
+
+    [Fact]
+    public void LuaPayloadBytesPassUndecoded()
+    {
+        LuaState lua = new LuaState();
+        lua.Start();
+        LuaBinder.Bind(lua);
+        lua.DoString(@"function echo(received)
+            local out = LuaFramework.ByteBuffer.New()
+            out:WriteBytes(received:ReadBytes() .. '\0\255')
+            return out
+        end");
+        byte[] payload = { 0x08, 0xE4, 0xB8, 0xFF, 0x80 };
+
+        ByteBuffer sent = (ByteBuffer)lua.GetFunction("echo").Call(new ByteBuffer(payload))[0];
+        lua.Dispose();
+
+        Assert.Equal(new byte[] { 0x08, 0xE4, 0xB8, 0xFF, 0x80, 0x00, 0xFF }, sent.GetStream().ToArray());
     }
 }

@@ -76,6 +76,12 @@ namespace LuaInterface
             Lua.FromIntPtr(L).PushString(s);
         }
 
+        /// <summary>The first size bytes as a Lua string, byte for byte (ByteBuffer wrap).</summary>
+        public static void lua_pushlstring(IntPtr L, byte[] str, int size)
+        {
+            Lua.FromIntPtr(L).PushBuffer(size == str.Length ? str : str[..size]);
+        }
+
         public static void lua_pushboolean(IntPtr L, bool b)
         {
             Lua.FromIntPtr(L).PushBoolean(b);

@@ -143,6 +143,17 @@ namespace LuaInterface
             return l.ToString(stackPos, false);
         }
 
+        /// <summary>A Lua string's bytes, not decoded as text (ByteBuffer wrap); anything else fails.</summary>
+        public static byte[] CheckByteBuffer(IntPtr L, int stackPos)
+        {
+            Lua l = Lua.FromIntPtr(L);
+            if (l.Type(stackPos) != LuaType.String)
+            {
+                throw ArgError(L, stackPos, "string");
+            }
+            return l.ToBuffer(stackPos, false);
+        }
+
         public static string ToString(IntPtr L, int stackPos)
         {
             return Lua.FromIntPtr(L).ToString(stackPos, false);
