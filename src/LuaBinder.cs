@@ -9,6 +9,7 @@ public static class LuaBinder
     {
         LocalDataWrap.Register(L);
         LuaDebugToolWrap.Register(L);
+        LuaFramework_ByteBufferWrap.Register(L);
         LuaFramework_DDZ_AlgorithmsWrap.Register(L);
         LuaFramework_DDZCardsInfoWrap.Register(L);
         LuaFramework_DDZCardsTypeWrap.Register(L);
