@@ -7,6 +7,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -18,7 +19,7 @@ namespace UnityEngine
             if (go == null && original is Component) go = ((Component)original).owner;
             if (go == null)
             {
-                Object copy = (Object)Activator.CreateInstance(original.GetType(), true);
+                Object copy = (Object)RuntimeHelpers.GetUninitializedObject(original.GetType());
                 CopyFields(original, copy, original.GetType(), new Dictionary<object, object>(), 0);
                 copy.name = original.name + "(Clone)";
                 return copy;

@@ -8,9 +8,9 @@ namespace UnityEngine
             this.x = x; this.y = y; this.width = width; this.height = height;
         }
 
-        public float x { get; set; }
+        public float x { get; private set; }
         public float y { get; set; }
-        public float width { get; set; }
+        public float width { get; private set; }
         public float height { get; set; }
 
         public static bool operator ==(Rect lhs, Rect rhs) { return lhs.x == rhs.x && lhs.y == rhs.y && lhs.width == rhs.width && lhs.height == rhs.height; }

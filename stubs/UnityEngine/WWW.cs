@@ -65,8 +65,8 @@ namespace UnityEngine
             }
         }
 
-        public Texture2D texture { get { return tex ?? (tex = Texture2D.FromBytes(bytes)); } }
-        public AssetBundle assetBundle { get { return bundle ?? (bundle = AssetBundle.FromJson(text)); } }
+        public Texture2D texture { get { return tex ?? (done ? tex = Texture2D.FromBytes(bytes) : Texture2D.FromBytes(null)); } }
+        public AssetBundle assetBundle { get { return bundle ?? (done ? bundle = AssetBundle.FromJson(text) : null); } }
     }
 
     public sealed class WWWForm
