@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -21,7 +22,7 @@ public class SocketTests : IDisposable
         }
     }
 
-    GameServer.Server server = new GameServer.Server();
+    server::GameServer.Server server = new server::GameServer.Server();
     CNetWorkGlobal net = new CNetWorkGlobal();
     Logic logic = new Logic();
     List<string> states = new List<string>();
