@@ -12,8 +12,22 @@ using LuaFramework;
 /// (MiniGame.OnInitOK), or the time limit passes. The log goes to the console.
 /// Options: --seconds N (time limit, default 60), --data DIR (persistent data folder).
 /// </summary>
-static class Program
+public static class Program
 {
+    /// <summary>
+    /// The start-up scene's objects: "UI/Camera", the debug console (with an empty server list)
+    /// and "GameManager" carrying Main, whose Start starts the game.
+    /// </summary>
+    public static void BuildStartUpScene()
+    {
+        GameObject ui = new GameObject("UI");
+        GameObject uiCamera = new GameObject("Camera");
+        uiCamera.transform.parent = ui.transform;
+        uiCamera.AddComponent<Camera>();
+        new GameObject("DebugConsole").AddComponent<DebugConsole>().ServerInfoList = new List<DebugConsole.ServerInfo>();
+        new GameObject("GameManager").AddComponent<Main>();
+    }
+
     static int Main(string[] args)
     {
         float seconds = 60f;
@@ -25,13 +39,7 @@ static class Program
         LogWatch watch = new LogWatch(Console.Out, "MiniGame.OnInitOK");
         Console.SetOut(watch);
 
-        GameObject ui = new GameObject("UI");
-        GameObject uiCamera = new GameObject("Camera");
-        uiCamera.transform.parent = ui.transform;
-        uiCamera.AddComponent<Camera>();
-        // The scene holds the console with an empty server list.
-        new GameObject("DebugConsole").AddComponent<DebugConsole>().ServerInfoList = new List<DebugConsole.ServerInfo>();
-        new GameObject("GameManager").AddComponent<Main>();
+        BuildStartUpScene();
 
         const float step = 1f / 30f;
         while (Time.realtimeSinceStartup < seconds && !Host.QuitRequested && !watch.Seen)

@@ -10,7 +10,7 @@ public class Facade
 {
     protected IDictionary<string, Type> m_commandMap = new Dictionary<string, Type>();
     protected IDictionary<string, object> m_Managers = new Dictionary<string, object>();
-    static GameObject m_GameManager;
+    GameObject m_GameManager;
 
     protected Facade()
     {

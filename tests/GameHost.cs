@@ -1,0 +1,85 @@
+extern alias server;
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using LuaFramework;
+using UnityEngine;
+
+/// <summary>
+/// What a test needs to run the game as the host does: a clean engine and game state, a fresh
+/// data folder, the stand-in server serving the shipped www folder (its addresses pointed at the
+/// server's ports) with a test's own files on top, the start-up scene, frames, and the log.
+/// </summary>
+public sealed class GameHost : IDisposable
+{
+    public readonly server::GameServer.Server Server = new server::GameServer.Server();
+    public readonly string Www;
+    readonly StringWriter log = new StringWriter();
+    readonly TextWriter console = Console.Out;
+
+    public GameHost(params string[] overlays)
+    {
+        Host.Reset();
+        foreach (var f in new[] { (typeof(AppFacade), "_instance"), (typeof(LocalData), "ms_Instance"), (typeof(DebugConsole), "_instance") })
+            f.Item1.GetField(f.Item2, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        UICamera.hoveredObject = null;
+        AndroidJavaObject.Calls.Clear();
+        Application.persistentDataPath = Directory.CreateTempSubdirectory("game").FullName;
+        Www = Directory.CreateTempSubdirectory("www").FullName;
+        int http = Server.StartHttp(0, Www), tcp = Server.StartTcp(0);
+        Copy(Path.Combine(AppContext.BaseDirectory, "www"), http, tcp);
+        foreach (string overlay in overlays) Copy(Path.Combine(AppContext.BaseDirectory, "data", overlay), http, tcp);
+        AppConst.ConfigUrl = "http://127.0.0.1:" + http + "/config/serverconfig.unity3d";
+        AppConst.ServerUrl = "http://127.0.0.1:" + http + "/api/login_server";
+        Console.SetOut(TextWriter.Synchronized(log));
+    }
+
+    void Copy(string from, int http, int tcp)
+    {
+        foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+        {
+            string to = Path.Combine(Www, Path.GetRelativePath(from, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            File.WriteAllText(to, File.ReadAllText(file).Replace("18080", http.ToString()).Replace("19000", tcp.ToString()));
+        }
+    }
+
+    /// <summary>Everything logged since the host was made.</summary>
+    public string Log { get { return log.ToString(); } }
+
+    /// <summary>Builds the start-up scene as the example does; Main starts the game on the first frame.</summary>
+    public void Start()
+    {
+        Program.BuildStartUpScene();
+    }
+
+    public T Manager<T>(string name) where T : class
+    {
+        return AppFacade.Instance.GetManager<T>(name);
+    }
+
+    /// <summary>Runs frames of the given step until the condition holds; false if it never did.</summary>
+    public bool RunUntil(Func<bool> condition, float step = 1f / 30f, int maxFrames = 3000)
+    {
+        for (int i = 0; i < maxFrames; i++)
+        {
+            if (condition()) return true;
+            Host.Frame(step);
+            Thread.Sleep(1);
+        }
+        return condition();
+    }
+
+    public void Frames(int count, float step = 1f / 30f)
+    {
+        for (int i = 0; i < count; i++) Host.Frame(step);
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        Host.Reset();
+        Server.Stop();
+    }
+}
