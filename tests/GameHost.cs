@@ -20,11 +20,7 @@ public sealed class GameHost : IDisposable
 
     public GameHost(params string[] overlays)
     {
-        Host.Reset();
-        foreach (var f in new[] { (typeof(AppFacade), "_instance"), (typeof(LocalData), "ms_Instance"), (typeof(DebugConsole), "_instance") })
-            f.Item1.GetField(f.Item2, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        UICamera.hoveredObject = null;
-        AndroidJavaObject.Calls.Clear();
+        Reset();
         Application.persistentDataPath = Directory.CreateTempSubdirectory("game").FullName;
         Www = Directory.CreateTempSubdirectory("www").FullName;
         int http = Server.StartHttp(0, Www), tcp = Server.StartTcp(0);
@@ -33,6 +29,16 @@ public sealed class GameHost : IDisposable
         AppConst.ConfigUrl = "http://127.0.0.1:" + http + "/config/serverconfig.unity3d";
         AppConst.ServerUrl = "http://127.0.0.1:" + http + "/api/login_server";
         Console.SetOut(TextWriter.Synchronized(log));
+    }
+
+    /// <summary>The engine and the game's statics as at a fresh launch; the data folder stays.</summary>
+    public void Reset()
+    {
+        Host.Reset();
+        foreach (var f in new[] { (typeof(AppFacade), "_instance"), (typeof(LocalData), "ms_Instance"), (typeof(DebugConsole), "_instance") })
+            f.Item1.GetField(f.Item2, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        UICamera.hoveredObject = null;
+        AndroidJavaObject.Calls.Clear();
     }
 
     void Copy(string from, int http, int tcp)

@@ -1,11 +1,20 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using LuaFramework;
 using UnityEngine;
 using Xunit;
 
-// The start (J1), first-launch extraction (J2), the login-server address (J4) and the mini game (J6).
+// The start (J1), first-launch extraction (J2), the login-server address (J4), the mini game and
+// entering the game (J6), and the server config's error paths.
 public class StartTests
 {
+    static string PanelText()
+    {
+        GameObject label = GameObject.Find("UpdateScene/Camera/UIUpdate/Panel/Label");
+        return label == null ? null : label.GetComponent<UILabel>().text;
+    }
+
     [Fact]
     public void StartReachesTheMiniGame()
     {
@@ -20,6 +29,102 @@ public class StartTests
             Assert.Equal("检查更新中···", GameObject.Find("UpdateScene/Camera/UIUpdate/Label").GetComponent<UILabel>().text);
             Assert.Equal("127.0.0.1", Util.GetGameLoginServerIp());
             Assert.Equal(host.Server.TcpPort.ToString(), Util.GetGameLoginServerPort());
+        }
+    }
+
+    [Fact]
+    public void FirstLaunchExtractsTheAppContentOnce()
+    {
+        using (GameHost host = new GameHost())
+        {
+            List<UpdateBarInfo> bars = new List<UpdateBarInfo>();
+            host.Start();
+            host.Frames(1);
+            host.Manager<UpdateManager>("UpdateManager").UpdateBarEvent += bars.Add;
+            Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
+
+            string[] files = File.ReadAllLines(Util.AppContentPath() + "files.txt");
+            Assert.Equal(files.Length, bars.Count);
+            Assert.Equal(1f, bars[bars.Count - 1].barValue);
+            foreach (string line in files)
+            {
+                string name = line.Split('|')[0];
+                Assert.Equal(File.ReadAllText(Util.AppContentPath() + name), File.ReadAllText(Util.DataPath + name));
+            }
+            foreach (string name in new[] { "files.txt", "version.txt", "luafiles.txt" })
+                Assert.True(File.Exists(Util.DataPath + name));
+
+            host.Reset();
+            bars.Clear();
+            host.Start();
+            host.Frames(1);
+            host.Manager<UpdateManager>("UpdateManager").UpdateBarEvent += bars.Add;
+            Assert.True(host.RunUntil(() => Regex.Matches(host.Log, "MiniGame.OnInitOK").Count == 2));
+            Assert.Empty(bars);
+            Assert.Equal(files.Length, Regex.Matches(host.Log, "拷贝资源").Count);
+        }
+    }
+
+    [Fact]
+    public void ChosenDebugServerOrServerAnswerGivesTheLoginServer()
+    {
+        using (GameHost host = new GameHost("loginfail"))
+        {
+            host.Start();
+            Assert.True(host.RunUntil(() => PanelText() == "获取登录信息失败"));
+            host.Frames(30);
+            Assert.DoesNotContain("MiniGame.OnInitOK", host.Log);
+
+            host.Reset();
+            PlayerPrefs.SetInt("Debug_SeverType", 0);
+            host.Start();
+            DebugConsole.Instance.ServerInfoList.Add(new DebugConsole.ServerInfo { ID = "test", IP = "127.0.0.2", Port = "7001" });
+            Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
+            Assert.Equal("127.0.0.2", Util.GetGameLoginServerIp());
+            Assert.Equal("7001", Util.GetGameLoginServerPort());
+        }
+    }
+
+    [Fact]
+    public void ClosedOrUnreachableConfigServerStopsTheStart()
+    {
+        using (GameHost host = new GameHost("closed"))
+        {
+            host.Start();
+            Assert.True(host.RunUntil(() => PanelText() == "服务器维护中，请稍后再试"));
+
+            host.Reset();
+            AppConst.ConfigUrl = "http://127.0.0.1:1/config/serverconfig.unity3d";
+            host.Start();
+            Assert.True(host.RunUntil(() => PanelText() == "检查更新失败"));
+            Assert.DoesNotContain("MiniGame.OnInitOK", host.Log);
+        }
+    }
+
+    [Fact]
+    public void MiniGameAndEnteringTheGame()
+    {
+        using (GameHost host = new GameHost())
+        {
+            host.Start();
+            Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
+            GameManager game = host.Manager<GameManager>("GameManager");
+            game.GoToGame();
+            Assert.True(host.RunUntil(() => Regex.IsMatch(host.Log, "(?m)^Game.OnInitOK")));
+
+            MiniGameManager mini = host.Manager<MiniGameManager>("MiniGameManager");
+            game.CanInGame = false;
+            mini.ShowShenHe();
+            mini.ShowShenHe();
+            host.Frames(1);
+            UISlider slider = GameObject.Find("MiniGame/Camera/ShenHe/slider").GetComponent<UISlider>();
+            host.Frames(15);
+            Assert.InRange(slider.value, 0.4f, 0.6f);
+            Assert.True(host.RunUntil(() => Regex.Matches(host.Log, "MiniGame.OnInitOK").Count == 2, maxFrames: 60));
+            Assert.Equal(1f, slider.value);
+
+            mini.DestoryScene();
+            Assert.Null(GameObject.Find("MiniGame"));
         }
     }
 }
