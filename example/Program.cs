@@ -15,8 +15,9 @@ using LuaFramework;
 public static class Program
 {
     /// <summary>
-    /// The start-up scene's objects: "UI/Camera", the debug console (with an empty server list)
-    /// and "GameManager" carrying Main, whose Start starts the game.
+    /// The start-up scene's objects: "UI/Camera", the debug console (with an empty server list),
+    /// the InterFace (the phone's plug-in answers it) and "GameManager" carrying Main, whose Start
+    /// starts the game.
     /// </summary>
     public static void BuildStartUpScene()
     {
@@ -25,6 +26,7 @@ public static class Program
         uiCamera.transform.parent = ui.transform;
         uiCamera.AddComponent<Camera>();
         new GameObject("DebugConsole").AddComponent<DebugConsole>().ServerInfoList = new List<DebugConsole.ServerInfo>();
+        new GameObject("InterFace").AddComponent<InterFace>();
         new GameObject("GameManager").AddComponent<Main>();
     }
 

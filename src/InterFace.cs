@@ -734,7 +734,7 @@ public class InterFace : MonoBehaviour
         string os = SystemInfo.operatingSystem.Replace(" ", "_");
         string crashtime = (time - new DateTime(1970, 1, 1)).TotalSeconds.ToString();
 
-        string server = "http://sydownload.dorlavex.com:81";
+        string server = LuaFramework.AppConst.CrashLogUrl;
 
         string url = string.Format("{0}/api/file/upload_error_log?device={1}&OS={2}&crashtime={3}&type={4}", server, model, os, crashtime, LuaFramework.AppConst.PlatformUrl);
         Debug.Log(url);

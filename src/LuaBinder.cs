@@ -7,6 +7,7 @@ public static class LuaBinder
 {
     public static void Bind(LuaState L)
     {
+        InterFaceWrap.Register(L);
         LocalDataWrap.Register(L);
         LuaDebugToolWrap.Register(L);
         LuaFramework_ByteBufferWrap.Register(L);

@@ -1,7 +1,8 @@
 namespace LuaFramework
 {
     /// <summary>
-    /// Settings of the app. The server addresses default to the stand-in server on this machine;
+    /// Settings of the app. The server addresses (the crash log server's included) default to the
+    /// stand-in server on this machine;
     /// WebUrl, PlatformUrl and DownloadWeb are filled from the server config at start-up.
     /// </summary>
     public class AppConst
@@ -13,6 +14,7 @@ namespace LuaFramework
 
         public static string ConfigUrl = "http://127.0.0.1:18080/config/serverconfig.unity3d";
         public static string ServerUrl = "http://127.0.0.1:18080/api/login_server";
+        public static string CrashLogUrl = "http://127.0.0.1:18080";
 
         public static string WebUrl = string.Empty;
         public static string PlatformUrl = string.Empty;

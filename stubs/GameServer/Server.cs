@@ -1,5 +1,5 @@
 // The stand-in game and web server, on loopback only: the game's socket framing on a TCP port,
-// and plain files from a folder over HTTP.
+// and plain files from a folder over HTTP, recording each request.
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
@@ -28,6 +28,7 @@ namespace GameServer
         string folder;
         List<TcpClient> clients = new List<TcpClient>();
         List<uint> received = new List<uint>();
+        List<string> requests = new List<string>();
 
         /// <summary>
         /// When set, messages are still read and recorded, but none is answered.
@@ -79,6 +80,17 @@ namespace GameServer
             lock (received)
             {
                 return received.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Every HTTP request so far, in order, as "METHOD /path?query body".
+        /// </summary>
+        public string[] Requests()
+        {
+            lock (requests)
+            {
+                return requests.ToArray();
             }
         }
 
@@ -203,6 +215,11 @@ namespace GameServer
             string relative = Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/');
             string path = Path.GetFullPath(Path.Combine(folder, relative));
             HttpListenerResponse response = context.Response;
+            string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+            lock (requests)
+            {
+                requests.Add(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " " + body);
+            }
             if (path.StartsWith(folder + Path.DirectorySeparatorChar) && File.Exists(path))
             {
                 byte[] bytes = File.ReadAllBytes(path);

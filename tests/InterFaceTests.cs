@@ -1,0 +1,259 @@
+using System;
+using System.IO;
+using LuaFramework;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+// The platform bridge (J16, InterFace from Lua) and voice chat (J17, VoiceManager): calls reach the
+// phone stand-in, the phone's answers come back through the receiving C# methods, and the platform's
+// web API is the stand-in server with the tests/data/platform answers.
+public class InterFaceTests
+{
+    const string Phone = "com.unity3d.player.UnityPlayer.currentActivity.";
+
+    // Starts the game; in Lua, cb(name) makes a callback noting "name arg ..." and got() gives the notes.
+    static GameHost Started()
+    {
+        GameHost host = new GameHost("platform");
+        host.Start();
+        Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
+        Lua(@"notes = {}
+            function cb(name) return function(...)
+                local t = { name }
+                for i = 1, select('#', ...) do t[#t + 1] = tostring((select(i, ...))) end
+                notes[#notes + 1] = table.concat(t, ' ')
+            end end
+            function got() return table.concat(notes, '|') end
+            I = InterFace.Instance");
+        return host;
+    }
+
+    static object[] Lua(string chunk, params object[] args)
+    {
+        LuaManager lua = AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
+        return ((LuaFunction)lua.CallFunction("load", chunk)[0]).Call(args);
+    }
+
+    static string Got()
+    {
+        return (string)Lua("return got()")[0];
+    }
+
+    static string LastCall()
+    {
+        return AndroidJavaObject.Calls[AndroidJavaObject.Calls.Count - 1];
+    }
+
+    static string LastRequest(GameHost host)
+    {
+        string[] requests = host.Server.Requests();
+        return requests[requests.Length - 1];
+    }
+
+    [Fact]
+    public void LoginThroughThePhoneReachesLuaAndUploadsTheAvatar()
+    {
+        using (GameHost host = Started())
+        {
+            PlayerPrefs.SetString("WX_openid", "old");
+            PlayerPrefs.SetString("WX_refresh_token", "tok");
+            Assert.Equal(true, Lua("return I:WXLogin(cb('login'), cb('icon'), cb('error'))")[0]);
+            Assert.Equal(Phone + "WXLogin(old, tok)", LastCall());
+
+            InterFace.Instance.WXLoginOpenId("o1");
+            InterFace.Instance.WXLoginToken("t1");
+            InterFace.Instance.WXLoginUnionid("u1");
+            InterFace.Instance.WXLoginNickNmame("Nick");
+            InterFace.Instance.WXLoginSex("1");
+            InterFace.Instance.WXLoginCallback("http://x/a.png");
+            Assert.True(host.RunUntil(() => Got().Contains("icon")));
+            Assert.Equal("login o1 Nick 1 http://x/a.png u1|icon " + AppConst.PlatformUrl + "/res/avatar/o1.png", Got());
+            Assert.Equal("t1", PlayerPrefs.GetString("WX_refresh_token"));
+            Assert.Equal("POST /api/upload/wx_av? user_id=o1&image_url=http%3A%2F%2Fx%2Fa.png", LastRequest(host));
+
+            PlayerPrefs.SetString("XL_refresh_token", "xtok");
+            Lua("notes = {} I:XLLogin(cb('login'), cb('icon'), cb('error'))");
+            Assert.Equal(Phone + "XLLogin(, xtok)", LastCall());
+            InterFace.Instance.XLLoginOpenId("x1");
+            InterFace.Instance.XLLoginNickNmame("Xian");
+            InterFace.Instance.XLLoginSex("2");
+            InterFace.Instance.XLLoginCallback("http://x/b.png");
+            InterFace.Instance.LoginErro("3");
+            Assert.Equal("login x1 Xian 2 http://x/b.png|error 3", Got());
+            Assert.Equal("x1", PlayerPrefs.GetString("XL_openid"));
+        }
+    }
+
+    [Fact]
+    public void AnAvatarUploadAnsweredErrorKeepsTheOriginalUrl()
+    {
+        using (GameHost host = Started())
+        {
+            File.WriteAllText(Path.Combine(host.Www, "api/upload/wx_av"), "{\"msg\":\"error\",\"content\":\"\"}");
+            Lua("I:GetPlatformIconUrl('http://x/a.png', cb('icon'))");
+            Assert.True(host.RunUntil(() => Got() != ""));
+            Assert.Equal("icon http://x/a.png", Got());
+        }
+    }
+
+    [Fact]
+    public void SharesReachThePhoneAndItsAnswerReachesLua()
+    {
+        using (GameHost host = Started())
+        {
+            byte[] image = new Texture2D(4, 2).EncodeToPNG();
+            Directory.CreateDirectory(Path.Combine(host.Www, "res/ShareImage"));
+            File.WriteAllBytes(Path.Combine(host.Www, "res/ShareImage/s.png"), image);
+            string data = Application.persistentDataPath;
+            Lua("I:OnShareImage('s.png', '1', cb('ok'), cb('fail'))");
+            Assert.True(host.RunUntil(() => AndroidJavaObject.Calls.Count > 0));
+            Assert.Equal(Phone + "SendAppMsg(" + data + "/shareImage.png, 1)", LastCall());
+            Assert.Equal(image, File.ReadAllBytes(data + "/shareImage.png"));
+            InterFace.Instance.WXSendCallback("Success");
+            Assert.Equal("ok", Got());
+
+            Assert.Equal(true, Lua("return I:OnSendImage('', '2', cb('ok'), cb('fail'), 'xl')")[0]);
+            Assert.Equal(Phone + "SendXLImage(" + data + "/Screenshot.png, 2)", LastCall());
+            Assert.True(File.Exists(data + "/Screenshot.png"));
+
+            GameObject.Find("UI/Camera").GetComponent<Camera>().orthographicSize = Screen.height / 2;
+            UIWidget widget = new GameObject("Card").AddComponent<UIWidget>();
+            widget.width = 200;
+            widget.height = 100;
+            Lua("I:TakeScreenShotAndShare(..., '1', cb('taken'), cb('ok'), cb('fail'), '')", widget);
+            string shot = Path.Combine(Application.temporaryCachePath, "lastss.png");
+            Assert.True(host.RunUntil(() => LastCall().Contains("lastss")));
+            Assert.Equal(Phone + "SendAppMsg(" + shot + ", 1)", LastCall());
+            Assert.Equal("ok|taken", Got());
+            byte[] png = File.ReadAllBytes(shot);
+            Assert.Equal(new byte[] { 0, 0, 0, 200, 0, 0, 0, 100 }, new ArraySegment<byte>(png, 16, 8).ToArray());
+
+            string find = AppConst.PlatformUrl + "/api/wx_share/find_by_id?id=7";
+            Lua(@"local ok, fail, t = cb('ok'), cb('fail'), { k = 'v' }
+                I:OnSendWeb('7', '1', ok, fail)
+                I:OnSendWeb('7', '1', ok, fail, '123')
+                I:OnSendWeb('7', '1', ok, fail, 'hi', 'tpl')
+                I:OnSendWeb('7', '1', ok, fail, 5, 'hi', 'fxfj')
+                I:OnSendWeb('7', '1', ok, fail, t)
+                I:OnSendMiniProgram('7', ok, fail, t, '123')
+                I:OnSendXianLiaoDo('7', '123', ok, fail, t)");
+            string[] expected =
+            {
+                "SendWeb(" + find + ", 1)",
+                "SendWeb(" + find + "&bind_data={\"room_id\":\"123\"}, 1)",
+                "SendWeb(" + find + "&bind_data={\"page_tpl\":\"tpl\",\"msg\":\"hi\"}, 1)",
+                "SendWeb(" + find + "&bind_data={\"room_id\":5,\"page_tpl\":\"fxfj\",\"msg\":\"hi\"}, 1)",
+                "SendWeb(" + find + "&bind_data={\"k\":\"v\"}, 1)",
+                "SendWXMiniProgram(" + find + "&bind_data={\"k\":\"v\"}, 123)",
+                "SendXLApp(" + find + "&bind_data={\"k\":\"v\"}, 123)",
+            };
+            Assert.Equal(Array.ConvertAll(expected, c => Phone + c), AndroidJavaObject.Calls.GetRange(AndroidJavaObject.Calls.Count - 7, 7));
+        }
+    }
+
+    [Fact]
+    public void AFailedShareCallsTheFailCallback()
+    {
+        using (GameHost host = Started())
+        {
+            Lua("I:OnShareImage('missing.png', '1', cb('ok'), cb('download failed'))");
+            Assert.True(host.RunUntil(() => Got() != ""));
+            Assert.Empty(AndroidJavaObject.Calls);
+            Lua("I:OnSendWeb('7', '1', cb('ok'), cb('fail'))");
+            InterFace.Instance.WXSendCallback("Cancel");
+            Lua("I:testShare()");
+            Assert.Equal("download failed|fail|fail", Got());
+        }
+    }
+
+    [Fact]
+    public void APayOrderRefusedReachesLuaAndThePayResultToo()
+    {
+        using (GameHost host = Started())
+        {
+            Lua("I:WXPayStart('u1', 'p1', '6', cb('pay'))");
+            Assert.True(host.RunUntil(() => Got() != ""));
+            Assert.Equal("pay error order refused", Got());
+            Assert.Equal("POST /api/wx_app_pay/order? user_id=u1&product_id=p1&money=6", LastRequest(host));
+            InterFace.Instance.PayCallBack("-2");
+            Assert.Equal("pay error order refused|pay -2", Got());
+        }
+    }
+
+    [Fact]
+    public void APayOrderAcceptedOnlyLogsThePrepayId()
+    {
+        using (GameHost host = Started())
+        {
+            File.WriteAllText(Path.Combine(host.Www, "api/wx_app_pay/order"), "{\"msg\":\"success\",\"content\":{\"prepay_id\":\"wx1\"}}");
+            Lua("I:WXPayStart('u1', 'p1', '6', cb('pay'))");
+            Assert.True(host.RunUntil(() => host.Log.Contains("prepay_id: wx1")));
+            host.Frames(2);
+            Assert.Equal("", Got());
+        }
+    }
+
+    [Fact]
+    public void SmallBridgesReachThePhoneAndLua()
+    {
+        using (GameHost host = Started())
+        {
+            object[] r = Lua(@"I:CopyToClipboard('abc')
+                I:AddPush('come back', 20)
+                I:needRoomId(cb('room'))
+                I:SetWXJoinCallBack(cb('join'))
+                I:StartLocation(cb('location'))
+                I:Locationend()
+                I:StartGetLocationInfo(cb('gps'))
+                return I:GetIPv6('h', '1'), I:WeChatInstalled()");
+            Assert.Equal(new object[] { "h&&ipv4", true }, r);
+            Assert.Equal(Phone + "copyTextToClipboard(abc)", AndroidJavaObject.Calls[0]);
+            Assert.EndsWith("come back, 20, 0, 一天)", AndroidJavaObject.Calls[1]);
+            Assert.Equal(Phone + "GetRoomID()", AndroidJavaObject.Calls[2]);
+            Assert.EndsWith(".BaiDuDingWei.Locationend()", AndroidJavaObject.Calls[3]);
+            InterFace.Instance.GetRoomID("123456");
+            InterFace.Instance.JoinRoom("654321");
+            InterFace.Instance.LocationCallback("{\"lat\":1}");
+            host.Frames(2);
+            Assert.Equal("room 123456|join 654321|location {\"lat\":1}", Got());
+            Assert.Equal("{\"lat\":1}", PlayerPrefs.GetString("locationInfo"));
+            Assert.Contains("Location service is disabled", host.Log);
+
+            int requests = host.Server.Requests().Length;
+            Lua("I:CrashCheck()");
+            host.Frames(2);
+            Assert.Equal(requests, host.Server.Requests().Length);
+            AppConst.CrashLogUrl = "http://127.0.0.1:" + host.Server.HttpPort;
+            CrashReport.lastReport = new CrashReport(new DateTime(2020, 1, 2), "crash dump");
+            Lua("I:CrashCheck()");
+            Assert.Null(CrashReport.lastReport);
+            Assert.True(host.RunUntil(() => host.Log.Contains("上传崩溃日志成功")));
+            string upload = LastRequest(host);
+            Assert.StartsWith("POST /api/file/upload_error_log?device=", upload);
+            Assert.Contains("&crashtime=1577923200&type=" + AppConst.PlatformUrl, upload);
+            Assert.Contains("name=file", upload);
+            Assert.Contains("crash dump", upload);
+        }
+    }
+
+    [Fact]
+    public void VoiceReachesThePhoneAndItsAnswersReachLua()
+    {
+        using (GameHost host = Started())
+        {
+            VoiceManager voice = host.Manager<VoiceManager>("VoiceManager");
+            object[] f = Lua("ChatInGameCtrl = { StartRecordFail = cb('no microphone') } return cb('uploaded'), cb('played')");
+            voice.StartRecord((LuaFunction)f[0]);
+            voice.StopRecord();
+            voice.CancelRecord();
+            voice.PlaySoundFromUrl("http://v/1.amr", (LuaFunction)f[1]);
+            string[] expected = { "StartRecord()", "StopRecord(False)", "StopRecord(True)", "Playsound(http://v/1.amr)" };
+            Assert.Equal(Array.ConvertAll(expected, c => Phone + c), AndroidJavaObject.Calls);
+            voice.DownOver("2.5");
+            voice.Callback("http://v/2.amr");
+            voice.StartRecordFail("");
+            Assert.Equal("played http://v/1.amr 2.5|uploaded http://v/2.amr|no microphone", Got());
+        }
+    }
+}
