@@ -2,8 +2,8 @@ namespace LuaFramework
 {
     /// <summary>
     /// Settings of the app. The server addresses (the crash log server's included) default to the
-    /// stand-in server on this machine;
-    /// WebUrl, PlatformUrl and DownloadWeb are filled from the server config at start-up.
+    /// stand-in server on this machine; WebUrl, PlatformUrl and DownloadWeb are filled from the
+    /// server config at start-up.
     /// </summary>
     public class AppConst
     {
