@@ -28,6 +28,7 @@ namespace GameServer
         string folder;
         List<TcpClient> clients = new List<TcpClient>();
         List<uint> received = new List<uint>();
+        List<string> posted = new List<string>();
 
         /// <summary>
         /// When set, messages are still read and recorded, but none is answered.
@@ -79,6 +80,17 @@ namespace GameServer
             lock (received)
             {
                 return received.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// The bodies of the HTTP POST requests so far, as text, in order.
+        /// </summary>
+        public string[] Posted()
+        {
+            lock (posted)
+            {
+                return posted.ToArray();
             }
         }
 
@@ -203,6 +215,13 @@ namespace GameServer
             string relative = Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/');
             string path = Path.GetFullPath(Path.Combine(folder, relative));
             HttpListenerResponse response = context.Response;
+            if (context.Request.HttpMethod == "POST")
+            {
+                lock (posted)
+                {
+                    posted.Add(new StreamReader(context.Request.InputStream).ReadToEnd());
+                }
+            }
             if (path.StartsWith(folder + Path.DirectorySeparatorChar) && File.Exists(path))
             {
                 byte[] bytes = File.ReadAllBytes(path);
