@@ -10,13 +10,16 @@ public static class LuaBinder
         LocalDataWrap.Register(L);
         LuaDebugToolWrap.Register(L);
         LuaFramework_ByteBufferWrap.Register(L);
+        LuaFramework_CClientHandleMessageWrap.Register(L);
         LuaFramework_DDZ_AlgorithmsWrap.Register(L);
         LuaFramework_DDZCardsInfoWrap.Register(L);
         LuaFramework_DDZCardsTypeWrap.Register(L);
+        LuaFramework_LuaNetManagerWrap.Register(L);
         LuaFramework_MiniGameManagerWrap.Register(L);
         LuaFramework_UITypeWrap.Register(L);
         LuaFramework_UpdateManagerWrap.Register(L);
         LuaFramework_UtilWrap.Register(L);
+        Singleton_LuaFramework_LuaNetManagerWrap.Register(L);
         TimerToolWrap.Register(L);
     }
 }

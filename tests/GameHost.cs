@@ -21,7 +21,7 @@ public sealed class GameHost : IDisposable
     public GameHost(params string[] overlays)
     {
         Host.Reset();
-        foreach (var f in new[] { (typeof(AppFacade), "_instance"), (typeof(LocalData), "ms_Instance"), (typeof(DebugConsole), "_instance") })
+        foreach (var f in new[] { (typeof(AppFacade), "_instance"), (typeof(LocalData), "ms_Instance"), (typeof(DebugConsole), "_instance"), (typeof(Singleton<LuaNetManager>), "_instance") })
             f.Item1.GetField(f.Item2, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         UICamera.hoveredObject = null;
         AndroidJavaObject.Calls.Clear();
