@@ -14,6 +14,7 @@ public static class LuaBinder
         LuaFramework_DDZCardsInfoWrap.Register(L);
         LuaFramework_DDZCardsTypeWrap.Register(L);
         LuaFramework_MiniGameManagerWrap.Register(L);
+        LuaFramework_PanelManagerWrap.Register(L);
         LuaFramework_UITypeWrap.Register(L);
         LuaFramework_UpdateManagerWrap.Register(L);
         LuaFramework_UtilWrap.Register(L);

@@ -13,6 +13,7 @@ public class StartUpCommand : ControllerCommand
         AppFacade.Instance.AddManager<ThreadManager>("ThreadManager");
         AppFacade.Instance.AddManager<UpdateManager>("UpdateManager");
         AppFacade.Instance.AddManager<MiniGameManager>("MiniGameManager");
+        AppFacade.Instance.AddManager<PanelManager>("PanelManager");
         AppFacade.Instance.AddManager<GameManager>("GameManager");
     }
 }

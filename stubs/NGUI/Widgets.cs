@@ -1,5 +1,5 @@
-// Stand-in for NGUI's widgets (UIWidget, UILabel, UISprite, UITexture), UISlider, UIDrawCall,
-// UIAtlas and BetterList: nothing is drawn; each holds the values the game gives it.
+// Stand-in for NGUI's widgets (UIWidget, UILabel, UISprite, UITexture), UISlider, UIPanel,
+// UIDrawCall, UIAtlas and BetterList: nothing is drawn; each holds the values the game gives it.
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -35,6 +35,11 @@ public class UITexture : UIWidget
 public class UISlider : MonoBehaviour
 {
     public float value { get; set; }
+}
+
+public class UIPanel : MonoBehaviour
+{
+    public int depth { get; set; }
 }
 
 public class UIDrawCall : MonoBehaviour
