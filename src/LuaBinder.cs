@@ -19,5 +19,6 @@ public static class LuaBinder
         LuaFramework_UpdateManagerWrap.Register(L);
         LuaFramework_UtilWrap.Register(L);
         TimerToolWrap.Register(L);
+        UIEmojiLabelWrap.Register(L);
     }
 }

@@ -13,6 +13,8 @@ public class StartUpCommand : ControllerCommand
         AppFacade.Instance.AddManager<ThreadManager>("ThreadManager");
         AppFacade.Instance.AddManager<UpdateManager>("UpdateManager");
         AppFacade.Instance.AddManager<MiniGameManager>("MiniGameManager");
+        AppFacade.Instance.AddManager<SoundManager>("SoundManager");
+        AppFacade.Instance.AddManager<SceneManager>("SceneManager");
         AppFacade.Instance.AddManager<PanelManager>("PanelManager");
         AppFacade.Instance.AddManager<GameManager>("GameManager");
     }

@@ -4,7 +4,8 @@
 // view, loaded as a template GameObject kept off the scene (callers Instantiate it). A view is
 // {"name": "...", "active": true, "layer": 0, "components": ["UISlider", {"type": "UILabel",
 // "fields": {"text": "x"}}], "children": [ ...views ]}; component names are simple type names
-// looked up over all loaded assemblies. Resources.Load reads <dataPath>/Resources/<path>.prefab.
+// looked up over all loaded assemblies. Resources.Load reads <dataPath>/Resources/<path>.prefab,
+// or a sound <path>.wav (see Audio.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -86,8 +87,11 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, GameObject> cache = new Dictionary<string, GameObject>();
 
+        // A view, or else a sound: <path>.wav, loaded as a blank clip named after the file.
         public static Object Load(string path)
         {
+            string sound = Path.Combine(Application.dataPath, "Resources", path + ".wav");
+            if (File.Exists(sound)) return new AudioClip { name = Path.GetFileNameWithoutExtension(sound) };
             string file = Path.Combine(Application.dataPath, "Resources", path + ".prefab");
             GameObject view;
             if (cache.TryGetValue(file, out view) && view) return view;

@@ -1,0 +1,1 @@
+TestScene = { loaded = true }
