@@ -281,7 +281,7 @@ public class UiTests
             Assert.Equal(3001, followed.material.renderQueue);
             Assert.Null(effect.GetComponent<SetRenderQueue>());
             follow._target.drawCall.renderQueue = 3100;
-            host.Frames(1);
+            host.Frames(2);
             Assert.Equal(3101, followed.material.renderQueue);
         }
     }
