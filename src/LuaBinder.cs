@@ -17,10 +17,12 @@ public static class LuaBinder
         LuaFramework_DDZCardsTypeWrap.Register(L);
         LuaFramework_LuaNetManagerWrap.Register(L);
         LuaFramework_MiniGameManagerWrap.Register(L);
+        LuaFramework_PanelManagerWrap.Register(L);
         LuaFramework_UITypeWrap.Register(L);
         LuaFramework_UpdateManagerWrap.Register(L);
         LuaFramework_UtilWrap.Register(L);
         Singleton_LuaFramework_LuaNetManagerWrap.Register(L);
         TimerToolWrap.Register(L);
+        UIEmojiLabelWrap.Register(L);
     }
 }

@@ -15,6 +15,9 @@ public class StartUpCommand : ControllerCommand
         AppFacade.Instance.AddManager<MiniGameManager>("MiniGameManager");
         AppFacade.Instance.AddManager<NetworkManager>("NetworkManager");
         AppFacade.Instance.AddManager<VoiceManager>("VoiceManager");
+        AppFacade.Instance.AddManager<SoundManager>("SoundManager");
+        AppFacade.Instance.AddManager<SceneManager>("SceneManager");
+        AppFacade.Instance.AddManager<PanelManager>("PanelManager");
         AppFacade.Instance.AddManager<GameManager>("GameManager");
     }
 }
