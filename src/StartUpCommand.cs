@@ -14,6 +14,7 @@ public class StartUpCommand : ControllerCommand
         AppFacade.Instance.AddManager<UpdateManager>("UpdateManager");
         AppFacade.Instance.AddManager<MiniGameManager>("MiniGameManager");
         AppFacade.Instance.AddManager<PanelManager>("PanelManager");
+        AppFacade.Instance.AddManager<VoiceManager>("VoiceManager");
         AppFacade.Instance.AddManager<GameManager>("GameManager");
     }
 }
