@@ -18,6 +18,7 @@ public static class LuaBinder
         LuaFramework_UITypeWrap.Register(L);
         LuaFramework_UpdateManagerWrap.Register(L);
         LuaFramework_UtilWrap.Register(L);
+        SymjCtrlWrap.Register(L);
         TimerToolWrap.Register(L);
     }
 }
