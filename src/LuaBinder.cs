@@ -22,6 +22,7 @@ public static class LuaBinder
         LuaFramework_UpdateManagerWrap.Register(L);
         LuaFramework_UtilWrap.Register(L);
         Singleton_LuaFramework_LuaNetManagerWrap.Register(L);
+        SymjCtrlWrap.Register(L);
         TimerToolWrap.Register(L);
         UIEmojiLabelWrap.Register(L);
     }
