@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
 using LuaFramework;
-using LuaInterface;
 using UnityEngine;
 using Xunit;
 
@@ -12,16 +11,8 @@ public class ConsoleDataTimerTests
     static GameHost Started(params string[] overlays)
     {
         GameHost host = new GameHost(overlays);
-        host.Start();
-        Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
+        host.StartGame();
         return host;
-    }
-
-    // Runs a chunk in the game's Lua state.
-    static object[] Lua(GameHost host, string chunk, params object[] args)
-    {
-        object[] load = host.Manager<LuaManager>("LuaScriptMgr").CallFunction("load", chunk);
-        return ((LuaFunction)load[0]).Call(args);
     }
 
     static List<DebugConsole.Message> Messages()
@@ -63,7 +54,7 @@ public class ConsoleDataTimerTests
     {
         using (GameHost host = Started())
         {
-            Lua(host, @"DebugCmdMgr = { ClearPlayerPrefs = function() cleared = true end,
+            host.Lua(@"DebugCmdMgr = { ClearPlayerPrefs = function() cleared = true end,
                 AddItem = function(...) local a, b, c = ... item = a .. tostring(b) .. tostring(c) .. select('#', ...) end }");
             Host.KeysDown.Add(KeyCode.Home);
             host.Frames(1);
@@ -71,7 +62,7 @@ public class ConsoleDataTimerTests
             foreach (string command in new[] { "help", "cmd AddItem 1", "clear", "nope" })
                 Enter(host, command);
 
-            Assert.Equal(new object[] { "1nilnil3", true }, Lua(host, "return item, cleared"));
+            Assert.Equal(new object[] { "1nilnil3", true }, host.Lua("return item, cleared"));
             Assert.Equal(Color.green, ColourOf("cmd AddItem 1"));
             Assert.Equal(Color.cyan, ColourOf("GM指令输入格式为：\ncmd DebugCmdMgr.lua中对应的方法名 参数\n例如：cmd AddItem 1"));
             Assert.Equal(Color.cyan, ColourOf("***Unknown Command***"));
@@ -122,14 +113,14 @@ public class ConsoleDataTimerTests
     {
         using (GameHost host = Started())
         {
-            Lua(host, "DebugCmdMgr = { Add = function(n) last = n end }");
+            host.Lua("DebugCmdMgr = { Add = function(n) last = n end }");
             DebugConsole.IsOpen = true;
             for (int i = 0; i <= 10; i++)
                 Enter(host, "cmd Add " + i);
             Key(host, KeyCode.UpArrow, 11);
             Key(host, KeyCode.DownArrow, 1);
             Enter(host, "");
-            Assert.Equal("2", Lua(host, "return last")[0]);
+            Assert.Equal("2", host.Lua("return last")[0]);
         }
     }
 
@@ -138,7 +129,7 @@ public class ConsoleDataTimerTests
     {
         using (GameHost host = Started())
         {
-            Lua(host, "DebugCmdMgr = { ClearPlayerPrefs = function() LocalData.Instance:ClearPlayerPrefs() end }");
+            host.Lua("DebugCmdMgr = { ClearPlayerPrefs = function() LocalData.Instance:ClearPlayerPrefs() end }");
             PlayerPrefs.SetString("other", "x");
             DebugConsole.Instance.ServerInfoList.Add(new DebugConsole.ServerInfo { ID = "s0" });
             DebugConsole.Instance.ServerInfoList.Add(new DebugConsole.ServerInfo { ID = "s1" });
@@ -164,7 +155,7 @@ public class ConsoleDataTimerTests
         using (GameHost host = Started("localdata"))
         {
             string url = "http://127.0.0.1:" + host.Server.HttpPort + "/api/";
-            object[] r = Lua(host, @"local url = ...
+            object[] r = host.Lua(@"local url = ...
                 local d = LocalData.Instance
                 local missing = d:GetLocalData('k')
                 d:SetLocalData('k', '值')
@@ -177,8 +168,8 @@ public class ConsoleDataTimerTests
 
             Assert.Equal(new object[] { "", "值", true, false, true }, r[..5]);
             Assert.Same(LocalData.Instance.GetLocalJsonRoot(), r[5]);
-            Assert.True(host.RunUntil(() => Lua(host, "return got and posted and failed")[0] != null));
-            Assert.Equal(new object[] { "answer 答复", "answer 答复", "" }, Lua(host, "return got, posted, failed"));
+            Assert.True(host.RunUntil(() => host.Lua("return got and posted and failed")[0] != null));
+            Assert.Equal(new object[] { "answer 答复", "answer 答复", "" }, host.Lua("return got, posted, failed"));
             Assert.Contains(host.Server.Requests(), body => body.Contains("a=1") && body.Contains("b=2"));
         }
     }
@@ -193,14 +184,14 @@ public class ConsoleDataTimerTests
             cube.AddComponent<BoxCollider>();
             cube.transform.position = new Vector3(0, 0, 5);
             new GameObject("Main Camera").AddComponent<Camera>();
-            Lua(host, @"local d, button = LocalData.Instance, ...
+            host.Lua(@"local d, button = LocalData.Instance, ...
                 d:RegClick(button, function(go) clicked = go end)
                 d:SetClickAction(function(go) picked = go end)
                 drags = {}
                 d:SetDrugAction(function(v) drags[#drags + 1] = v.x end)", button);
 
             NGUIHost.Click(button);
-            Assert.Same(button, Lua(host, "return clicked")[0]);
+            Assert.Same(button, host.Lua("return clicked")[0]);
 
             Vector3 centre = new Vector3(Screen.width / 2, Screen.height / 2, 0);
             UICamera.hoveredObject = GameObject.Find("UI");
@@ -213,16 +204,16 @@ public class ConsoleDataTimerTests
                 host.Frames(1);
                 Host.MouseButtonsUp.Add(0);
                 host.Frames(1);
-                Assert.Equal(moved == 3 ? cube : null, Lua(host, "return picked")[0]);
+                Assert.Equal(moved == 3 ? cube : null, host.Lua("return picked")[0]);
             }
-            Assert.Equal(new object[] { 10.0, 3.0 }, Lua(host, "return drags[1], drags[2]"));
+            Assert.Equal(new object[] { 10.0, 3.0 }, host.Lua("return drags[1], drags[2]"));
 
-            Lua(host, "picked = nil LocalData.Instance:TouchControl(false)");
+            host.Lua("picked = nil LocalData.Instance:TouchControl(false)");
             Host.MouseButtonsDown.Add(0);
             host.Frames(1);
             Host.MouseButtonsUp.Add(0);
             host.Frames(1);
-            Assert.Null(Lua(host, "return picked")[0]);
+            Assert.Null(host.Lua("return picked")[0]);
         }
     }
 
@@ -232,15 +223,15 @@ public class ConsoleDataTimerTests
         using (GameHost host = Started())
         {
             TimerTool timer = GameObject.Find("localData").GetComponent<TimerTool>();
-            Lua(host, @"local timer = ... left, ended = {}, {}
+            host.Lua(@"local timer = ... left, ended = {}, {}
                 timer:SetTimer(7, 2.0, function(id) ended[#ended + 1] = id end, function(id, t) left[#left + 1] = id * 10 + t end)", timer);
             host.Frames(7, 0.25f);
-            object[] r = Lua(host, "local timer = ... return timer:WorkingStaus(), #ended, left[1], left[7]", timer);
+            object[] r = host.Lua("local timer = ... return timer:WorkingStaus(), #ended, left[1], left[7]", timer);
             Assert.Equal(new object[] { true, 0.0 }, r[..2]);
             Assert.Equal(71.75, (double)r[2], 3);
             Assert.Equal(70.25, (double)r[3], 3);
             host.Frames(3, 0.25f);
-            Assert.Equal(new object[] { false, 1.0, 7.0 }, Lua(host, "local timer = ... return timer:WorkingStaus(), #ended, ended[1]", timer));
+            Assert.Equal(new object[] { false, 1.0, 7.0 }, host.Lua("local timer = ... return timer:WorkingStaus(), #ended, ended[1]", timer));
         }
     }
 
@@ -250,12 +241,12 @@ public class ConsoleDataTimerTests
         using (GameHost host = Started())
         {
             TimerTool timer = GameObject.Find("localData").GetComponent<TimerTool>();
-            Lua(host, @"local timer = ... ended = {}
+            host.Lua(@"local timer = ... ended = {}
                 local function done(id) ended[#ended + 1] = id end
                 timer:SetTimer(1, 1.0, done, function() end)
                 timer:SetTimer(2, 1.5, done, function() end)", timer);
             host.Frames(8, 0.25f);
-            Assert.Equal(new object[] { 1.0, 2.0 }, Lua(host, "return #ended, ended[1]"));
+            Assert.Equal(new object[] { 1.0, 2.0 }, host.Lua("return #ended, ended[1]"));
         }
     }
 }

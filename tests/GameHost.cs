@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using LuaFramework;
+using LuaInterface;
 using UnityEngine;
 
 /// <summary>
@@ -58,6 +59,32 @@ public sealed class GameHost : IDisposable
     public void Start()
     {
         Program.BuildStartUpScene();
+    }
+
+    /// <summary>Starts the game and runs frames until the mini game's Lua entry ran (MiniGame.OnInitOK logged).</summary>
+    public void StartGame()
+    {
+        Start();
+        if (!RunUntil(() => Log.Contains("MiniGame.OnInitOK"))) throw new Xunit.Sdk.XunitException("the game did not reach MiniGame.OnInitOK");
+    }
+
+    /// <summary>Runs a Lua chunk in the game's Lua state (the LuaManager "LuaScriptMgr"), the args as its "...", and returns its results.</summary>
+    public object[] Lua(string chunk, params object[] args)
+    {
+        return Call(Manager<LuaManager>("LuaScriptMgr").CallFunction("load", chunk), args);
+    }
+
+    /// <summary>The same in a Lua state of the test's own instead of the game's.</summary>
+    public static object[] Lua(LuaState lua, string chunk, params object[] args)
+    {
+        return Call(lua.GetFunction("load").Call(chunk), args);
+    }
+
+    // Calls what Lua's load gave back: the chunk as a function, or nil and why it did not load.
+    static object[] Call(object[] loaded, object[] args)
+    {
+        if (!(loaded[0] is LuaFunction chunk)) throw new LuaException("the test's Lua chunk did not load: " + loaded[1]);
+        return chunk.Call(args);
     }
 
     public T Manager<T>(string name) where T : class

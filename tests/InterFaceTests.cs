@@ -16,9 +16,8 @@ public class InterFaceTests
     static GameHost Started()
     {
         GameHost host = new GameHost("platform");
-        host.Start();
-        Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
-        Lua(@"notes = {}
+        host.StartGame();
+        host.Lua(@"notes = {}
             function cb(name) return function(...)
                 local t = { name }
                 for i = 1, select('#', ...) do t[#t + 1] = tostring((select(i, ...))) end
@@ -29,15 +28,9 @@ public class InterFaceTests
         return host;
     }
 
-    static object[] Lua(string chunk, params object[] args)
+    static string Got(GameHost host)
     {
-        LuaManager lua = AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr");
-        return ((LuaFunction)lua.CallFunction("load", chunk)[0]).Call(args);
-    }
-
-    static string Got()
-    {
-        return (string)Lua("return got()")[0];
+        return (string)host.Lua("return got()")[0];
     }
 
     static string LastCall()
@@ -58,7 +51,7 @@ public class InterFaceTests
         {
             PlayerPrefs.SetString("WX_openid", "old");
             PlayerPrefs.SetString("WX_refresh_token", "tok");
-            Assert.Equal(true, Lua("return I:WXLogin(cb('login'), cb('icon'), cb('error'))")[0]);
+            Assert.Equal(true, host.Lua("return I:WXLogin(cb('login'), cb('icon'), cb('error'))")[0]);
             Assert.Equal(Phone + "WXLogin(old, tok)", LastCall());
 
             InterFace.Instance.WXLoginOpenId("o1");
@@ -67,20 +60,20 @@ public class InterFaceTests
             InterFace.Instance.WXLoginNickNmame("Nick");
             InterFace.Instance.WXLoginSex("1");
             InterFace.Instance.WXLoginCallback("http://x/a.png");
-            Assert.True(host.RunUntil(() => Got().Contains("icon")));
-            Assert.Equal("login o1 Nick 1 http://x/a.png u1|icon " + AppConst.PlatformUrl + "/res/avatar/o1.png", Got());
+            Assert.True(host.RunUntil(() => Got(host).Contains("icon")));
+            Assert.Equal("login o1 Nick 1 http://x/a.png u1|icon " + AppConst.PlatformUrl + "/res/avatar/o1.png", Got(host));
             Assert.Equal("t1", PlayerPrefs.GetString("WX_refresh_token"));
             Assert.Equal("POST /api/upload/wx_av? user_id=o1&image_url=http%3A%2F%2Fx%2Fa.png", LastRequest(host));
 
             PlayerPrefs.SetString("XL_refresh_token", "xtok");
-            Lua("notes = {} I:XLLogin(cb('login'), cb('icon'), cb('error'))");
+            host.Lua("notes = {} I:XLLogin(cb('login'), cb('icon'), cb('error'))");
             Assert.Equal(Phone + "XLLogin(, xtok)", LastCall());
             InterFace.Instance.XLLoginOpenId("x1");
             InterFace.Instance.XLLoginNickNmame("Xian");
             InterFace.Instance.XLLoginSex("2");
             InterFace.Instance.XLLoginCallback("http://x/b.png");
             InterFace.Instance.LoginErro("3");
-            Assert.Equal("login x1 Xian 2 http://x/b.png|error 3", Got());
+            Assert.Equal("login x1 Xian 2 http://x/b.png|error 3", Got(host));
             Assert.Equal("x1", PlayerPrefs.GetString("XL_openid"));
         }
     }
@@ -91,9 +84,9 @@ public class InterFaceTests
         using (GameHost host = Started())
         {
             File.WriteAllText(Path.Combine(host.Www, "api/upload/wx_av"), "{\"msg\":\"error\",\"content\":\"\"}");
-            Lua("I:GetPlatformIconUrl('http://x/a.png', cb('icon'))");
-            Assert.True(host.RunUntil(() => Got() != ""));
-            Assert.Equal("icon http://x/a.png", Got());
+            host.Lua("I:GetPlatformIconUrl('http://x/a.png', cb('icon'))");
+            Assert.True(host.RunUntil(() => Got(host) != ""));
+            Assert.Equal("icon http://x/a.png", Got(host));
         }
     }
 
@@ -106,14 +99,14 @@ public class InterFaceTests
             Directory.CreateDirectory(Path.Combine(host.Www, "res/ShareImage"));
             File.WriteAllBytes(Path.Combine(host.Www, "res/ShareImage/s.png"), image);
             string data = Application.persistentDataPath;
-            Lua("I:OnShareImage('s.png', '1', cb('ok'), cb('fail'))");
+            host.Lua("I:OnShareImage('s.png', '1', cb('ok'), cb('fail'))");
             Assert.True(host.RunUntil(() => AndroidJavaObject.Calls.Count > 0));
             Assert.Equal(Phone + "SendAppMsg(" + data + "/shareImage.png, 1)", LastCall());
             Assert.Equal(image, File.ReadAllBytes(data + "/shareImage.png"));
             InterFace.Instance.WXSendCallback("Success");
-            Assert.Equal("ok", Got());
+            Assert.Equal("ok", Got(host));
 
-            Assert.Equal(true, Lua("return I:OnSendImage('', '2', cb('ok'), cb('fail'), 'xl')")[0]);
+            Assert.Equal(true, host.Lua("return I:OnSendImage('', '2', cb('ok'), cb('fail'), 'xl')")[0]);
             Assert.Equal(Phone + "SendXLImage(" + data + "/Screenshot.png, 2)", LastCall());
             Assert.True(File.Exists(data + "/Screenshot.png"));
 
@@ -121,16 +114,16 @@ public class InterFaceTests
             UIWidget widget = new GameObject("Card").AddComponent<UIWidget>();
             widget.width = 200;
             widget.height = 100;
-            Lua("I:TakeScreenShotAndShare(..., '1', cb('taken'), cb('ok'), cb('fail'), '')", widget);
+            host.Lua("I:TakeScreenShotAndShare(..., '1', cb('taken'), cb('ok'), cb('fail'), '')", widget);
             string shot = Path.Combine(Application.temporaryCachePath, "lastss.png");
             Assert.True(host.RunUntil(() => LastCall().Contains("lastss")));
             Assert.Equal(Phone + "SendAppMsg(" + shot + ", 1)", LastCall());
-            Assert.Equal("ok|taken", Got());
+            Assert.Equal("ok|taken", Got(host));
             byte[] png = File.ReadAllBytes(shot);
             Assert.Equal(new byte[] { 0, 0, 0, 200, 0, 0, 0, 100 }, new ArraySegment<byte>(png, 16, 8).ToArray());
 
             string find = AppConst.PlatformUrl + "/api/wx_share/find_by_id?id=7";
-            Lua(@"local ok, fail, t = cb('ok'), cb('fail'), { k = 'v' }
+            host.Lua(@"local ok, fail, t = cb('ok'), cb('fail'), { k = 'v' }
                 I:OnSendWeb('7', '1', ok, fail)
                 I:OnSendWeb('7', '1', ok, fail, '123')
                 I:OnSendWeb('7', '1', ok, fail, 'hi', 'tpl')
@@ -157,13 +150,13 @@ public class InterFaceTests
     {
         using (GameHost host = Started())
         {
-            Lua("I:OnShareImage('missing.png', '1', cb('ok'), cb('download failed'))");
-            Assert.True(host.RunUntil(() => Got() != ""));
+            host.Lua("I:OnShareImage('missing.png', '1', cb('ok'), cb('download failed'))");
+            Assert.True(host.RunUntil(() => Got(host) != ""));
             Assert.Empty(AndroidJavaObject.Calls);
-            Lua("I:OnSendWeb('7', '1', cb('ok'), cb('fail'))");
+            host.Lua("I:OnSendWeb('7', '1', cb('ok'), cb('fail'))");
             InterFace.Instance.WXSendCallback("Cancel");
-            Lua("I:testShare()");
-            Assert.Equal("download failed|fail|fail", Got());
+            host.Lua("I:testShare()");
+            Assert.Equal("download failed|fail|fail", Got(host));
         }
     }
 
@@ -172,12 +165,12 @@ public class InterFaceTests
     {
         using (GameHost host = Started())
         {
-            Lua("I:WXPayStart('u1', 'p1', '6', cb('pay'))");
-            Assert.True(host.RunUntil(() => Got() != ""));
-            Assert.Equal("pay error order refused", Got());
+            host.Lua("I:WXPayStart('u1', 'p1', '6', cb('pay'))");
+            Assert.True(host.RunUntil(() => Got(host) != ""));
+            Assert.Equal("pay error order refused", Got(host));
             Assert.Equal("POST /api/wx_app_pay/order? user_id=u1&product_id=p1&money=6", LastRequest(host));
             InterFace.Instance.PayCallBack("-2");
-            Assert.Equal("pay error order refused|pay -2", Got());
+            Assert.Equal("pay error order refused|pay -2", Got(host));
         }
     }
 
@@ -187,10 +180,10 @@ public class InterFaceTests
         using (GameHost host = Started())
         {
             File.WriteAllText(Path.Combine(host.Www, "api/wx_app_pay/order"), "{\"msg\":\"success\",\"content\":{\"prepay_id\":\"wx1\"}}");
-            Lua("I:WXPayStart('u1', 'p1', '6', cb('pay'))");
+            host.Lua("I:WXPayStart('u1', 'p1', '6', cb('pay'))");
             Assert.True(host.RunUntil(() => host.Log.Contains("prepay_id: wx1")));
             host.Frames(2);
-            Assert.Equal("", Got());
+            Assert.Equal("", Got(host));
         }
     }
 
@@ -199,7 +192,7 @@ public class InterFaceTests
     {
         using (GameHost host = Started())
         {
-            object[] r = Lua(@"I:CopyToClipboard('abc')
+            object[] r = host.Lua(@"I:CopyToClipboard('abc')
                 I:AddPush('come back', 20)
                 I:needRoomId(cb('room'))
                 I:SetWXJoinCallBack(cb('join'))
@@ -216,17 +209,17 @@ public class InterFaceTests
             InterFace.Instance.JoinRoom("654321");
             InterFace.Instance.LocationCallback("{\"lat\":1}");
             host.Frames(2);
-            Assert.Equal("room 123456|join 654321|location {\"lat\":1}", Got());
+            Assert.Equal("room 123456|join 654321|location {\"lat\":1}", Got(host));
             Assert.Equal("{\"lat\":1}", PlayerPrefs.GetString("locationInfo"));
             Assert.Contains("Location service is disabled", host.Log);
 
             int requests = host.Server.Requests().Length;
-            Lua("I:CrashCheck()");
+            host.Lua("I:CrashCheck()");
             host.Frames(2);
             Assert.Equal(requests, host.Server.Requests().Length);
             AppConst.CrashLogUrl = "http://127.0.0.1:" + host.Server.HttpPort;
             CrashReport.lastReport = new CrashReport(new DateTime(2020, 1, 2), "crash dump");
-            Lua("I:CrashCheck()");
+            host.Lua("I:CrashCheck()");
             Assert.Null(CrashReport.lastReport);
             Assert.True(host.RunUntil(() => host.Log.Contains("上传崩溃日志成功")));
             string upload = LastRequest(host);
@@ -243,7 +236,7 @@ public class InterFaceTests
         using (GameHost host = Started())
         {
             VoiceManager voice = host.Manager<VoiceManager>("VoiceManager");
-            object[] f = Lua("ChatInGameCtrl = { StartRecordFail = cb('no microphone') } return cb('uploaded'), cb('played')");
+            object[] f = host.Lua("ChatInGameCtrl = { StartRecordFail = cb('no microphone') } return cb('uploaded'), cb('played')");
             voice.StartRecord((LuaFunction)f[0]);
             voice.StopRecord();
             voice.CancelRecord();
@@ -253,7 +246,7 @@ public class InterFaceTests
             voice.DownOver("2.5");
             voice.Callback("http://v/2.amr");
             voice.StartRecordFail("");
-            Assert.Equal("played http://v/1.amr 2.5|uploaded http://v/2.amr|no microphone", Got());
+            Assert.Equal("played http://v/1.amr 2.5|uploaded http://v/2.amr|no microphone", Got(host));
         }
     }
 }

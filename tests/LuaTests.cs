@@ -20,17 +20,11 @@ public class LuaTests : IDisposable
         lua.Dispose();
     }
 
-    object[] Run(string chunk, params object[] args)
-    {
-        lua.DoString("function test(...) " + chunk + " end");
-        return lua.GetFunction("test").Call(args);
-    }
-
     [Fact]
     public void LuaClassifiesAHandAndSetsItsProperties()
     {
         List<uint> hand = new List<uint> { 0x07, 0x17, 0x27, 0x37 };
-        object[] r = Run(@"local hand = ...
+        object[] r = GameHost.Lua(lua, @"local hand = ...
             local info = LuaFramework.DDZ_Algorithms.CheckPackerhands(hand)
             local bomb, size = info.CardsType == LuaFramework.DDZCardsType.BOMB, info.CardsSize
             info.CardsSize = size + 1
@@ -82,7 +76,7 @@ public class LuaTests : IDisposable
     {
         LuaValueInfo v = new LuaValueInfo();
         v.name = "名字";
-        object[] r = Run("local o, s = ... return LuaDebugTool.getUserDataInfo(o), s .. '，对'", v, "斗地主");
+        object[] r = GameHost.Lua(lua, "local o, s = ... return LuaDebugTool.getUserDataInfo(o), s .. '，对'", v, "斗地主");
 
         Assert.Equal("斗地主，对", r[1]);
         List<LuaValueInfo> rows = (List<LuaValueInfo>)r[0];

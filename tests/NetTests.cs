@@ -45,19 +45,12 @@ function LuaNetManager.AskServerMsgCount(key)
     if Ping then Send(key, 55, 'n', {}) end
 end";
 
-    static void Lua(string chunk)
-    {
-        File.WriteAllText(Util.DataPath + "lua/Test.lua", chunk);
-        AppFacade.Instance.GetManager<LuaManager>("LuaScriptMgr").DoFile("Test");
-    }
-
     static void Start(GameHost host)
     {
-        host.Start();
-        Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
+        host.StartGame();
         Directory.CreateDirectory(Util.DataPath + "lua/Net");
         File.WriteAllText(Util.DataPath + "lua/Net/TestHandler.lua", Handler);
-        Lua("Port = " + host.Server.TcpPort + "\n" + Module);
+        host.Lua("Port = " + host.Server.TcpPort + "\n" + Module);
     }
 
     // Waits for an answer from the server: small steps, so the game's clock moves little meanwhile.
@@ -69,7 +62,7 @@ end";
     // Adds server key and sends it ConnectSuccessMsg (100), which the server echoes.
     static void Connect(GameHost host, int key)
     {
-        Lua("Add(" + key + ") Send(" + key + ", 100, 'hi " + key + "', {})");
+        host.Lua("Add(" + key + ") Send(" + key + ", 100, 'hi " + key + "', {})");
         Assert.True(Answer(host, "Lua: f hi " + key));
     }
 
@@ -86,24 +79,24 @@ end";
             Start(host);
             NetworkManager net = host.Manager<NetworkManager>("NetworkManager");
 
-            Lua("Log('added', LuaFramework.LuaNetManager.Instance:AddServer(3, '127.0.0.1', " + host.Server.TcpPort
+            host.Lua("Log('added', LuaFramework.LuaNetManager.Instance:AddServer(3, '127.0.0.1', " + host.Server.TcpPort
                 + ", 'Net/TestHandler', 'TestHandler', 'Init', 100), Send(3, 100, 'hello', {100}))");
 
             Assert.True(Answer(host, "Lua: WaitMsgBack"));
             Assert.Contains("Lua: added true true", host.Log);
             Assert.Contains("Lua: f hello", host.Log);
-            Lua("Send(3, 101, 'world', {})");
+            host.Lua("Send(3, 101, 'world', {})");
             Assert.True(Answer(host, "Lua: g world"));
             Assert.DoesNotContain("Lua: f world", host.Log);
             // Connected: no first-connect time-out, and the ping (3 s on) measures the delay.
             Assert.True(host.RunUntil(() => net.PingDelay > 0, 0.005f));
             Assert.DoesNotContain("BeginReconnect", host.Log);
-            Lua("Log('delay', LuaFramework.LuaNetManager.Instance:GetNetDelay())");
+            host.Lua("Log('delay', LuaFramework.LuaNetManager.Instance:GetNetDelay())");
             Assert.Contains("Lua: delay " + net.PingDelay + Environment.NewLine, host.Log);
             Assert.Equal(new uint[] { 100, 101, 55 }, host.Server.Received());
 
             GarlaNix.CNetWorkGlobal link = net.GetServer(3);
-            Lua("LuaFramework.LuaNetManager.Instance:RemoveServer(3) Log('removed', Send(3, 100, 'x', {}), Send(9, 100, 'x', {}))");
+            host.Lua("LuaFramework.LuaNetManager.Instance:RemoveServer(3) Log('removed', Send(3, 100, 'x', {}), Send(9, 100, 'x', {}))");
             Assert.Contains("Lua: removed false false", host.Log);
             Assert.False(link.IsConnected());
         }
@@ -117,7 +110,7 @@ end";
             Start(host);
             Connect(host, 3);
 
-            Lua("Send(3, 100, 'error', {}) Send(3, 100, 'next', {})");
+            host.Lua("Send(3, 100, 'error', {}) Send(3, 100, 'next', {})");
 
             Assert.True(Answer(host, "Lua: f next"));
             // Logged by the handler's own catch, not by the frame loop as an uncaught exception.
@@ -134,7 +127,7 @@ end";
             host.Server.Silent = true;
             float start = Time.realtimeSinceStartup;
 
-            Lua("Add(3) Send(3, 100, 'hi', {})");
+            host.Lua("Add(3) Send(3, 100, 'hi', {})");
 
             Assert.True(host.RunUntil(() => host.Log.Contains("Lua: BeginReconnect 30")));
             Assert.InRange(Since(start), 1.99f, 2.1f);
@@ -156,7 +149,7 @@ end";
             host.Server.DropClients();
 
             Assert.True(Answer(host, "Lua: BeginReconnect 30"));
-            Lua("Send(3, 100, 'again', {})");
+            host.Lua("Send(3, 100, 'again', {})");
             Assert.True(Answer(host, "Lua: ReconnectSuccess"));
             Assert.Contains("Lua: f again", host.Log);
         }
@@ -172,7 +165,7 @@ end";
             host.Server.Silent = true;
             float start = Time.realtimeSinceStartup;
 
-            Lua("Send(3, 101, 'lost', {101})");
+            host.Lua("Send(3, 101, 'lost', {101})");
 
             Assert.True(host.RunUntil(() => host.Log.Contains("Lua: BeginReconnect 30")));
             Assert.InRange(Since(start), 4.99f, 5.1f);
@@ -186,7 +179,7 @@ end";
         using (GameHost host = new GameHost())
         {
             Start(host);
-            Lua("Ping = false");
+            host.Lua("Ping = false");
             Connect(host, 3);
             float start = Time.realtimeSinceStartup;
 

@@ -28,7 +28,6 @@ public class SymjTests : IDisposable
     readonly SymjCtrl ctrl;
     readonly Camera front;
     readonly Dictionary<int, GameObject> pool = new Dictionary<int, GameObject>();
-    readonly LuaManager lua;
 
     public SymjTests()
     {
@@ -36,7 +35,7 @@ public class SymjTests : IDisposable
         new GameObject("DebugConsole").AddComponent<DebugConsole>().ServerInfoList = new List<DebugConsole.ServerInfo>();
         new GameObject("GameManager");
         AppFacade.Instance.AddManager<VoiceManager>("VoiceManager");
-        lua = AppFacade.Instance.AddManager<LuaManager>("LuaScriptMgr");
+        LuaManager lua = AppFacade.Instance.AddManager<LuaManager>("LuaScriptMgr");
         lua.InitStart();
         Directory.CreateDirectory(Util.DataPath + "lua");
         File.WriteAllText(Util.DataPath + "lua/Mahjong.lua", Module);
@@ -103,9 +102,7 @@ public class SymjTests : IDisposable
     /// <summary>Runs the body as a Lua function of (ctrl, ...) and returns its results.</summary>
     object[] Lua(string body, params object[] args)
     {
-        File.WriteAllText(Util.DataPath + "lua/Drive.lua", "function Drive(ctrl, ...) " + body + " end");
-        lua.DoFile("Drive");
-        return lua.CallFunction("Drive", new object[] { ctrl }.Concat(args).ToArray());
+        return host.Lua("local ctrl = ... return (function(...) " + body + " end)(select(2, ...))", new object[] { ctrl }.Concat(args).ToArray());
     }
 
     void Run(float seconds) { host.Frames((int)Math.Ceiling(seconds * 30)); }

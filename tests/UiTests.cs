@@ -13,8 +13,7 @@ public class UiTests
     // A started game with tests/data/ui (views, bundles, Lua files) added to its data folder.
     static LuaManager Started(GameHost host)
     {
-        host.Start();
-        Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
+        host.StartGame();
         string from = Path.Combine(AppContext.BaseDirectory, "data", "ui");
         foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
         {
@@ -25,12 +24,6 @@ public class UiTests
         LuaManager lua = host.Manager<LuaManager>("LuaScriptMgr");
         lua.DoFile("UITest");
         return lua;
-    }
-
-    static object[] Run(LuaState lua, string chunk, params object[] args)
-    {
-        lua.DoString("function test(...) " + chunk + " end");
-        return lua.GetFunction("test").Call(args);
     }
 
     static GameObject Child(GameObject parent, string name)
@@ -55,7 +48,7 @@ public class UiTests
             File.WriteAllText(file, "abc");
             AppConst.AllLoginServerIp = "127.0.0.1";
             AppConst.AllLoginServerPort = "19000";
-            object[] r = Run(lua, @"local U, root, a, c, file, rootT = LuaFramework.Util, ...
+            object[] r = GameHost.Lua(lua, @"local U, root, a, c, file, rootT = LuaFramework.Util, ...
                 U.AddClick(a, function(go) clicked = go end)
                 U.ClearChild(c)
                 U.Log('hello', 'tag')
@@ -87,7 +80,7 @@ public class UiTests
             Assert.Equal("MiniGame", ((GameObject)r[16]).name);
             Assert.IsType<PlayButtonAudio>(r[17]);
             Assert.InRange(Convert.ToInt64(r[18]), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 60000, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
-            Assert.Same(a, Run(lua, "return clicked")[0]);
+            Assert.Same(a, GameHost.Lua(lua, "return clicked")[0]);
             Assert.Equal(0, c.transform.childCount);
             Assert.Contains("[tag] hello", host.Log);
             lua.Dispose();
@@ -100,7 +93,7 @@ public class UiTests
         LuaState lua = new LuaState();
         lua.Start();
         LuaBinder.Bind(lua);
-        object[] r = Run(lua, @"local U, A = LuaFramework.Util, LuaFramework.DDZ_Algorithms
+        object[] r = GameHost.Lua(lua, @"local U, A = LuaFramework.Util, LuaFramework.DDZ_Algorithms
             return A.GetCardsHint(U.LuaTableToUintList({ 0x05 }), U.LuaTableToUintList({ 0x04, 0x06, 0x17 }))");
         lua.Dispose();
         Assert.Equal(new[] { new List<uint> { 0x06 }, new List<uint> { 0x17 } }, (List<List<uint>>)r[0]);
@@ -178,10 +171,10 @@ public class UiTests
             LuaBinder.Bind(lua);
             UIEmojiLabel label = new GameObject("Label").AddComponent<UIEmojiLabel>();
             UIAtlas atlas = new GameObject("Atlas").AddComponent<UIAtlas>();
-            object[] r = Run(lua, "local label, atlas = ... label.emAtlas = atlas label:SetText('plain') return label.emAtlas", label, atlas);
+            object[] r = GameHost.Lua(lua, "local label, atlas = ... label.emAtlas = atlas label:SetText('plain') return label.emAtlas", label, atlas);
             Assert.Equal("plain", label.text);
             Assert.Same(atlas, r[0]);
-            Run(lua, "local label = ... label:SetText('hi \\u{1F600}')", label);
+            GameHost.Lua(lua, "local label = ... label:SetText('hi \\u{1F600}')", label);
             Assert.Equal("plain", label.text);
             host.Frames(1);
             Assert.Equal("hi \U0001F600", label.text);
