@@ -15,7 +15,7 @@ namespace LuaFramework
             AssetBundle bundle;
             if (!bundles.TryGetValue(abname, out bundle))
             {
-                bundle = AssetBundle.LoadFromFile(Util.DataPath + abname.ToLower() + ".unity3d");
+                bundle = AssetBundle.LoadFromFile(Util.DataPath + abname + ".unity3d");
                 if (bundle != null)
                 {
                     bundles.Add(abname, bundle);
