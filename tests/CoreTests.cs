@@ -51,6 +51,8 @@ public class DDZTests
         Assert.Equal(new[] { Cards(0x06), Cards(0x17) }, hints);
         List<uint> assoc = DDZ_Algorithms.GetCardsAssociate(Cards(0x05, 0x15), Cards(0x08, 0x18, 0x09), Cards(0x08));
         Assert.Equal(Cards(0x18, 0x08), assoc);
+        // Against a bomb, the chosen joker is associated with the rocket.
+        Assert.Equal(Cards(0x0f, 0x0e), DDZ_Algorithms.GetCardsAssociate(Cards(0x07, 0x17, 0x27, 0x37), Cards(0x03, 0x13, 0x0e, 0x0f), Cards(0x0e)));
     }
 }
 

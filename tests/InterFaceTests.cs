@@ -17,6 +17,9 @@ public class InterFaceTests
     {
         GameHost host = new GameHost("platform");
         host.StartGame();
+        // InterFace.Start has asked the phone for the location; each test reads the calls after it.
+        Assert.Equal(new[] { Phone + "GetBaiDuLocation()" }, AndroidJavaObject.Calls);
+        AndroidJavaObject.Calls.Clear();
         host.Lua(@"notes = {}
             function cb(name) return function(...)
                 local t = { name }
@@ -204,7 +207,8 @@ public class InterFaceTests
             Assert.Equal(Phone + "copyTextToClipboard(abc)", AndroidJavaObject.Calls[0]);
             Assert.EndsWith("come back, 20, 0, 一天)", AndroidJavaObject.Calls[1]);
             Assert.Equal(Phone + "GetRoomID()", AndroidJavaObject.Calls[2]);
-            Assert.EndsWith(".BaiDuDingWei.Locationend()", AndroidJavaObject.Calls[3]);
+            Assert.Equal(Phone + "GetBaiDuLocation()", AndroidJavaObject.Calls[3]);
+            Assert.EndsWith(".BaiDuDingWei.Locationend()", AndroidJavaObject.Calls[4]);
             InterFace.Instance.GetRoomID("123456");
             InterFace.Instance.JoinRoom("654321");
             InterFace.Instance.LocationCallback("{\"lat\":1}");

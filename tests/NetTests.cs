@@ -156,6 +156,29 @@ end";
     }
 
     [Fact]
+    public void ARefusedReconnectIsRetriedUntilTheServerIsBack()
+    {
+        using (GameHost host = new GameHost())
+        {
+            Start(host);
+            Connect(host, 3);
+            NetworkManager net = host.Manager<NetworkManager>("NetworkManager");
+            Func<int> attempts = () => host.Log.Split("重连服务器3,").Length - 1;
+            int port = host.Server.TcpPort;
+
+            host.Server.Stop();
+
+            // Refused twice: the second attempt's failure has come back and the next one waits.
+            Assert.True(host.RunUntil(() => attempts() == 2 && net.GetServer(3) == null, 0.005f));
+            host.Server.StartTcp(port);
+            Assert.True(host.RunUntil(() => attempts() == 3, 0.005f));
+            host.Lua("Send(3, 100, 'again', {})");
+            Assert.True(Answer(host, "Lua: ReconnectSuccess"));
+            Assert.DoesNotContain("ReconnectFail", host.Log);
+        }
+    }
+
+    [Fact]
     public void AnUnansweredWaitQueuesAReconnect()
     {
         using (GameHost host = new GameHost())

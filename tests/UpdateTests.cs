@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 using LuaFramework;
 using LuaInterface;
 using UnityEngine;
@@ -111,11 +113,15 @@ public class UpdateTests
             UseUpdateConfig();
             Patch(host, "res/update.txt", file, to);
             Begin(host);
-            Assert.True(host.RunUntil(() => host.Log.Contains("下载失败") || View("Panel").gameObject.activeSelf));
-            // A file missing on the server never completes: the update gives up after 20 s without progress.
-            host.Frames(18, 1f);
-            Assert.Equal(to == "../x", View("Panel").gameObject.activeSelf);
-            host.Frames(3, 1f);
+            // A file missing on the server never completes: the update gives up after 20 s of
+            // wall-clock time without progress.
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!View("Panel").gameObject.activeSelf && watch.Elapsed.TotalSeconds < 25)
+            {
+                host.Frames(1);
+                Thread.Sleep(30);
+            }
+            Assert.Equal(to != "../x", watch.Elapsed.TotalSeconds > 20);
 
             Assert.Equal(prompt, View("Panel/Label").GetComponent<UILabel>().text);
             Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "x")));

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using LuaFramework;
 
 namespace GarlaNix
@@ -10,14 +11,15 @@ namespace GarlaNix
     /// <summary>
     /// One TCP link to a server. A frame on the socket is a 4-byte big-endian length and that many
     /// bytes of a serialized login_message.GameMessage. A background thread reads frames and
-    /// queues them; Update delivers them, and the disconnect, on the caller's thread.
+    /// queues them; Update delivers them, and a failed connect or the disconnect, on the caller's
+    /// thread.
     /// </summary>
     public class CNetWorkGlobal
     {
         const int ConnectTimeout = 3000;
 
         TcpClient m_Client;
-        NetworkStream m_Stream;
+        Task m_Connecting;
         CNetRecvMsgBuilder m_Reader = new CNetRecvMsgBuilder();
         Action<EClientNetWorkState, string, ushort> m_StateLister;
         /// <summary>
@@ -28,6 +30,10 @@ namespace GarlaNix
         ushort m_Port;
         bool m_Connected;
         bool m_Closed;
+        /// <summary>
+        /// Set with the end of the link when the link never connected.
+        /// </summary>
+        bool m_ConnectFailed;
 
         public CNetWorkGlobal() { }
 
@@ -42,33 +48,28 @@ namespace GarlaNix
         }
 
         /// <summary>
-        /// Blocks for at most ConnectTimeout. A failure is only returned, never raised as
-        /// E_CNWS_ON_CONNECTED_FAILED: both callers queue the reconnect themselves on false.
+        /// Only starts the attempt: true unless it cannot even start. A refused attempt, or one
+        /// that takes longer than ConnectTimeout, comes on a later Update as
+        /// E_CNWS_ON_CONNECTED_FAILED; IsConnected stays true until then.
         /// </summary>
         public bool Connect(string ip, ushort port)
         {
             m_Ip = ip;
             m_Port = port;
-            TcpClient client = new TcpClient();
+            m_Client = new TcpClient();
             try
             {
-                if (!client.ConnectAsync(ip, port).Wait(ConnectTimeout))
-                {
-                    client.Close();
-                    return false;
-                }
+                m_Connecting = m_Client.ConnectAsync(ip, port);
             }
             catch (Exception)
             {
-                client.Close();
+                m_Client.Close();
                 return false;
             }
-            m_Client = client;
-            m_Stream = client.GetStream();
             m_Connected = true;
             Thread thread = new Thread(ReceiveLoop);
             thread.IsBackground = true;
-            thread.Start(m_Stream);
+            thread.Start();
             return true;
         }
 
@@ -105,6 +106,7 @@ namespace GarlaNix
 
         /// <summary>
         /// Sends the whole content of data whatever its Position, and leaves the stream as it was.
+        /// While the link is still connecting, waits for the attempt first.
         /// </summary>
         public bool SendNetMessage(MemoryStream data)
         {
@@ -118,7 +120,11 @@ namespace GarlaNix
             body.CopyTo(frame, 4);
             try
             {
-                m_Stream.Write(frame, 0, frame.Length);
+                if (!m_Connecting.Wait(ConnectTimeout))
+                {
+                    return false;
+                }
+                m_Client.GetStream().Write(frame, 0, frame.Length);
             }
             catch (Exception)
             {
@@ -128,8 +134,8 @@ namespace GarlaNix
         }
 
         /// <summary>
-        /// Delivers the queued frames, then the disconnect if the link has ended. A handler may
-        /// call DisConnect, which stops the delivery.
+        /// Delivers the queued frames, then the failed connect or the disconnect if the link has
+        /// ended. A handler may call DisConnect, which stops the delivery.
         /// </summary>
         public void Update()
         {
@@ -150,7 +156,7 @@ namespace GarlaNix
                     DisConnect();
                     if (lister != null)
                     {
-                        lister(EClientNetWorkState.E_CNWS_ON_DISCONNECTED, m_Ip, m_Port);
+                        lister(m_ConnectFailed ? EClientNetWorkState.E_CNWS_ON_CONNECTED_FAILED : EClientNetWorkState.E_CNWS_ON_DISCONNECTED, m_Ip, m_Port);
                     }
                     return;
                 }
@@ -159,12 +165,18 @@ namespace GarlaNix
             }
         }
 
-        void ReceiveLoop(object state)
+        void ReceiveLoop()
         {
-            NetworkStream stream = (NetworkStream)state;
             byte[] head = new byte[4];
             try
             {
+                // An attempt that takes too long is given up: GetStream then fails as after a
+                // refused one.
+                if (!m_Connecting.Wait(ConnectTimeout))
+                {
+                    m_Client.Close();
+                }
+                NetworkStream stream = m_Client.GetStream();
                 while (true)
                 {
                     stream.ReadExactly(head, 0, 4);
@@ -182,6 +194,7 @@ namespace GarlaNix
             }
             lock (m_RecvQueue)
             {
+                m_ConnectFailed = !m_Connecting.IsCompletedSuccessfully;
                 m_RecvQueue.Enqueue(null);
             }
         }

@@ -2061,8 +2061,8 @@ namespace LuaFramework
         /// <returns></returns>
         public static List<uint> GetCardsAssociate(List<uint> tableCards, List<uint> allCards, List<uint> cards)
         {
-            // Sorts the hand in place from highest to lowest. Some helpers below sort it back to
-            // ascending, and the caller's list keeps whichever order ran last.
+            // Sorts the hand in place from highest to lowest. Some helpers below, and the rocket
+            // check, sort it back to ascending, and the caller's list keeps whichever order ran last.
             allCards.Sort(new CompareCardsSizeMaxToMin()); // 由大到小排序
             DDZCardsInfo info = CheckPackerhands(tableCards);
             List<uint> hints = new List<uint>();
@@ -2114,6 +2114,7 @@ namespace LuaFramework
 
             if (hints.Count == 0)
             {
+                allCards.Sort(new CompareCardsSizeMinToMax());
                 List<uint> rocket = GetHintRocket(allCards);
                 
                 bool hasRocket = true;

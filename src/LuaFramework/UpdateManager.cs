@@ -616,10 +616,10 @@ namespace LuaFramework
                                 if (canUpdate)
                                 {
                                     BeginDownload(fileUrl, localfile);
-                                    m_beginDownloadTime = Time.realtimeSinceStartup;
+                                    m_beginDownloadTime = (DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds;
                                     while (!(IsDownOK(localfile)))
                                     {
-                                        if (Time.realtimeSinceStartup - m_beginDownloadTime > 20)//超时不下了
+                                        if ((DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds - m_beginDownloadTime > 20)//超时不下了
                                         {
                                             Debug.Log("下载超时" + (DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
                                             if (CloseAppEvent != null)
@@ -709,7 +709,7 @@ namespace LuaFramework
                     downloadFiles.Add(data.evParam.ToString());
                     break;
                 case "UpdateProgress":
-                    m_beginDownloadTime = Time.realtimeSinceStartup;
+                    m_beginDownloadTime = (DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds;
                     m_downloadV = data.evParam.ToString();
                     m_dowmloadPerc = Convert.ToSingle(data.evParam2);
                     break;

@@ -13,8 +13,13 @@ namespace SevenZip.Compression.LZMA
             decoder.SetDecoderProperties(properties);
         }
 
+        /// <summary>An outSize of 0 writes nothing (SharpCompress would read it as "unknown").</summary>
         public void Code(Stream inStream, Stream outStream, long inSize, long outSize, object progress)
         {
+            if (outSize == 0)
+            {
+                return;
+            }
             decoder.Code(inStream, outStream, inSize, outSize, null);
         }
     }
