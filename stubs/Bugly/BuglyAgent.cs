@@ -4,13 +4,10 @@ using UnityEngine;
 
 public sealed class BuglyAgent
 {
-    public static bool DebugMode { get; private set; }
     public static string AppId { get; private set; }
-    public static bool ExceptionHandlerEnabled { get; private set; }
 
     public static void ConfigDebugMode(bool enable)
     {
-        DebugMode = enable;
         Debug.Log("Bugly: debug mode " + enable);
     }
 
@@ -22,7 +19,6 @@ public sealed class BuglyAgent
 
     public static void EnableExceptionHandler()
     {
-        ExceptionHandlerEnabled = true;
         Debug.Log("Bugly: exception handler enabled");
     }
 }

@@ -22,19 +22,28 @@ public class EasyTouch : MonoBehaviour
     public static void SimulateTouchStart(Vector2 screenPos, int finger)
     {
         Gesture gesture = Pick(screenPos, finger);
-        if (gesture != null && On_TouchStart != null) On_TouchStart(gesture);
+        if (gesture != null && On_TouchStart != null)
+        {
+            On_TouchStart(gesture);
+        }
     }
 
     public static void SimulateDrag(Vector2 screenPos, int finger)
     {
         Gesture gesture = Pick(screenPos, finger);
-        if (gesture != null && On_Drag != null) On_Drag(gesture);
+        if (gesture != null && On_Drag != null)
+        {
+            On_Drag(gesture);
+        }
     }
 
     public static void SimulateTouchUp(Vector2 screenPos, int finger)
     {
         Gesture gesture = Pick(screenPos, finger);
-        if (gesture != null && On_TouchUp != null) On_TouchUp(gesture);
+        if (gesture != null && On_TouchUp != null)
+        {
+            On_TouchUp(gesture);
+        }
     }
 
     // The touch is the mouse position from now on; null when no enabled EasyTouch is in the scene.
@@ -42,17 +51,24 @@ public class EasyTouch : MonoBehaviour
     {
         Host.MousePosition = screenPos;
         foreach (GameObject root in Host.roots)
+        {
             foreach (EasyTouch touch in root.GetComponentsInChildren<EasyTouch>())
             {
-                if (!touch.enabled) continue;
+                if (!touch.enabled)
+                {
+                    continue;
+                }
                 Gesture gesture = new Gesture();
                 gesture.fingerIndex = finger;
                 Camera cam = touch.mainCam != null ? touch.mainCam : Camera.main;
                 RaycastHit hit;
                 if (cam != null && Physics.Raycast(cam.ScreenPointToRay(screenPos), out hit, float.PositiveInfinity, touch.pickableLayers.value))
+                {
                     gesture.pickObject = hit.transform.gameObject;
+                }
                 return gesture;
             }
+        }
         return null;
     }
 }

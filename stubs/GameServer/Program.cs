@@ -10,12 +10,12 @@ namespace GameServer
     {
         /// <summary>
         /// dotnet run --project stubs/GameServer -- [--tcp PORT] [--http PORT] [--www FOLDER]
-        /// Defaults: TCP 9000, HTTP 8080, the www folder beside this project.
+        /// Defaults: TCP 19000, HTTP 18080, the www folder beside this project.
         /// </summary>
         static void Main(string[] args)
         {
-            int tcpPort = 9000;
-            int httpPort = 8080;
+            int tcpPort = 19000;
+            int httpPort = 18080;
             string www = Path.Combine(ProjectDir(), "www");
             for (int i = 0; i < args.Length; i += 2)
             {

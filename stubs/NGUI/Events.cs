@@ -23,7 +23,10 @@ public class UIEventListener : MonoBehaviour
     // NGUI's click message.
     void OnClick()
     {
-        if (onClick != null) onClick(gameObject);
+        if (onClick != null)
+        {
+            onClick(gameObject);
+        }
     }
 }
 
@@ -34,7 +37,10 @@ public static class NGUIHost
     // gets nothing.
     public static void Click(GameObject go)
     {
-        if (!go || !go.activeInHierarchy) return;
+        if (!go || !go.activeInHierarchy)
+        {
+            return;
+        }
         UICamera.hoveredObject = go;
         Host.SendMessage(go, "OnPress", true);
         Host.SendMessage(go, "OnPress", false);

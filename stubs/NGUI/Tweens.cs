@@ -17,7 +17,10 @@ public abstract class UITweener : MonoBehaviour
     public static T Begin<T>(GameObject go, float duration) where T : UITweener
     {
         T tween = go.GetComponent<T>();
-        if (tween == null) tween = go.AddComponent<T>();
+        if (tween == null)
+        {
+            tween = go.AddComponent<T>();
+        }
         tween.duration = duration;
         tween.factor = 0f;
         tween.direction = 1f;
@@ -35,9 +38,15 @@ public abstract class UITweener : MonoBehaviour
     {
         factor += duration > 0f ? direction * Time.deltaTime / duration : direction;
         bool done = direction > 0f ? factor >= 1f : factor <= 0f;
-        if (done) factor = direction > 0f ? 1f : 0f;
+        if (done)
+        {
+            factor = direction > 0f ? 1f : 0f;
+        }
         Apply(method == Method.EaseIn ? factor * factor : factor);
-        if (done) enabled = false;
+        if (done)
+        {
+            enabled = false;
+        }
     }
 
     // Sets the driven value for t in 0..1 (0 = from, 1 = to).

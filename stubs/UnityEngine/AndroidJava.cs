@@ -20,7 +20,10 @@ namespace UnityEngine
         // An object field is an object of its own that records its calls too ("Class.field").
         public FieldType GetStatic<FieldType>(string fieldName)
         {
-            if (typeof(FieldType) == typeof(AndroidJavaObject)) return (FieldType)(object)new AndroidJavaObject(className + "." + fieldName);
+            if (typeof(FieldType) == typeof(AndroidJavaObject))
+            {
+                return (FieldType)(object)new AndroidJavaObject(className + "." + fieldName);
+            }
             return default(FieldType);
         }
 

@@ -16,13 +16,20 @@ namespace UnityEngine
             get
             {
                 AnimationState state;
-                if (!states.TryGetValue(name, out state)) states[name] = state = new AnimationState();
+                if (!states.TryGetValue(name, out state))
+                {
+                    states[name] = state = new AnimationState();
+                }
                 return state;
             }
         }
 
         public bool Play() { return Play(""); }
-        public bool Play(string animation) { playing = animation; return true; }
+        public bool Play(string animation)
+        {
+            playing = animation;
+            return true;
+        }
     }
 
     public sealed class AnimationState

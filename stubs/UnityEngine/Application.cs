@@ -18,13 +18,21 @@ namespace UnityEngine
 
         public static string persistentDataPath
         {
-            get { Directory.CreateDirectory(persistentPath); return persistentPath; }
+            get
+            {
+                Directory.CreateDirectory(persistentPath);
+                return persistentPath;
+            }
             set { persistentPath = value; }
         }
 
         public static string temporaryCachePath
         {
-            get { Directory.CreateDirectory(cachePath); return cachePath; }
+            get
+            {
+                Directory.CreateDirectory(cachePath);
+                return cachePath;
+            }
             set { cachePath = value; }
         }
 
@@ -49,7 +57,10 @@ namespace UnityEngine
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             LogCallback handler = logCallback;
-            if (handler != null) handler(condition, stackTrace, type);
+            if (handler != null)
+            {
+                handler(condition, stackTrace, type);
+            }
         }
 
         public static void Quit()

@@ -25,8 +25,12 @@ namespace UnityEngine
             {
                 AssetBundle bundle = new AssetBundle();
                 using (JsonDocument doc = JsonDocument.Parse(json))
+                {
                     foreach (JsonProperty asset in doc.RootElement.EnumerateObject())
+                    {
                         bundle.assets[asset.Name] = asset.Value.Clone();
+                    }
+                }
                 return bundle;
             }
             catch (Exception e)
@@ -48,12 +52,26 @@ namespace UnityEngine
         {
             string key = null;
             foreach (string k in assets.Keys)
-                if (k == name || key == null && string.Equals(Path.GetFileNameWithoutExtension(k), name, StringComparison.OrdinalIgnoreCase)) key = k;
-            if (key == null) return null;
+            {
+                if (k == name || key == null && string.Equals(Path.GetFileNameWithoutExtension(k), name, StringComparison.OrdinalIgnoreCase))
+                {
+                    key = k;
+                }
+            }
+            if (key == null)
+            {
+                return null;
+            }
             Object asset;
-            if (loaded.TryGetValue(key, out asset) && asset) return asset;
+            if (loaded.TryGetValue(key, out asset) && asset)
+            {
+                return asset;
+            }
             JsonElement value = assets[key];
-            if (key.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase)) asset = View.Build(value, null);
+            if (key.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase))
+            {
+                asset = View.Build(value, null);
+            }
             else
             {
                 TextAsset text = new TextAsset();
@@ -68,7 +86,12 @@ namespace UnityEngine
         public void Unload(bool unloadAllLoadedObjects)
         {
             if (unloadAllLoadedObjects)
-                foreach (Object asset in loaded.Values) Host.DestroyNow(asset);
+            {
+                foreach (Object asset in loaded.Values)
+                {
+                    Host.DestroyNow(asset);
+                }
+            }
             loaded.Clear();
             destroyed = true;
         }
@@ -91,13 +114,24 @@ namespace UnityEngine
         public static Object Load(string path)
         {
             string sound = Path.Combine(Application.dataPath, "Resources", path + ".wav");
-            if (File.Exists(sound)) return new AudioClip { name = Path.GetFileNameWithoutExtension(sound) };
+            if (File.Exists(sound))
+            {
+                return new AudioClip { name = Path.GetFileNameWithoutExtension(sound) };
+            }
             string file = Path.Combine(Application.dataPath, "Resources", path + ".prefab");
             GameObject view;
-            if (cache.TryGetValue(file, out view) && view) return view;
-            if (!File.Exists(file)) return null;
+            if (cache.TryGetValue(file, out view) && view)
+            {
+                return view;
+            }
+            if (!File.Exists(file))
+            {
+                return null;
+            }
             using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
+            {
                 view = View.Build(doc.RootElement, null);
+            }
             cache[file] = view;
             return view;
         }
@@ -112,22 +146,46 @@ namespace UnityEngine
         {
             JsonElement e;
             GameObject go = new GameObject(view.TryGetProperty("name", out e) ? e.GetString() : "GameObject", false);
-            if (parent != null) { go.transform.parentT = parent; parent.children.Add(go.transform); }
-            if (view.TryGetProperty("active", out e) && !e.GetBoolean()) go.SetActive(false);
-            if (view.TryGetProperty("layer", out e)) go.layer = e.GetInt32();
+            if (parent != null)
+            {
+                go.transform.parentT = parent;
+                parent.children.Add(go.transform);
+            }
+            if (view.TryGetProperty("active", out e) && !e.GetBoolean())
+            {
+                go.SetActive(false);
+            }
+            if (view.TryGetProperty("layer", out e))
+            {
+                go.layer = e.GetInt32();
+            }
             if (view.TryGetProperty("components", out e))
+            {
                 foreach (JsonElement entry in e.EnumerateArray())
                 {
                     bool plain = entry.ValueKind == JsonValueKind.String;
                     string typeName = plain ? entry.GetString() : entry.GetProperty("type").GetString();
                     Type type = Find(typeName);
-                    if (type == null) { Debug.LogWarning("The referenced script " + typeName + " on " + go.name + " is missing!"); continue; }
+                    if (type == null)
+                    {
+                        Debug.LogWarning("view " + go.name + ": no component type named " + typeName);
+                        continue;
+                    }
                     Component c = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
                     JsonElement fields;
-                    if (!plain && entry.TryGetProperty("fields", out fields)) SetFields(c, fields);
+                    if (!plain && entry.TryGetProperty("fields", out fields))
+                    {
+                        SetFields(c, fields);
+                    }
                 }
+            }
             if (view.TryGetProperty("children", out e))
-                foreach (JsonElement child in e.EnumerateArray()) Build(child, go.transform);
+            {
+                foreach (JsonElement child in e.EnumerateArray())
+                {
+                    Build(child, go.transform);
+                }
+            }
             return go;
         }
 
@@ -138,9 +196,18 @@ namespace UnityEngine
             {
                 FieldInfo f = c.GetType().GetField(p.Name);
                 PropertyInfo prop = f == null ? c.GetType().GetProperty(p.Name) : null;
-                if (f != null) f.SetValue(c, p.Value.Deserialize(f.FieldType, options));
-                else if (prop != null && prop.CanWrite) prop.SetValue(c, p.Value.Deserialize(prop.PropertyType, options));
-                else Debug.LogWarning(c.GetType().Name + " has no field " + p.Name);
+                if (f != null)
+                {
+                    f.SetValue(c, p.Value.Deserialize(f.FieldType, options));
+                }
+                else if (prop != null && prop.CanWrite)
+                {
+                    prop.SetValue(c, p.Value.Deserialize(prop.PropertyType, options));
+                }
+                else
+                {
+                    Debug.LogWarning(c.GetType().Name + " has no field " + p.Name);
+                }
             }
         }
 
@@ -149,16 +216,37 @@ namespace UnityEngine
             Type found;
             lock (types)
             {
-                if (types.TryGetValue(name, out found)) return found;
+                if (types.TryGetValue(name, out found))
+                {
+                    return found;
+                }
                 foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
                 {
                     Type[] all;
-                    try { all = a.GetTypes(); } catch (ReflectionTypeLoadException e) { all = e.Types; }
+                    try
+                    {
+                        all = a.GetTypes();
+                    }
+                    catch (ReflectionTypeLoadException e)
+                    {
+                        all = e.Types;
+                    }
                     foreach (Type t in all)
-                        if (t != null && t.Name == name && typeof(Component).IsAssignableFrom(t)) found = t;
-                    if (found != null) break;
+                    {
+                        if (t != null && t.Name == name && typeof(Component).IsAssignableFrom(t))
+                        {
+                            found = t;
+                        }
+                    }
+                    if (found != null)
+                    {
+                        break;
+                    }
                 }
-                if (found != null) types[name] = found;
+                if (found != null)
+                {
+                    types[name] = found;
+                }
             }
             return found;
         }

@@ -15,12 +15,23 @@ namespace UnityEngine
             {
                 Camera first = null;
                 foreach (GameObject root in Host.roots)
+                {
                     foreach (Camera cam in root.GetComponentsInChildren<Camera>())
                     {
-                        if (!cam.enabled) continue;
-                        if (cam.name == "Main Camera") return cam;
-                        if (first == null) first = cam;
+                        if (!cam.enabled)
+                        {
+                            continue;
+                        }
+                        if (cam.name == "Main Camera")
+                        {
+                            return cam;
+                        }
+                        if (first == null)
+                        {
+                            first = cam;
+                        }
                     }
+                }
                 return first;
             }
         }

@@ -24,11 +24,16 @@ namespace UnityEngine
             get { return isEnabled; }
             set
             {
-                if (isEnabled == value) return;
+                if (isEnabled == value)
+                {
+                    return;
+                }
                 isEnabled = value;
                 MonoBehaviour mb = this as MonoBehaviour;
                 if (mb != null && owner != null && owner.live && mb.awoken)
+                {
                     Host.Call(mb, value ? "OnEnable" : "OnDisable");
+                }
             }
         }
     }

@@ -25,16 +25,22 @@ namespace UnityEngine
             string text = message == null ? "Null" : message.ToString();
             Console.WriteLine(type == LogType.Log ? text : type + ": " + text);
             if (Thread.CurrentThread.ManagedThreadId == Host.mainThread)
+            {
                 Application.RaiseLog(text, stackTrace, type);
+            }
             else
+            {
                 queued.Enqueue(new string[] { text, stackTrace, type.ToString() });
+            }
         }
 
         internal static void DeliverQueued()
         {
             string[] m;
             while (queued.TryDequeue(out m))
+            {
                 Application.RaiseLog(m[0], m[1], (LogType)Enum.Parse(typeof(LogType), m[2]));
+            }
         }
     }
 

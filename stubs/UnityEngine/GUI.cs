@@ -33,15 +33,28 @@ namespace UnityEngine
 
         internal static void EndPass()
         {
-            typed = null; clicked = null; queuedKey = KeyCode.None; nextName = null;
+            typed = null;
+            clicked = null;
+            queuedKey = KeyCode.None;
+            nextName = null;
             Event.current = new Event(EventType.Layout, KeyCode.None);
         }
 
-        internal static void ResetState() { EndPass(); focused = null; currentSkin = null; color = Color.white; contentColor = Color.white; }
+        internal static void ResetState()
+        {
+            EndPass();
+            focused = null;
+            currentSkin = null;
+            color = Color.white;
+            contentColor = Color.white;
+        }
 
         internal static bool Clicked(string label)
         {
-            if (clicked == null || clicked != label) return false;
+            if (clicked == null || clicked != label)
+            {
+                return false;
+            }
             clicked = null;
             return true;
         }
@@ -52,7 +65,11 @@ namespace UnityEngine
             nextName = null;
             bool isFocused = string.IsNullOrEmpty(focused) ? !fieldSeen : name == focused;
             fieldSeen = true;
-            if (isFocused && typed != null) { text += typed; typed = null; }
+            if (isFocused && typed != null)
+            {
+                text += typed;
+                typed = null;
+            }
             return text;
         }
 
@@ -82,7 +99,12 @@ namespace UnityEngine
         public static int Toolbar(Rect position, int selected, string[] texts)
         {
             for (int i = 0; i < texts.Length; i++)
-                if (Clicked(texts[i])) return i;
+            {
+                if (Clicked(texts[i]))
+                {
+                    return i;
+                }
+            }
             return selected;
         }
     }
@@ -126,7 +148,9 @@ namespace UnityEngine
             int lines = 0;
             int perLine = System.Math.Max(1, (int)(width / (size * 0.5f)));
             foreach (string line in (content.content ?? "").Split('\n'))
+            {
                 lines += System.Math.Max(1, (line.Length + perLine - 1) / perLine);
+            }
             return lines * (size + 4);
         }
     }
@@ -143,7 +167,11 @@ namespace UnityEngine
         readonly EventType eventType;
         readonly KeyCode key;
 
-        internal Event(EventType type, KeyCode keyCode) { eventType = type; key = keyCode; }
+        internal Event(EventType type, KeyCode keyCode)
+        {
+            eventType = type;
+            key = keyCode;
+        }
 
         public static Event current { get; internal set; } = new Event(EventType.Layout, KeyCode.None);
 

@@ -23,7 +23,10 @@ namespace UnityEngine
             ownTransform = new Transform();
             ownTransform.owner = this;
             components.Add(ownTransform);
-            if (inScene) Host.roots.Add(this);
+            if (inScene)
+            {
+                Host.roots.Add(this);
+            }
         }
 
         public Transform transform { get { return ownTransform; } }
@@ -41,10 +44,16 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
-            if (activeFlag == value) return;
+            if (activeFlag == value)
+            {
+                return;
+            }
             bool was = live;
             activeFlag = value;
-            if (was != live) Host.LiveChanged(this, !was);
+            if (was != live)
+            {
+                Host.LiveChanged(this, !was);
+            }
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -52,7 +61,12 @@ namespace UnityEngine
         internal Component AddComponent(Type componentType)
         {
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-                if (GetComponent(req.type) == null) AddComponent(req.type);
+            {
+                if (GetComponent(req.type) == null)
+                {
+                    AddComponent(req.type);
+                }
+            }
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.owner = this;
             components.Add(c);
@@ -60,7 +74,10 @@ namespace UnityEngine
             if (mb != null)
             {
                 Host.behaviours.Add(mb);
-                if (live) Host.Wake(mb);
+                if (live)
+                {
+                    Host.Wake(mb);
+                }
             }
             return c;
         }
@@ -70,7 +87,12 @@ namespace UnityEngine
         internal Component GetComponent(Type type)
         {
             foreach (Component c in components)
-                if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+            {
+                if (type.IsInstanceOfType(c) && !c.destroyed)
+                {
+                    return c;
+                }
+            }
             return null;
         }
 
@@ -92,15 +114,28 @@ namespace UnityEngine
 
         void Collect<T>(List<T> found, bool includeInactive, bool firstOnly)
         {
-            if (!includeInactive && !activeInHierarchy) return;
+            if (!includeInactive && !activeInHierarchy)
+            {
+                return;
+            }
             foreach (Component c in components)
             {
-                if (c is T && !c.destroyed) { found.Add((T)(object)c); if (firstOnly) return; }
+                if (c is T && !c.destroyed)
+                {
+                    found.Add((T)(object)c);
+                    if (firstOnly)
+                    {
+                        return;
+                    }
+                }
             }
             foreach (Transform child in ownTransform.children)
             {
                 child.gameObject.Collect(found, includeInactive, firstOnly);
-                if (firstOnly && found.Count > 0) return;
+                if (firstOnly && found.Count > 0)
+                {
+                    return;
+                }
             }
         }
 
@@ -113,19 +148,31 @@ namespace UnityEngine
             foreach (GameObject root in Host.roots.ToArray())
             {
                 GameObject hit = FindIn(root, parts, anchored);
-                if (hit != null) return hit;
+                if (hit != null)
+                {
+                    return hit;
+                }
             }
             return null;
         }
 
         static GameObject FindIn(GameObject go, string[] parts, bool anchored)
         {
-            if (go.destroyed || !go.activeSelf) return null;
-            if (go.name == parts[parts.Length - 1] && PathMatches(go.transform, parts, anchored)) return go;
+            if (go.destroyed || !go.activeSelf)
+            {
+                return null;
+            }
+            if (go.name == parts[parts.Length - 1] && PathMatches(go.transform, parts, anchored))
+            {
+                return go;
+            }
             foreach (Transform child in go.transform.children)
             {
                 GameObject hit = FindIn(child.gameObject, parts, anchored);
-                if (hit != null) return hit;
+                if (hit != null)
+                {
+                    return hit;
+                }
             }
             return null;
         }
@@ -135,7 +182,10 @@ namespace UnityEngine
             for (int i = parts.Length - 2; i >= 0; i--)
             {
                 t = t.parentT;
-                if (t == null || t.name != parts[i]) return false;
+                if (t == null || t.name != parts[i])
+                {
+                    return false;
+                }
             }
             return !anchored || t.parentT == null;
         }

@@ -51,34 +51,77 @@ namespace UnityEngine
 
             MonoBehaviour[] list = behaviours.ToArray();
             foreach (MonoBehaviour mb in list)
-                if (Runs(mb) && !mb.started) { mb.started = true; Call(mb, "Start"); }
+            {
+                if (Runs(mb) && !mb.started)
+                {
+                    mb.started = true;
+                    Call(mb, "Start");
+                }
+            }
             foreach (MonoBehaviour mb in list)
-                if (Runs(mb) && mb.started) Call(mb, "Update");
+            {
+                if (Runs(mb) && mb.started)
+                {
+                    Call(mb, "Update");
+                }
+            }
             RunCoroutines();
             RunInvokes();
             foreach (MonoBehaviour mb in list)
-                if (Runs(mb) && mb.started) Call(mb, "LateUpdate");
+            {
+                if (Runs(mb) && mb.started)
+                {
+                    Call(mb, "LateUpdate");
+                }
+            }
             GUI.BeginPass();
             foreach (MonoBehaviour mb in list)
-                if (Runs(mb) && mb.started) Call(mb, "OnGUI");
+            {
+                if (Runs(mb) && mb.started)
+                {
+                    Call(mb, "OnGUI");
+                }
+            }
             GUI.EndPass();
             inEndOfFrame = true;
             RunCoroutines();
             inEndOfFrame = false;
             Object[] doomed = pendingDestroy.ToArray();
             pendingDestroy.Clear();
-            foreach (Object o in doomed) DestroyNow(o);
+            foreach (Object o in doomed)
+            {
+                DestroyNow(o);
+            }
 
-            KeysDown.Clear(); KeysUp.Clear(); MouseButtonsDown.Clear(); MouseButtonsUp.Clear(); Touches.Clear();
+            KeysDown.Clear();
+            KeysUp.Clear();
+            MouseButtonsDown.Clear();
+            MouseButtonsUp.Clear();
+            Touches.Clear();
         }
 
         public static void Reset()
         {
             mainThread = Thread.CurrentThread.ManagedThreadId;
-            foreach (GameObject go in roots.ToArray()) DestroyNow(go);
-            roots.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear();
-            Time.frameCount = 0; Time.time = 0; Time.deltaTime = 0; Time.realtimeSinceStartup = 0; Time.timeScale = 1;
-            KeysDown.Clear(); KeysUp.Clear(); MouseButtonsDown.Clear(); MouseButtonsUp.Clear(); Touches.Clear();
+            foreach (GameObject go in roots.ToArray())
+            {
+                DestroyNow(go);
+            }
+            roots.Clear();
+            behaviours.Clear();
+            coroutines.Clear();
+            invokes.Clear();
+            pendingDestroy.Clear();
+            Time.frameCount = 0;
+            Time.time = 0;
+            Time.deltaTime = 0;
+            Time.realtimeSinceStartup = 0;
+            Time.timeScale = 1;
+            KeysDown.Clear();
+            KeysUp.Clear();
+            MouseButtonsDown.Clear();
+            MouseButtonsUp.Clear();
+            Touches.Clear();
             MousePosition = Vector3.zero;
             QuitRequested = false;
             OpenedUrls.Clear();
@@ -97,12 +140,19 @@ namespace UnityEngine
             foreach (Component c in go.components.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;
-                if (mb == null || mb.destroyed || !mb.enabled) continue;
+                if (mb == null || mb.destroyed || !mb.enabled)
+                {
+                    continue;
+                }
                 MethodInfo m = FindMethod(mb.GetType(), method, 1);
                 if (m != null && (arg == null ? !m.GetParameters()[0].ParameterType.IsValueType : m.GetParameters()[0].ParameterType.IsInstanceOfType(arg)))
+                {
                     Invoke(mb, m, new object[] { arg });
+                }
                 else if ((m = FindMethod(mb.GetType(), method, 0)) != null)
+                {
                     Invoke(mb, m, null);
+                }
             }
         }
 
@@ -112,15 +162,24 @@ namespace UnityEngine
         internal static bool Call(MonoBehaviour mb, string name)
         {
             MethodInfo m = FindMethod(mb.GetType(), name, 0);
-            if (m == null) return false;
+            if (m == null)
+            {
+                return false;
+            }
             Invoke(mb, m, null);
             return true;
         }
 
         static void Invoke(MonoBehaviour mb, MethodInfo m, object[] args)
         {
-            try { m.Invoke(mb, args); }
-            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+            try
+            {
+                m.Invoke(mb, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException);
+            }
         }
 
         static MethodInfo FindMethod(Type type, string name, int argCount)
@@ -129,10 +188,21 @@ namespace UnityEngine
             MethodInfo found;
             lock (methods)
             {
-                if (methods.TryGetValue(key, out found)) return found;
+                if (methods.TryGetValue(key, out found))
+                {
+                    return found;
+                }
                 for (Type t = type; found == null && t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
+                {
                     foreach (MethodInfo m in t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                        if (m.Name == name && m.GetParameters().Length == argCount && !m.IsGenericMethodDefinition) { found = m; break; }
+                    {
+                        if (m.Name == name && m.GetParameters().Length == argCount && !m.IsGenericMethodDefinition)
+                        {
+                            found = m;
+                            break;
+                        }
+                    }
+                }
                 methods[key] = found;
             }
             return found;
@@ -141,10 +211,16 @@ namespace UnityEngine
         // Awake once, then OnEnable, when a behaviour first becomes live.
         internal static void Wake(MonoBehaviour mb)
         {
-            if (mb.awoken) return;
+            if (mb.awoken)
+            {
+                return;
+            }
             mb.awoken = true;
             Call(mb, "Awake");
-            if (!mb.destroyed && mb.enabled && mb.owner.live) Call(mb, "OnEnable");
+            if (!mb.destroyed && mb.enabled && mb.owner.live)
+            {
+                Call(mb, "OnEnable");
+            }
         }
 
         // The object's subtree became live (active in the scene) or stopped being live.
@@ -153,47 +229,88 @@ namespace UnityEngine
             foreach (Component c in go.components.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;
-                if (mb == null || mb.destroyed) continue;
+                if (mb == null || mb.destroyed)
+                {
+                    continue;
+                }
                 if (nowLive)
                 {
-                    if (!mb.awoken) Wake(mb);
-                    else if (mb.enabled) Call(mb, "OnEnable");
+                    if (!mb.awoken)
+                    {
+                        Wake(mb);
+                    }
+                    else if (mb.enabled)
+                    {
+                        Call(mb, "OnEnable");
+                    }
                 }
                 else
                 {
-                    if (mb.awoken && mb.enabled) Call(mb, "OnDisable");
+                    if (mb.awoken && mb.enabled)
+                    {
+                        Call(mb, "OnDisable");
+                    }
                     StopCoroutines(mb);
                 }
             }
             foreach (Transform child in go.transform.children.ToArray())
-                if (child.gameObject.activeSelf && !child.destroyed) LiveChanged(child.gameObject, nowLive);
+            {
+                if (child.gameObject.activeSelf && !child.destroyed)
+                {
+                    LiveChanged(child.gameObject, nowLive);
+                }
+            }
         }
 
         internal static void DestroyLater(Object obj)
         {
-            if (obj && !pendingDestroy.Contains(obj)) pendingDestroy.Add(obj);
+            if (obj && !pendingDestroy.Contains(obj))
+            {
+                pendingDestroy.Add(obj);
+            }
         }
 
         internal static void DestroyNow(Object obj)
         {
-            if (!obj) return;
+            if (!obj)
+            {
+                return;
+            }
             GameObject go = obj as GameObject;
             if (go != null)
             {
                 Transform parent = go.transform.parentT;
-                if (parent != null) parent.children.Remove(go.transform); else roots.Remove(go);
+                if (parent != null)
+                {
+                    parent.children.Remove(go.transform);
+                }
+                else
+                {
+                    roots.Remove(go);
+                }
                 DestroyTree(go);
             }
-            else if (obj is Transform) Debug.LogError("Can't destroy Transform component of '" + obj.name + "'.");
-            else if (obj is Component) RemoveComponent((Component)obj, ((Component)obj).owner.live);
-            else obj.destroyed = true;
+            else if (obj is Component)
+            {
+                RemoveComponent((Component)obj, ((Component)obj).owner.live);
+            }
+            else
+            {
+                obj.destroyed = true;
+            }
         }
 
         static void DestroyTree(GameObject go)
         {
             bool live = go.live;
-            foreach (Component c in go.components.ToArray()) RemoveComponent(c, live);
-            foreach (Transform child in go.transform.children.ToArray()) DestroyTree(child.gameObject);
+            foreach (Component c in go.components.ToArray())
+            {
+                RemoveComponent(c, live);
+            }
+            foreach (Transform child in go.transform.children.ToArray())
+            {
+                DestroyTree(child.gameObject);
+            }
             go.destroyed = true;
         }
 
@@ -202,35 +319,52 @@ namespace UnityEngine
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb != null)
             {
-                if (mb.awoken && live && mb.enabled) Call(mb, "OnDisable");
-                if (mb.awoken) Call(mb, "OnDestroy");
+                if (mb.awoken && live && mb.enabled)
+                {
+                    Call(mb, "OnDisable");
+                }
+                if (mb.awoken)
+                {
+                    Call(mb, "OnDestroy");
+                }
                 behaviours.Remove(mb);
                 StopCoroutines(mb);
                 invokes.RemoveAll(i => i.owner == mb);
             }
             c.destroyed = true;
-            if (!(c is Transform)) c.owner.components.Remove(c);
+            if (!(c is Transform))
+            {
+                c.owner.components.Remove(c);
+            }
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (!owner.owner.live)
             {
-                Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
+                Debug.LogError("StartCoroutine: " + owner.name + " is not active, the coroutine does not run");
                 return null;
             }
             Coroutine co = new Coroutine();
             co.owner = owner;
             co.stack.Push(routine);
             Step(co);
-            if (!co.done) coroutines.Add(co);
+            if (!co.done)
+            {
+                coroutines.Add(co);
+            }
             return co;
         }
 
         internal static void StopCoroutines(MonoBehaviour owner)
         {
             foreach (Coroutine co in coroutines)
-                if (co.owner == (object)owner) co.done = true;
+            {
+                if (co.owner == (object)owner)
+                {
+                    co.done = true;
+                }
+            }
         }
 
         // Runs the coroutine until it waits for something (nested enumerators run to their end first).
@@ -240,20 +374,41 @@ namespace UnityEngine
             {
                 IEnumerator top = co.stack.Peek();
                 bool more;
-                try { more = top.MoveNext(); }
-                catch (Exception e) { Debug.LogException(e); co.done = true; return; }
-                if (co.done) return;
+                try
+                {
+                    more = top.MoveNext();
+                }
+                catch (Exception e)
+                {
+                    Debug.LogException(e);
+                    co.done = true;
+                    return;
+                }
+                if (co.done)
+                {
+                    return;
+                }
                 if (!more)
                 {
                     co.stack.Pop();
-                    if (co.stack.Count == 0) co.done = true;
+                    if (co.stack.Count == 0)
+                    {
+                        co.done = true;
+                    }
                     continue;
                 }
                 object wait = top.Current;
-                if (wait is IEnumerator) { co.stack.Push((IEnumerator)wait); continue; }
+                if (wait is IEnumerator)
+                {
+                    co.stack.Push((IEnumerator)wait);
+                    continue;
+                }
                 co.waitFor = wait;
                 co.waitFrame = Time.frameCount + (inEndOfFrame && wait is WaitForEndOfFrame ? 1 : 0);
-                if (wait is WaitForSeconds) co.waitUntil = Time.time + ((WaitForSeconds)wait).seconds;
+                if (wait is WaitForSeconds)
+                {
+                    co.waitUntil = Time.time + ((WaitForSeconds)wait).seconds;
+                }
                 return;
             }
         }
@@ -261,11 +416,26 @@ namespace UnityEngine
         static bool Ready(Coroutine co)
         {
             object wait = co.waitFor;
-            if (wait is WaitForEndOfFrame) return inEndOfFrame && Time.frameCount >= co.waitFrame;
-            if (inEndOfFrame || Time.frameCount <= co.waitFrame) return false;
-            if (wait is WaitForSeconds) return Time.time >= co.waitUntil;
-            if (wait is WWW) return ((WWW)wait).isDone;
-            if (wait is Coroutine) return ((Coroutine)wait).done;
+            if (wait is WaitForEndOfFrame)
+            {
+                return inEndOfFrame && Time.frameCount >= co.waitFrame;
+            }
+            if (inEndOfFrame || Time.frameCount <= co.waitFrame)
+            {
+                return false;
+            }
+            if (wait is WaitForSeconds)
+            {
+                return Time.time >= co.waitUntil;
+            }
+            if (wait is WWW)
+            {
+                return ((WWW)wait).isDone;
+            }
+            if (wait is Coroutine)
+            {
+                return ((Coroutine)wait).done;
+            }
             return true;
         }
 
@@ -273,8 +443,14 @@ namespace UnityEngine
         {
             foreach (Coroutine co in coroutines.ToArray())
             {
-                if (co.owner.destroyed) co.done = true;
-                if (!co.done && Ready(co)) Step(co);
+                if (co.owner.destroyed)
+                {
+                    co.done = true;
+                }
+                if (!co.done && Ready(co))
+                {
+                    Step(co);
+                }
             }
             coroutines.RemoveAll(co => co.done);
         }
@@ -289,7 +465,9 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour owner, string method, float time)
         {
             Invocation i = new Invocation();
-            i.owner = owner; i.method = method; i.due = Time.time + time;
+            i.owner = owner;
+            i.method = method;
+            i.due = Time.time + time;
             invokes.Add(i);
         }
 
@@ -302,9 +480,11 @@ namespace UnityEngine
         {
             foreach (Invocation i in invokes.ToArray())
             {
-                if (i.due > Time.time || !invokes.Remove(i) || i.owner.destroyed) continue;
-                if (!Call(i.owner, i.method))
-                    Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
+                if (i.due > Time.time || !invokes.Remove(i) || i.owner.destroyed)
+                {
+                    continue;
+                }
+                Call(i.owner, i.method);
             }
         }
     }

@@ -16,7 +16,10 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
         {
             int i;
-            while ((i = Host.FindInvoke(this, methodName)) >= 0) Host.invokes.RemoveAt(i);
+            while ((i = Host.FindInvoke(this, methodName)) >= 0)
+            {
+                Host.invokes.RemoveAt(i);
+            }
         }
 
         public static void print(object message) { Debug.Log(message); }

@@ -25,7 +25,11 @@ namespace UnityEngine
         {
             Object clone = Cloner.Clone(original);
             Transform t = clone is GameObject ? ((GameObject)clone).transform : clone is Component ? ((Component)clone).transform : null;
-            if (t != null) { t.position = position; t.rotation = rotation; }
+            if (t != null)
+            {
+                t.position = position;
+                t.rotation = rotation;
+            }
             return clone;
         }
 
@@ -34,7 +38,10 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return !IsNull(o); }
         public static bool operator ==(Object a, Object b)
         {
-            if (IsNull(a)) return IsNull(b);
+            if (IsNull(a))
+            {
+                return IsNull(b);
+            }
             return !IsNull(b) && ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }

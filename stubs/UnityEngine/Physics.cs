@@ -19,6 +19,7 @@ namespace UnityEngine
             float nearest = maxDistance;
             bool hit = false;
             foreach (GameObject root in Host.roots)
+            {
                 foreach (BoxCollider box in root.GetComponentsInChildren<BoxCollider>())
                 {
                     float distance;
@@ -30,6 +31,7 @@ namespace UnityEngine
                         hit = true;
                     }
                 }
+            }
             return hit;
         }
     }
@@ -38,7 +40,11 @@ namespace UnityEngine
     {
         internal Vector3 origin, direction;
 
-        internal Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+        internal Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction;
+        }
     }
 
     public struct RaycastHit
@@ -62,7 +68,11 @@ namespace UnityEngine
                 float lo = Axis(centre, i) - half, hi = Axis(centre, i) + half;
                 if (d == 0)
                 {
-                    if (o < lo || o > hi) { distance = 0; return false; }
+                    if (o < lo || o > hi)
+                    {
+                        distance = 0;
+                        return false;
+                    }
                     continue;
                 }
                 float t1 = (lo - o) / d, t2 = (hi - o) / d;

@@ -19,12 +19,19 @@ namespace UnityEngine
             get
             {
                 string path = FilePath;
-                if (prefs != null && loadedFrom == path) return prefs;
+                if (prefs != null && loadedFrom == path)
+                {
+                    return prefs;
+                }
                 prefs = new Dictionary<string, object>();
                 loadedFrom = path;
                 if (File.Exists(path))
+                {
                     foreach (KeyValuePair<string, JsonElement> pair in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(path)))
+                    {
                         prefs[pair.Key] = pair.Value.ValueKind == JsonValueKind.Number ? (object)pair.Value.GetInt32() : pair.Value.GetString();
+                    }
+                }
                 return prefs;
             }
         }
@@ -47,8 +54,20 @@ namespace UnityEngine
             return Prefs.TryGetValue(key, out value) && value is string ? (string)value : "";
         }
 
-        public static void SetInt(string key, int value) { Prefs[key] = value; Save(); }
-        public static void SetString(string key, string value) { Prefs[key] = value; Save(); }
-        public static void DeleteAll() { Prefs.Clear(); Save(); }
+        public static void SetInt(string key, int value)
+        {
+            Prefs[key] = value;
+            Save();
+        }
+        public static void SetString(string key, string value)
+        {
+            Prefs[key] = value;
+            Save();
+        }
+        public static void DeleteAll()
+        {
+            Prefs.Clear();
+            Save();
+        }
     }
 }

@@ -5,7 +5,10 @@ namespace UnityEngine
     {
         public Rect(float x, float y, float width, float height) : this()
         {
-            this.x = x; this.y = y; this.width = width; this.height = height;
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
         }
 
         public float x { get; private set; }

@@ -24,7 +24,11 @@ namespace UnityEngine
                 }
                 return shared;
             }
-            set { shared = value; ownCopy = false; }
+            set
+            {
+                shared = value;
+                ownCopy = false;
+            }
         }
     }
 
@@ -56,13 +60,6 @@ namespace UnityEngine
 
         public void SetTexture(string propertyName, Texture texture) { textures[propertyName] = texture; }
         public void SetColor(string propertyName, Color color) { colors[propertyName] = color; }
-
-        // What the game set, for the host to see (white when never set).
-        public Color GetColor(string propertyName)
-        {
-            Color color;
-            return colors.TryGetValue(propertyName, out color) ? color : Color.white;
-        }
 
         internal Material Copy()
         {

@@ -41,11 +41,21 @@ namespace UnityEngine
         public readonly string text;
         public readonly DateTime time;
 
-        public CrashReport(DateTime time, string text) { this.time = time; this.text = text; }
+        public CrashReport(DateTime time, string text)
+        {
+            this.time = time;
+            this.text = text;
+        }
 
         // Set by the host to stand for a crash of an earlier run.
         public static CrashReport lastReport { get; set; }
 
-        public void Remove() { if (lastReport == this) lastReport = null; }
+        public void Remove()
+        {
+            if (lastReport == this)
+            {
+                lastReport = null;
+            }
+        }
     }
 }

@@ -20,7 +20,11 @@ namespace UnityEngine
 
     public sealed class Texture2D : Texture
     {
-        public Texture2D(int width, int height) { w = width; h = height; }
+        public Texture2D(int width, int height)
+        {
+            w = width;
+            h = height;
+        }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
 
         public void ReadPixels(Rect source, int destX, int destY)
@@ -35,7 +39,10 @@ namespace UnityEngine
         internal static Texture2D FromBytes(byte[] bytes)
         {
             bool isPng = bytes != null && bytes.Length >= 24 && bytes[0] == 0x89 && bytes[1] == 'P' && bytes[2] == 'N' && bytes[3] == 'G';
-            if (!isPng) return new Texture2D(1, 1);
+            if (!isPng)
+            {
+                return new Texture2D(1, 1);
+            }
             Texture2D t = new Texture2D(BigEndian(bytes, 16), BigEndian(bytes, 20));
             t.png = bytes;
             return t;
@@ -49,7 +56,10 @@ namespace UnityEngine
             using (ZLibStream z = new ZLibStream(pixels, CompressionLevel.Fastest, true))
             {
                 byte[] row = new byte[1 + width * 3];
-                for (int y = 0; y < height; y++) z.Write(row, 0, row.Length);
+                for (int y = 0; y < height; y++)
+                {
+                    z.Write(row, 0, row.Length);
+                }
             }
             MemoryStream png = new MemoryStream();
             png.Write(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10 }, 0, 8);
@@ -64,7 +74,13 @@ namespace UnityEngine
             return png.ToArray();
         }
 
-        static void PutBigEndian(byte[] b, int at, int v) { b[at] = (byte)(v >> 24); b[at + 1] = (byte)(v >> 16); b[at + 2] = (byte)(v >> 8); b[at + 3] = (byte)v; }
+        static void PutBigEndian(byte[] b, int at, int v)
+        {
+            b[at] = (byte)(v >> 24);
+            b[at + 1] = (byte)(v >> 16);
+            b[at + 2] = (byte)(v >> 8);
+            b[at + 3] = (byte)v;
+        }
 
         static void Chunk(Stream s, string type, byte[] data)
         {
@@ -75,7 +91,10 @@ namespace UnityEngine
             for (int i = 4; i < 8 + data.Length; i++)
             {
                 crc ^= i < 8 ? head[i] : data[i - 8];
-                for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
+                for (int k = 0; k < 8; k++)
+                {
+                    crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
+                }
             }
             byte[] tail = new byte[4];
             PutBigEndian(tail, 0, (int)~crc);

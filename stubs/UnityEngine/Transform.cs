@@ -31,7 +31,11 @@ namespace UnityEngine
             get { return parentT == null ? localPosition : parentT.position + Quaternion.Rotate(parentT.rotation, Vector3.Scale(parentT.lossyScale, localPosition)); }
             set
             {
-                if (parentT == null) { localPosition = value; return; }
+                if (parentT == null)
+                {
+                    localPosition = value;
+                    return;
+                }
                 Vector3 local = Quaternion.Rotate(Quaternion.Inverse(parentT.rotation), value - parentT.position);
                 Vector3 s = parentT.lossyScale;
                 localPosition = new Vector3(s.x == 0 ? 0 : local.x / s.x, s.y == 0 ? 0 : local.y / s.y, s.z == 0 ? 0 : local.z / s.z);
@@ -44,21 +48,44 @@ namespace UnityEngine
             get { return parentT; }
             set
             {
-                if (parentT == value) return;
+                if (parentT == value)
+                {
+                    return;
+                }
                 GameObject go = gameObject;
                 bool was = go.live;
-                if (parentT != null) parentT.children.Remove(this); else Host.roots.Remove(go);
+                if (parentT != null)
+                {
+                    parentT.children.Remove(this);
+                }
+                else
+                {
+                    Host.roots.Remove(go);
+                }
                 parentT = value;
-                if (value != null) { value.children.Add(this); SetInScene(this, value.gameObject.inScene); }
-                else if (go.inScene) Host.roots.Add(go);
-                if (was != go.live) Host.LiveChanged(go, !was);
+                if (value != null)
+                {
+                    value.children.Add(this);
+                    SetInScene(this, value.gameObject.inScene);
+                }
+                else if (go.inScene)
+                {
+                    Host.roots.Add(go);
+                }
+                if (was != go.live)
+                {
+                    Host.LiveChanged(go, !was);
+                }
             }
         }
 
         static void SetInScene(Transform t, bool inScene)
         {
             t.gameObject.inScene = inScene;
-            foreach (Transform child in t.children) SetInScene(child, inScene);
+            foreach (Transform child in t.children)
+            {
+                SetInScene(child, inScene);
+            }
         }
 
         public int childCount { get { return children.Count; } }
@@ -72,8 +99,17 @@ namespace UnityEngine
             {
                 Transform next = null;
                 foreach (Transform child in t.children)
-                    if (child.name == part) { next = child; break; }
-                if (next == null) return null;
+                {
+                    if (child.name == part)
+                    {
+                        next = child;
+                        break;
+                    }
+                }
+                if (next == null)
+                {
+                    return null;
+                }
                 t = next;
             }
             return t;

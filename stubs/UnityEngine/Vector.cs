@@ -8,7 +8,11 @@ namespace UnityEngine
     {
         public float x, y;
 
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
 
         public static Vector2 zero { get { return new Vector2(0, 0); } }
     }
@@ -17,13 +21,28 @@ namespace UnityEngine
     {
         public float x, y, z;
 
-        public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
-        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+        public Vector3(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+            z = 0;
+        }
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
 
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 
-        public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
+        public void Set(float newX, float newY, float newZ)
+        {
+            x = newX;
+            y = newY;
+            z = newZ;
+        }
 
         public static float SqrMagnitude(Vector3 vector) { return vector.x * vector.x + vector.y * vector.y + vector.z * vector.z; }
 
@@ -43,7 +62,13 @@ namespace UnityEngine
     {
         internal float x, y, z, w;
 
-        Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+        Quaternion(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
 
         internal static readonly Quaternion identity = new Quaternion(0, 0, 0, 1);
 

@@ -32,13 +32,22 @@ namespace UnityEngine
                     if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
                     {
                         string path = new Uri(url).LocalPath;
-                        if (File.Exists(path)) data = File.ReadAllBytes(path);
-                        else failure = "Couldn't open file " + path;
+                        if (File.Exists(path))
+                        {
+                            data = File.ReadAllBytes(path);
+                        }
+                        else
+                        {
+                            failure = "Couldn't open file " + path;
+                        }
                         return;
                     }
                     HttpResponseMessage response = form == null ? await client.GetAsync(url) : await client.PostAsync(url, content);
                     data = await response.Content.ReadAsByteArrayAsync();
-                    if ((int)response.StatusCode >= 400) failure = (int)response.StatusCode + " " + response.ReasonPhrase;
+                    if ((int)response.StatusCode >= 400)
+                    {
+                        failure = (int)response.StatusCode + " " + response.ReasonPhrase;
+                    }
                 }
                 catch (Exception e)
                 {
@@ -83,10 +92,19 @@ namespace UnityEngine
 
         internal HttpContent Content()
         {
-            if (files.Count == 0) return new FormUrlEncodedContent(fields);
+            if (files.Count == 0)
+            {
+                return new FormUrlEncodedContent(fields);
+            }
             MultipartFormDataContent multipart = new MultipartFormDataContent();
-            foreach (KeyValuePair<string, string> field in fields) multipart.Add(new StringContent(field.Value), field.Key);
-            foreach (Tuple<string, byte[], string> file in files) multipart.Add(new ByteArrayContent(file.Item2), file.Item1, file.Item3 ?? "file.dat");
+            foreach (KeyValuePair<string, string> field in fields)
+            {
+                multipart.Add(new StringContent(field.Value), field.Key);
+            }
+            foreach (Tuple<string, byte[], string> file in files)
+            {
+                multipart.Add(new ByteArrayContent(file.Item2), file.Item1, file.Item3 ?? "file.dat");
+            }
             return multipart;
         }
     }
