@@ -15,7 +15,7 @@ using LuaFramework;
 public static class Program
 {
     /// <summary>
-    /// The start-up scene's objects: "UI/Camera", the debug console (with an empty server list),
+    /// The start-up scene's objects: "UI/Camera", the debug console (with this machine's server),
     /// the InterFace (the phone's plug-in answers it) and "GameManager" carrying Main, whose Start
     /// starts the game.
     /// </summary>
@@ -25,7 +25,10 @@ public static class Program
         GameObject uiCamera = new GameObject("Camera");
         uiCamera.transform.parent = ui.transform;
         uiCamera.AddComponent<Camera>();
-        new GameObject("DebugConsole").AddComponent<DebugConsole>().ServerInfoList = new List<DebugConsole.ServerInfo>();
+        // One server to choose: the stand-in game server on this machine, where the login-server
+        // answer (stubs/GameServer/www/api/login_server) points as well.
+        DebugConsole.ServerInfo local = new DebugConsole.ServerInfo { ID = "local", IP = "127.0.0.1", Port = "19000" };
+        new GameObject("DebugConsole").AddComponent<DebugConsole>().ServerInfoList = new List<DebugConsole.ServerInfo> { local };
         new GameObject("InterFace").AddComponent<InterFace>();
         new GameObject("GameManager").AddComponent<Main>();
     }

@@ -18,12 +18,15 @@ public static class LuaBinder
         LuaFramework_LuaNetManagerWrap.Register(L);
         LuaFramework_MiniGameManagerWrap.Register(L);
         LuaFramework_PanelManagerWrap.Register(L);
+        LuaFramework_SceneManagerWrap.Register(L);
         LuaFramework_UITypeWrap.Register(L);
         LuaFramework_UpdateManagerWrap.Register(L);
         LuaFramework_UtilWrap.Register(L);
+        LuaFramework_VoiceManagerWrap.Register(L);
         Singleton_LuaFramework_LuaNetManagerWrap.Register(L);
         SymjCtrlWrap.Register(L);
         TimerToolWrap.Register(L);
         UIEmojiLabelWrap.Register(L);
+        UnityEngine_GameObjectWrap.Register(L);
     }
 }

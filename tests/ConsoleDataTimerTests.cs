@@ -131,16 +131,14 @@ public class ConsoleDataTimerTests
         {
             host.Lua("DebugCmdMgr = { ClearPlayerPrefs = function() LocalData.Instance:ClearPlayerPrefs() end }");
             PlayerPrefs.SetString("other", "x");
-            DebugConsole.Instance.ServerInfoList.Add(new DebugConsole.ServerInfo { ID = "s0" });
-            DebugConsole.Instance.ServerInfoList.Add(new DebugConsole.ServerInfo { ID = "s1" });
             DebugConsole.IsOpen = true;
             Click(host, "ServerList");
-            Click(host, "s1");
+            Click(host, "local");
 
             Assert.True(Host.QuitRequested);
             Assert.False(PlayerPrefs.HasKey("other"));
-            Assert.Equal(1, PlayerPrefs.GetInt("Debug_SeverType"));
-            Assert.Equal(1, DebugConsole.Instance.nowServer);
+            Assert.Equal(0, PlayerPrefs.GetInt("Debug_SeverType"));
+            Assert.Equal(0, DebugConsole.Instance.nowServer);
 
             Click(host, "Watch Vars");
             string info = (string)typeof(DebugConsole).GetField("sysInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(DebugConsole.Instance);
@@ -222,16 +220,15 @@ public class ConsoleDataTimerTests
     {
         using (GameHost host = Started())
         {
-            TimerTool timer = GameObject.Find("localData").GetComponent<TimerTool>();
-            host.Lua(@"local timer = ... left, ended = {}, {}
-                timer:SetTimer(7, 2.0, function(id) ended[#ended + 1] = id end, function(id, t) left[#left + 1] = id * 10 + t end)", timer);
+            host.Lua(@"timer = UnityEngine.GameObject.Find('localData'):GetComponent('TimerTool') left, ended = {}, {}
+                timer:SetTimer(7, 2.0, function(id) ended[#ended + 1] = id end, function(id, t) left[#left + 1] = id * 10 + t end)");
             host.Frames(7, 0.25f);
-            object[] r = host.Lua("local timer = ... return timer:WorkingStaus(), #ended, left[1], left[7]", timer);
+            object[] r = host.Lua("return timer:WorkingStaus(), #ended, left[1], left[7]");
             Assert.Equal(new object[] { true, 0.0 }, r[..2]);
             Assert.Equal(71.75, (double)r[2], 3);
             Assert.Equal(70.25, (double)r[3], 3);
             host.Frames(3, 0.25f);
-            Assert.Equal(new object[] { false, 1.0, 7.0 }, host.Lua("local timer = ... return timer:WorkingStaus(), #ended, ended[1]", timer));
+            Assert.Equal(new object[] { false, 1.0, 7.0 }, host.Lua("return timer:WorkingStaus(), #ended, ended[1]"));
         }
     }
 
@@ -240,11 +237,10 @@ public class ConsoleDataTimerTests
     {
         using (GameHost host = Started())
         {
-            TimerTool timer = GameObject.Find("localData").GetComponent<TimerTool>();
-            host.Lua(@"local timer = ... ended = {}
+            host.Lua(@"local timer = UnityEngine.GameObject.Find('localData'):GetComponent('TimerTool') ended = {}
                 local function done(id) ended[#ended + 1] = id end
                 timer:SetTimer(1, 1.0, done, function() end)
-                timer:SetTimer(2, 1.5, done, function() end)", timer);
+                timer:SetTimer(2, 1.5, done, function() end)");
             host.Frames(8, 0.25f);
             Assert.Equal(new object[] { 1.0, 2.0 }, host.Lua("return #ended, ended[1]"));
         }

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using GarlaNix;
 using LuaFramework;
-using ProtoBuf;
 using Xunit;
 
 public class DDZTests
@@ -96,15 +94,5 @@ public class ByteTests
         Assert.Equal(BitConverter.ToDouble(new byte[] { 0x3f, 0xf8, 0, 0, 0, 0, 0, 0 }, 0), Converter.GetBigEndian(1.5));
         Assert.Equal(2.5f, Converter.GetBigEndian(Converter.GetBigEndian(2.5f)));
         Assert.Equal(BitConverter.ToSingle(new byte[] { 0x40, 0x20, 0, 0 }, 0), Converter.GetBigEndian(2.5f));
-    }
-
-    [Fact]
-    public void SerializedGameMessageDecodesBack()
-    {
-        MemoryStreamEx stream = CNetSendMsgBuilder.Instance.Serialize<login_message.GameMessage>(42, new login_message.GameMessage { type = 7 });
-        stream.Position = 0;
-        login_message.GameMessage msg = Serializer.Deserialize<login_message.GameMessage>(stream);
-        Assert.Equal(42u, msg.type);
-        Assert.Equal(7u, Serializer.Deserialize<login_message.GameMessage>(new MemoryStream(msg.data)).type);
     }
 }

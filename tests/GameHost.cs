@@ -74,12 +74,6 @@ public sealed class GameHost : IDisposable
         return Call(Manager<LuaManager>("LuaScriptMgr").CallFunction("load", chunk), args);
     }
 
-    /// <summary>The same in a Lua state of the test's own instead of the game's.</summary>
-    public static object[] Lua(LuaState lua, string chunk, params object[] args)
-    {
-        return Call(lua.GetFunction("load").Call(chunk), args);
-    }
-
     // Calls what Lua's load gave back: the chunk as a function, or nil and why it did not load.
     static object[] Call(object[] loaded, object[] args)
     {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using LuaFramework;
-using LuaInterface;
 using UnityEngine;
 using Xunit;
 
@@ -239,12 +238,13 @@ public class InterFaceTests
     {
         using (GameHost host = Started())
         {
+            host.Lua(@"ChatInGameCtrl = { StartRecordFail = cb('no microphone') }
+                local voice = UnityEngine.GameObject.Find('GameManager'):GetComponent('VoiceManager')
+                voice:StartRecord(cb('uploaded'))
+                voice:StopRecord()
+                voice:CancelRecord()
+                voice:PlaySoundFromUrl('http://v/1.amr', cb('played'))");
             VoiceManager voice = host.Manager<VoiceManager>("VoiceManager");
-            object[] f = host.Lua("ChatInGameCtrl = { StartRecordFail = cb('no microphone') } return cb('uploaded'), cb('played')");
-            voice.StartRecord((LuaFunction)f[0]);
-            voice.StopRecord();
-            voice.CancelRecord();
-            voice.PlaySoundFromUrl("http://v/1.amr", (LuaFunction)f[1]);
             string[] expected = { "StartRecord()", "StopRecord(False)", "StopRecord(True)", "Playsound(http://v/1.amr)" };
             Assert.Equal(Array.ConvertAll(expected, c => Phone + c), AndroidJavaObject.Calls);
             voice.DownOver("2.5");

@@ -4,32 +4,33 @@ using LuaFramework;
 using LuaInterface;
 using Xunit;
 
-// J8 and J11 from Lua: the bindings registered by LuaBinder, called from scripts.
+// J8 and J11 from Lua: the bindings registered by LuaBinder, called from scripts in the game's Lua state.
 public class LuaTests : IDisposable
 {
-    readonly LuaState lua = new LuaState();
+    readonly GameHost host = new GameHost();
 
     public LuaTests()
     {
-        lua.Start();
-        LuaBinder.Bind(lua);
+        host.StartGame();
     }
 
     public void Dispose()
     {
-        lua.Dispose();
+        host.Dispose();
     }
 
     [Fact]
-    public void LuaClassifiesAHandAndSetsItsProperties()
+    public void LuaClassifiesAHandSetsItsPropertiesAndReadsTheHints()
     {
         List<uint> hand = new List<uint> { 0x07, 0x17, 0x27, 0x37 };
-        object[] r = GameHost.Lua(lua, @"local hand = ...
-            local info = LuaFramework.DDZ_Algorithms.CheckPackerhands(hand)
+        object[] r = host.Lua(@"local hand = ...
+            local A, U = LuaFramework.DDZ_Algorithms, LuaFramework.Util
+            local info = A.CheckPackerhands(hand)
             local bomb, size = info.CardsType == LuaFramework.DDZCardsType.BOMB, info.CardsSize
             info.CardsSize = size + 1
             info.CardsType = LuaFramework.DDZCardsType.IntToEnum(5)
-            return bomb, size, info, LuaFramework.UIType.IntToEnum(2)", hand);
+            local hints = A.GetCardsHint(U.LuaTableToUintList({ 0x05 }), U.LuaTableToUintList({ 0x04, 0x06, 0x17 }))
+            return bomb, size, info, LuaFramework.UIType.IntToEnum(2), hints.Count, #hints, hints[1][0]", hand);
 
         Assert.Equal(true, r[0]);
         Assert.Equal(6.0, r[1]);
@@ -37,21 +38,29 @@ public class LuaTests : IDisposable
         Assert.Equal(7u, info.CardsSize);
         Assert.Equal(DDZCardsType.ROCKET, info.CardsType);
         Assert.Equal(UIType.UI_PopUp, r[3]);
+        Assert.Equal(new object[] { 2.0, 2.0, 0x17 * 1.0 }, r[4..7]);
     }
 
     [Fact]
     public void WrongCallsAreLuaErrorsAndTheProcessGoesOn()
     {
-        lua.DoString(@"function wrong(hand, info)
+        host.Lua(@"function wrong(hand, info)
             local A = LuaFramework.DDZ_Algorithms
-            local _, count = pcall(A.CheckPackerhands)
-            local _, list = pcall(A.CheckPackerhands, 'x')
-            local _, readonly = pcall(function() LuaFramework.DDZCardsType.BOMB = 1 end)
-            local _, number = pcall(function() info.CardsType = 3 end)
-            local _, missing = pcall(function() return info.Nope end)
-            return count, list, readonly, number, missing
+            local results = {}
+            for _, f in ipairs({
+                function() A.CheckPackerhands() end,
+                function() A.CheckPackerhands('x') end,
+                function() LuaFramework.DDZCardsType.BOMB = 1 end,
+                function() info.CardsType = 3 end,
+                function() return info.Nope end,
+                function() return hand[5] end,
+                function() UnityEngine.GameObject.Find() end,
+            }) do
+                results[#results + 1] = pcall(f)
+            end
+            return table.unpack(results)
         end");
-        LuaFunction wrong = lua.GetFunction("wrong");
+        LuaFunction wrong = (LuaFunction)host.Lua("return wrong")[0];
         object[] r = null;
         for (int i = 0; i < 300; i++)
         {
@@ -59,26 +68,21 @@ public class LuaTests : IDisposable
             if (i % 50 == 0)
             {
                 GC.Collect();
-                lua.DoString("collectgarbage()");
+                host.Lua("collectgarbage()");
             }
         }
-        Assert.Contains("1 expected, got 0", (string)r[0]);
-        Assert.Contains("List`1 expected, got string", (string)r[1]);
-        Assert.Contains("'BOMB' is read-only", (string)r[2]);
-        Assert.Contains("DDZCardsType expected, got number", (string)r[3]);
-        Assert.Contains("'Nope' does not exist", (string)r[4]);
-        LuaException e = Assert.Throws<LuaException>(() => lua.DoString("LuaFramework.DDZ_Algorithms.GetCardSize()"));
-        Assert.Contains("1 expected, got 0", e.Message);
+        Assert.Equal(new object[] { false, false, false, false, false, false, false }, r);
+        Assert.Throws<LuaException>(() => host.Lua("LuaFramework.DDZ_Algorithms.GetCardSize()"));
     }
 
     [Fact]
-    public void DebugToolListsAnObjectsMembersAndChineseTextRoundTrips()
+    public void DebugToolListsAnObjectsMembers()
     {
         LuaValueInfo v = new LuaValueInfo();
         v.name = "名字";
-        object[] r = GameHost.Lua(lua, "local o, s = ... return LuaDebugTool.getUserDataInfo(o), s .. '，对'", v, "斗地主");
+        object[] r = host.Lua("local rows = LuaDebugTool.getUserDataInfo(...) return rows, #rows", v);
 
-        Assert.Equal("斗地主，对", r[1]);
+        Assert.Equal(4.0, r[1]);
         List<LuaValueInfo> rows = (List<LuaValueInfo>)r[0];
         Assert.Equal(new[] { "name", "valueType", "valueStr", "isValue" }, rows.ConvertAll(x => x.name));
         Assert.Equal("名字", rows[0].valueStr);

@@ -76,7 +76,7 @@ public class StartTests
             Assert.DoesNotContain("MiniGame.OnInitOK", host.Log);
 
             host.Reset();
-            PlayerPrefs.SetInt("Debug_SeverType", 0);
+            PlayerPrefs.SetInt("Debug_SeverType", 1);
             host.Start();
             DebugConsole.Instance.ServerInfoList.Add(new DebugConsole.ServerInfo { ID = "test", IP = "127.0.0.2", Port = "7001" });
             Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
@@ -109,13 +109,8 @@ public class StartTests
             host.Start();
             Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
             GameManager game = host.Manager<GameManager>("GameManager");
-            game.GoToGame();
-            Assert.True(host.RunUntil(() => Regex.IsMatch(host.Log, "(?m)^Game.OnInitOK")));
-
-            MiniGameManager mini = host.Manager<MiniGameManager>("MiniGameManager");
             game.CanInGame = false;
-            mini.ShowShenHe();
-            mini.ShowShenHe();
+            host.Lua("local mini = UnityEngine.GameObject.Find('GameManager'):GetComponent('MiniGameManager') mini:ShowShenHe() mini:ShowShenHe()");
             host.Frames(1);
             UISlider slider = GameObject.Find("MiniGame/Camera/ShenHe/slider").GetComponent<UISlider>();
             host.Frames(15);
@@ -123,7 +118,12 @@ public class StartTests
             Assert.True(host.RunUntil(() => Regex.Matches(host.Log, "MiniGame.OnInitOK").Count == 2, maxFrames: 60));
             Assert.Equal(1f, slider.value);
 
-            mini.DestoryScene();
+            // The mini game's GoToGame allows entering the game, then enters it.
+            host.Lua("UnityEngine.GameObject.Find('MiniGame'):SendMessage('GoToGame')");
+            Assert.True(host.RunUntil(() => Regex.IsMatch(host.Log, "(?m)^Game.OnInitOK")));
+            Assert.True(game.CanInGame);
+
+            host.Lua("UnityEngine.GameObject.Find('GameManager'):GetComponent('MiniGameManager'):DestoryScene()");
             Assert.Null(GameObject.Find("MiniGame"));
         }
     }

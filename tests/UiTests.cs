@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using LuaFramework;
-using LuaInterface;
 using UnityEngine;
 using Xunit;
 
@@ -38,9 +37,7 @@ public class UiTests
     {
         using (GameHost host = new GameHost())
         {
-            LuaState lua = new LuaState();
-            lua.Start();
-            LuaBinder.Bind(lua);
+            host.StartGame();
             GameObject root = new GameObject("Root"), a = Child(root, "A"), c = Child(root, "C");
             Child(Child(a, "B"), "Deep");
             Child(c, "Item");
@@ -48,7 +45,7 @@ public class UiTests
             File.WriteAllText(file, "abc");
             AppConst.AllLoginServerIp = "127.0.0.1";
             AppConst.AllLoginServerPort = "19000";
-            object[] r = GameHost.Lua(lua, @"local U, root, a, c, file, rootT = LuaFramework.Util, ...
+            object[] r = host.Lua(@"local U, root, a, c, file, rootT = LuaFramework.Util, ...
                 U.AddClick(a, function(go) clicked = go end)
                 U.ClearChild(c)
                 U.Log('hello', 'tag')
@@ -80,23 +77,10 @@ public class UiTests
             Assert.Equal("MiniGame", ((GameObject)r[16]).name);
             Assert.IsType<PlayButtonAudio>(r[17]);
             Assert.InRange(Convert.ToInt64(r[18]), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 60000, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
-            Assert.Same(a, GameHost.Lua(lua, "return clicked")[0]);
+            Assert.Same(a, host.Lua("return clicked")[0]);
             Assert.Equal(0, c.transform.childCount);
             Assert.Contains("[tag] hello", host.Log);
-            lua.Dispose();
         }
-    }
-
-    [Fact]
-    public void DdzHintFromLuaTables()
-    {
-        LuaState lua = new LuaState();
-        lua.Start();
-        LuaBinder.Bind(lua);
-        object[] r = GameHost.Lua(lua, @"local U, A = LuaFramework.Util, LuaFramework.DDZ_Algorithms
-            return A.GetCardsHint(U.LuaTableToUintList({ 0x05 }), U.LuaTableToUintList({ 0x04, 0x06, 0x17 }))");
-        lua.Dispose();
-        Assert.Equal(new[] { new List<uint> { 0x06 }, new List<uint> { 0x17 } }, (List<List<uint>>)r[0]);
     }
 
     [Fact]
@@ -105,11 +89,7 @@ public class UiTests
         using (GameHost host = new GameHost())
         {
             LuaManager lua = Started(host);
-            SceneManager scenes = host.Manager<SceneManager>("SceneManager");
-            LuaFunction callback = (LuaFunction)lua.CallFunction("UITest.SceneCallback")[0];
-            scenes.CreateScene("EmptyScene");
-            scenes.CreateScene("TestScene", callback);
-            scenes.CreateScene("TestScene");
+            lua.CallFunction("UITest.Scenes");
             Assert.True(host.RunUntil(() => lua.CallFunction("UITest.Get", "scene")[0] != null, maxFrames: 10));
             Assert.Contains("This Scene:TestScene has in the NeedCreateSceneList", host.Log);
             GameObject scene = GameObject.Find("GameScene/TestScene");
@@ -117,7 +97,7 @@ public class UiTests
             Assert.Same(scene, lua.CallFunction("UITest.Get", "scene")[0]);
             Assert.Equal(true, lua.CallFunction("UITest.Get", "loaded")[0]);
             Assert.Null(GameObject.Find("EmptyScene"));
-            scenes.CloseScene("TestScene");
+            lua.CallFunction("UITest.CloseScene", "TestScene");
             host.Frames(1);
             Assert.Null(GameObject.Find("GameScene/TestScene"));
         }
@@ -130,7 +110,7 @@ public class UiTests
         {
             LuaManager lua = Started(host);
             PanelManager panels = host.Manager<PanelManager>("PanelManager");
-            object[] r = lua.CallFunction("UITest.Panels", panels);
+            object[] r = lua.CallFunction("UITest.Panels");
 
             GameObject panel = (GameObject)r[0], other = panels.UI_Background_Root.Find("UI_Other").gameObject;
             Assert.Null(r[1]);
@@ -166,19 +146,16 @@ public class UiTests
     {
         using (GameHost host = new GameHost())
         {
-            LuaState lua = new LuaState();
-            lua.Start();
-            LuaBinder.Bind(lua);
+            host.StartGame();
             UIEmojiLabel label = new GameObject("Label").AddComponent<UIEmojiLabel>();
             UIAtlas atlas = new GameObject("Atlas").AddComponent<UIAtlas>();
-            object[] r = GameHost.Lua(lua, "local label, atlas = ... label.emAtlas = atlas label:SetText('plain') return label.emAtlas", label, atlas);
+            object[] r = host.Lua("local label, atlas = ... label.emAtlas = atlas label:SetText('plain') return label.emAtlas", label, atlas);
             Assert.Equal("plain", label.text);
             Assert.Same(atlas, r[0]);
-            GameHost.Lua(lua, "local label = ... label:SetText('hi \\u{1F600}')", label);
+            host.Lua("local label = ... label:SetText('hi \\u{1F600}')", label);
             Assert.Equal("plain", label.text);
             host.Frames(1);
             Assert.Equal("hi \U0001F600", label.text);
-            lua.Dispose();
         }
     }
 

@@ -90,6 +90,7 @@ public class UpdateTests
             Assert.True(host.RunUntil(() => View("Panel").gameObject.activeSelf));
             host.Frames(30);
 
+            Assert.Equal("当前版本过旧，请下载新版本", View("Panel/Label").GetComponent<UILabel>().text);
             NGUIHost.Click(View("Panel/Btn_Download").gameObject);
             Assert.Equal(new[] { "http://127.0.0.1:" + host.Server.HttpPort + "/download.html" }, Host.OpenedUrls);
             Assert.DoesNotContain("开始下载", host.Log);
@@ -143,7 +144,7 @@ public class UpdateTests
             Assert.True(bundle != null);
 
             UseUpdateConfig();
-            mgr.Relogin();
+            host.Lua("UnityEngine.GameObject.Find('GameManager'):GetComponent('UpdateManager'):Relogin()");
             Assert.True(host.RunUntil(() => host.Log.Contains("Game.ReloginCallback 1.0.2")));
             Assert.True(bundle == null);
             Assert.Equal("1.0.2", mgr.NowVersion);
@@ -158,7 +159,8 @@ public class UpdateTests
             UpdateManager mgr = Begin(host);
             Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
             File.WriteAllText(Util.DataPath + "lua/UpdateTest.lua", @"
-function UpdateTest(mgr)
+function UpdateTest()
+    local mgr = UnityEngine.GameObject.Find('GameManager'):GetComponent('UpdateManager')
     shown, bars = 0, 0
     local function show(s) shown = shown + 1 end
     local function bar(info) bars, lastBar = bars + 1, info end
@@ -174,7 +176,7 @@ function UpdateTestResult() return version, shown, bars, lastBar end");
             LuaManager lua = host.Manager<LuaManager>("LuaScriptMgr");
             lua.DoFile("UpdateTest");
             UseUpdateConfig();
-            lua.CallFunction("UpdateTest", mgr);
+            lua.CallFunction("UpdateTest");
             Assert.True(host.RunUntil(() => lua.CallFunction("UpdateTestResult")[0] != null));
 
             object[] r = lua.CallFunction("UpdateTestResult");

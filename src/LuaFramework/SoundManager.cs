@@ -20,11 +20,6 @@ namespace LuaFramework
         public void playEffest(string path)
         {
             AudioClip clip = Resources.Load(path) as AudioClip;
-            if (clip == null)
-            {
-                Debug.LogWarning("No sound at " + path);
-                return;
-            }
             audioSource.PlayOneShot(clip);
         }
     }

@@ -21,7 +21,7 @@ namespace LuaInterface
             reference = l.Ref(LuaRegistry.Index);
         }
 
-        // A finalizer must not touch Lua: the reference is released by the next Collect().
+        // A finalizer must not touch Lua: the reference is released at the next call into Lua.
         ~LuaBaseRef()
         {
             if (reference > 0)
@@ -47,6 +47,7 @@ namespace LuaInterface
 
         internal Lua PushSelf()
         {
+            state.ReleaseRefs();
             Push(state.lua);
             return state.lua;
         }

@@ -5,6 +5,7 @@
 // registered function returns the sentinel and a message, and the Lua closure wrapped around it
 // (see Helpers) raises the error from Lua.
 using System;
+using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -112,10 +113,11 @@ return wrap, class
             userdataRef = lua.Ref(LuaRegistry.Index);
 
             TypeRef(typeof(object));
-            // Arrays reach Lua as one userdata indexed from 0 like in C#, with Length and #.
-            lua.RawGetInteger(LuaRegistry.Index, TypeRef(typeof(Array)));
-            RegFunction("__index", ToLua.ArrayIndex);
-            RegFunction("__len", ToLua.ArrayLength);
+            // Arrays and lists reach Lua as one userdata indexed from 0 like in C#, with # and
+            // Length (arrays) or Count (lists).
+            lua.RawGetInteger(LuaRegistry.Index, TypeRef(typeof(IList)));
+            RegFunction("__index", ToLua.ListIndex);
+            RegFunction("__len", ToLua.ListLength);
             lua.RawGetInteger(LuaRegistry.Index, TypeRef(typeof(EventObject)));
             RegFunction("__add", ToLua.EventAdd);
             RegFunction("__sub", ToLua.EventSub);
@@ -155,16 +157,12 @@ return wrap, class
                 string path = Path.Combine(dir, file);
                 if (File.Exists(path))
                 {
+                    ReleaseRefs();
                     Run(lua.LoadBuffer(File.ReadAllBytes(path), "@" + file));
                     return;
                 }
             }
             throw new LuaException("cannot find " + file + " in the search paths");
-        }
-
-        public void DoString(string chunk, string chunkName = "chunk")
-        {
-            Run(lua.LoadString(chunk, chunkName));
         }
 
         void Run(LuaStatus loaded)
@@ -204,8 +202,11 @@ return wrap, class
             return func;
         }
 
-        /// <summary>Releases the references given up since the last call and runs a full Lua collection.</summary>
-        public void Collect()
+        /// <summary>
+        /// Releases the references given up since the last call into Lua: the functions handed to
+        /// DelayDispose and those whose C# object was finalized.
+        /// </summary>
+        internal void ReleaseRefs()
         {
             foreach (LuaFunction func in delayed)
             {
@@ -217,7 +218,6 @@ return wrap, class
             {
                 lua.Unref(LuaRegistry.Index, reference);
             }
-            lua.GarbageCollector(LuaGC.Collect, 0);
         }
 
         public void Dispose()
@@ -406,7 +406,8 @@ return wrap, class
             }
             ids[o] = id;
             int r = 0;
-            for (Type t = o.GetType(); !typeRefs.TryGetValue(t, out r); t = t.BaseType)
+            // Arrays and lists share one class table; a JSON value (list and dictionary at once) does not.
+            for (Type t = o is IList && !(o is IDictionary) ? typeof(IList) : o.GetType(); !typeRefs.TryGetValue(t, out r); t = t.BaseType)
             {
             }
             Marshal.WriteInt32(l.NewUserData(4), id);

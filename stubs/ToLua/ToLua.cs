@@ -1,6 +1,7 @@
 // Stand-in for tolua's LuaInterface.ToLua and TypeChecker: moving values between the Lua stack and
 // C#. The Check* helpers throw LuaException; the calling wrap's catch turns it into a Lua error.
 using System;
+using System.Collections;
 using KeraLua;
 using UnityEngine;
 
@@ -316,16 +317,16 @@ namespace LuaInterface
             return new LuaException("bad argument #" + stackPos + " (" + expected + " expected, got " + got + ")");
         }
 
-        internal static int ArrayIndex(IntPtr L)
+        internal static int ListIndex(IntPtr L)
         {
-            Array array = (Array)CheckObject(L, 1, typeof(Array));
+            IList list = (IList)CheckObject(L, 1, typeof(IList));
             if (Lua.FromIntPtr(L).Type(2) == LuaType.Number)
             {
-                Push(L, array.GetValue((int)LuaDLL.lua_tonumber(L, 2)));
+                Push(L, list[(int)LuaDLL.lua_tonumber(L, 2)]);
             }
-            else if (ToString(L, 2) == "Length")
+            else if (ToString(L, 2) == (list is Array ? "Length" : "Count"))
             {
-                LuaDLL.lua_pushinteger(L, array.Length);
+                LuaDLL.lua_pushinteger(L, list.Count);
             }
             else
             {
@@ -334,9 +335,9 @@ namespace LuaInterface
             return 1;
         }
 
-        internal static int ArrayLength(IntPtr L)
+        internal static int ListLength(IntPtr L)
         {
-            LuaDLL.lua_pushinteger(L, ((Array)CheckObject(L, 1, typeof(Array))).Length);
+            LuaDLL.lua_pushinteger(L, ((IList)CheckObject(L, 1, typeof(IList))).Count);
             return 1;
         }
 

@@ -96,6 +96,24 @@ namespace UnityEngine
             return null;
         }
 
+        // By the class's simple or full name.
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in components)
+            {
+                if ((c.GetType().Name == type || c.GetType().FullName == type) && !c.destroyed)
+                {
+                    return c;
+                }
+            }
+            return null;
+        }
+
+        public void SendMessage(string methodName)
+        {
+            Host.SendMessage(this, methodName, null);
+        }
+
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive)

@@ -1,8 +1,14 @@
--- Drives PanelManager from Lua as the game's scripts do, and hands a scene callback to C#.
+-- Drives PanelManager and SceneManager from Lua as the game's scripts do, finding them on the
+-- GameManager object.
 UITest = {}
 local P = LuaFramework.PanelManager
 
-function UITest.Panels(mgr)
+local function manager(name)
+    return UnityEngine.GameObject.Find('GameManager'):GetComponent(name)
+end
+
+function UITest.Panels()
+    local mgr = manager('PanelManager')
     local made, first
     local function keep(go) made = go end
     mgr:CreatePanel('UI_Test', LuaFramework.UIType.UI_PopUp, keep, 'View/UI_Test')
@@ -18,8 +24,15 @@ function UITest.Panels(mgr)
         mgr:HavePanel('UI_None'), mgr:AddTweenAlpha(made)
 end
 
-function UITest.SceneCallback()
-    return function(go) UITest.scene, UITest.loaded = go, TestScene.loaded end
+function UITest.Scenes()
+    local scenes = manager('SceneManager')
+    scenes:CreateScene('EmptyScene')
+    scenes:CreateScene('TestScene', function(go) UITest.scene, UITest.loaded = go, TestScene.loaded end)
+    scenes:CreateScene('TestScene')
+end
+
+function UITest.CloseScene(name)
+    manager('SceneManager'):CloseScene(name)
 end
 
 function UITest.Get(key)
