@@ -514,7 +514,7 @@ class DebugConsole : MonoBehaviour
                 break;
             case LogType.Warning:
                 messageType = MessageType.Warning;
-                return;
+                break;
         }
         Message newLogMsg = new Message(logString, stackTrace, messageType);
         AddLogMessage(newLogMsg);

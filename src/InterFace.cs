@@ -298,7 +298,7 @@ public class InterFace : MonoBehaviour
         {
             m_loginCallback.Call(PlayerPrefs.GetString("XL_openid"), NickName, Sex, iconUrl);
         }
-        StartCoroutine(UpIcon(iconUrl));
+        StartCoroutine(UpIcon(iconUrl, "XL_openid"));
     }
 
 
@@ -306,11 +306,11 @@ public class InterFace : MonoBehaviour
     /// 获取临时连接，并上传服务器
     /// </summary>
     /// <returns></returns>
-    IEnumerator UpIcon(string iconUrl)
+    IEnumerator UpIcon(string iconUrl, string openidKey = "WX_openid")
     {
         WWWForm form = new WWWForm();
-        Debug.LogError("给平台上传头像，iconUrl："+ iconUrl + " WX_openid:"+PlayerPrefs.GetString("WX_openid"));
-        form.AddField("user_id", PlayerPrefs.GetString("WX_openid"));
+        Debug.LogError("给平台上传头像，iconUrl："+ iconUrl + " " + openidKey + ":"+PlayerPrefs.GetString(openidKey));
+        form.AddField("user_id", PlayerPrefs.GetString(openidKey));
         
         form.AddField("image_url", iconUrl);
         WWW getData = new WWW(LuaFramework.Util.GetPlatformUrl() + "/api/upload/wx_av?", form);
@@ -406,8 +406,12 @@ public class InterFace : MonoBehaviour
     {
         if (string.IsNullOrEmpty(ImageUrl))
         {
+            File.Delete(Application.persistentDataPath + "/Screenshot.png");
             Application.CaptureScreenshot("Screenshot.png");
             ImageUrl = Application.persistentDataPath + "/Screenshot.png";
+            // The screenshot is written after the frame has ended, so the share waits for the file.
+            StartCoroutine(SendImageWhenWritten(ImageUrl, type, OKCallBack, FailCallBack, appName));
+            return true;
         }
 
         m_SendOkCallback = OKCallBack;
@@ -440,6 +444,18 @@ public class InterFace : MonoBehaviour
         }
 
         return true;
+    }
+
+    private IEnumerator SendImageWhenWritten(string ImageUrl, string type, LuaFunction OKCallBack, LuaFunction FailCallBack, string appName)
+    {
+        while (!File.Exists(ImageUrl))
+        {
+            yield return null;
+        }
+        if (!OnSendImage(ImageUrl, type, OKCallBack, FailCallBack, appName))
+        {
+            FailCallBack.Call();
+        }
     }
 
 
@@ -477,6 +493,7 @@ public class InterFace : MonoBehaviour
         yield return 0;
 
         byte[] bytes = texture1.EncodeToPNG();
+        Destroy(texture1);
         File.WriteAllBytes(sspath, bytes);
         Debug.Log("Screenshot saved: " + sspath);
 
@@ -545,7 +562,7 @@ public class InterFace : MonoBehaviour
             data[item] = hashtable[item].ToString();
         }
 
-        string sendUrl = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + urlID + "&bind_data=" + data.ToJson();
+        string sendUrl = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + urlID + "&bind_data=" + Uri.EscapeDataString(data.ToJson());
         m_SendOkCallback = OKCallBack;
         m_SendfailCallback = FailCallBack;
 
@@ -576,7 +593,7 @@ public class InterFace : MonoBehaviour
     {
         JsonData data = new JsonData();
         data["room_id"] = roomId;
-        string sendUrl = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + urlID + "&bind_data=" + data.ToJson();
+        string sendUrl = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + urlID + "&bind_data=" + Uri.EscapeDataString(data.ToJson());
 
         return OnSendWebDo(sendUrl, type, OKCallBack, FailCallBack);
     }
@@ -586,7 +603,7 @@ public class InterFace : MonoBehaviour
         JsonData data = new JsonData();
         data["page_tpl"] = page_tpl;
         data["msg"] = msg;
-        string sendUrl = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + urlID + "&bind_data=" + data.ToJson();
+        string sendUrl = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + urlID + "&bind_data=" + Uri.EscapeDataString(data.ToJson());
 
         return OnSendWebDo(sendUrl, type, OKCallBack, FailCallBack);
     }
@@ -597,7 +614,7 @@ public class InterFace : MonoBehaviour
         data["room_id"] = room_id;
         data["page_tpl"] = page_tpl;
         data["msg"] = msg;
-        string sendUrl = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + urlID + "&bind_data=" + data.ToJson();
+        string sendUrl = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + urlID + "&bind_data=" + Uri.EscapeDataString(data.ToJson());
 
         return OnSendWebDo(sendUrl, type, OKCallBack, FailCallBack);
     }
@@ -611,7 +628,7 @@ public class InterFace : MonoBehaviour
             data[item] = hashtable[item].ToString();
         }
 
-        string sendUrl = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + urlID + "&bind_data=" + data.ToJson();
+        string sendUrl = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + urlID + "&bind_data=" + Uri.EscapeDataString(data.ToJson());
         return OnSendWebDo(sendUrl, type, OKCallBack, FailCallBack);
     }
 
@@ -780,12 +797,14 @@ public class InterFace : MonoBehaviour
         if (maxWait < 1)
         {
             Debug.LogError("Get location info timed out");
+            Input.location.Stop();
             yield break;
         }
 
         if (Input.location.status == LocationServiceStatus.Failed)
         {
             Debug.LogError("Unable to determine device location");
+            Input.location.Stop();
             yield break;
         }
 
@@ -836,7 +855,7 @@ public class InterFace : MonoBehaviour
             data[item] = hashtable[item].ToString();
         }
 
-        string url = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + sendUrl + "&bind_data=" + data.ToJson();
+        string url = LuaFramework.Util.GetPlatformUrl() + "/api/wx_share/find_by_id?id=" + sendUrl + "&bind_data=" + Uri.EscapeDataString(data.ToJson());
         Debug.Log("OnSendWeb------------------------------------" + sendUrl);
         m_SendOkCallback = OKCallBack;
         m_SendfailCallback = FailCallBack;

@@ -1115,12 +1115,12 @@ public class SymjCtrl : MonoBehaviour
                     PanelManager.SetLayer(go, 12);
                     var meshRenderer = go.GetComponent<MeshRenderer>();
                     meshRenderer.material = this.frontMaterial;
-                }
 
-                var collider = go.AddComponent<BoxCollider>();
-                var size = collider.size;
-                size.y *= 2;
-                collider.size = size;
+                    var collider = go.AddComponent<BoxCollider>();
+                    var size = collider.size;
+                    size.y *= 2;
+                    collider.size = size;
+                }
             }
             else
             {

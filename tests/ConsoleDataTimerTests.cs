@@ -77,12 +77,12 @@ public class ConsoleDataTimerTests
             host.Start();
             Debug.Log("log");
             Debug.LogError("error");
-            Debug.LogWarning("dropped");
+            Debug.LogWarning("engine warning");
             DebugConsole.LogWarning("warning");
             Assert.Equal(Color.white, ColourOf("log"));
             Assert.Equal(Color.red, ColourOf("error"));
             Assert.Equal(Color.yellow, ColourOf("warning"));
-            Assert.DoesNotContain(Messages(), m => m.MessageText == "dropped");
+            Assert.Equal(Color.yellow, ColourOf("engine warning"));
 
             for (int i = 0; i < 150; i++)
                 DebugConsole.Log("n" + i);

@@ -51,6 +51,10 @@ public class DDZTests
         Assert.Equal(Cards(0x18, 0x08), assoc);
         // Against a bomb, the chosen joker is associated with the rocket.
         Assert.Equal(Cards(0x0f, 0x0e), DDZ_Algorithms.GetCardsAssociate(Cards(0x07, 0x17, 0x27, 0x37), Cards(0x03, 0x13, 0x0e, 0x0f), Cards(0x0e)));
+        // The two jokers are no pair to carry with a triple: only the rocket answers.
+        Assert.Equal(new[] { Cards(0x0f, 0x0e) }, DDZ_Algorithms.GetCardsHint(Cards(0x03, 0x13, 0x23, 0x04, 0x14), Cards(0x05, 0x15, 0x25, 0x0e, 0x0f)));
+        // A hand that is exactly a bigger straight of the table's length.
+        Assert.Equal(Cards(0x08, 0x07, 0x16, 0x05, 0x04), DDZ_Algorithms.GetCardsAssociate(Cards(0x03, 0x14, 0x05, 0x16, 0x07), Cards(0x04, 0x05, 0x16, 0x07, 0x08), Cards(0x04)));
     }
 }
 

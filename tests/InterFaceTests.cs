@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using LuaFramework;
 using UnityEngine;
@@ -74,8 +75,10 @@ public class InterFaceTests
             InterFace.Instance.XLLoginNickNmame("Xian");
             InterFace.Instance.XLLoginSex("2");
             InterFace.Instance.XLLoginCallback("http://x/b.png");
+            Assert.True(host.RunUntil(() => Got(host).Contains("icon")));
+            Assert.Equal("POST /api/upload/wx_av? user_id=x1&image_url=http%3A%2F%2Fx%2Fb.png", LastRequest(host));
             InterFace.Instance.LoginErro("3");
-            Assert.Equal("login x1 Xian 2 http://x/b.png|error 3", Got(host));
+            Assert.Equal("login x1 Xian 2 http://x/b.png|icon " + AppConst.PlatformUrl + "/res/avatar/o1.png|error 3", Got(host));
             Assert.Equal("x1", PlayerPrefs.GetString("XL_openid"));
         }
     }
@@ -108,7 +111,9 @@ public class InterFaceTests
             InterFace.Instance.WXSendCallback("Success");
             Assert.Equal("ok", Got(host));
 
+            // The screenshot is shared once it is written, after the frame.
             Assert.Equal(true, host.Lua("return I:OnSendImage('', '2', cb('ok'), cb('fail'), 'xl')")[0]);
+            Assert.True(host.RunUntil(() => LastCall().Contains("SendXLImage")));
             Assert.Equal(Phone + "SendXLImage(" + data + "/Screenshot.png, 2)", LastCall());
             Assert.True(File.Exists(data + "/Screenshot.png"));
 
@@ -136,12 +141,12 @@ public class InterFaceTests
             string[] expected =
             {
                 "SendWeb(" + find + ", 1)",
-                "SendWeb(" + find + "&bind_data={\"room_id\":\"123\"}, 1)",
-                "SendWeb(" + find + "&bind_data={\"page_tpl\":\"tpl\",\"msg\":\"hi\"}, 1)",
-                "SendWeb(" + find + "&bind_data={\"room_id\":5,\"page_tpl\":\"fxfj\",\"msg\":\"hi\"}, 1)",
-                "SendWeb(" + find + "&bind_data={\"k\":\"v\"}, 1)",
-                "SendWXMiniProgram(" + find + "&bind_data={\"k\":\"v\"}, 123)",
-                "SendXLApp(" + find + "&bind_data={\"k\":\"v\"}, 123)",
+                "SendWeb(" + find + "&bind_data=" + Uri.EscapeDataString("{\"room_id\":\"123\"}") + ", 1)",
+                "SendWeb(" + find + "&bind_data=" + Uri.EscapeDataString("{\"page_tpl\":\"tpl\",\"msg\":\"hi\"}") + ", 1)",
+                "SendWeb(" + find + "&bind_data=" + Uri.EscapeDataString("{\"room_id\":5,\"page_tpl\":\"fxfj\",\"msg\":\"hi\"}") + ", 1)",
+                "SendWeb(" + find + "&bind_data=" + Uri.EscapeDataString("{\"k\":\"v\"}") + ", 1)",
+                "SendWXMiniProgram(" + find + "&bind_data=" + Uri.EscapeDataString("{\"k\":\"v\"}") + ", 123)",
+                "SendXLApp(" + find + "&bind_data=" + Uri.EscapeDataString("{\"k\":\"v\"}") + ", 123)",
             };
             Assert.Equal(Array.ConvertAll(expected, c => Phone + c), AndroidJavaObject.Calls.GetRange(AndroidJavaObject.Calls.Count - 7, 7));
         }
@@ -247,7 +252,17 @@ public class InterFaceTests
             VoiceManager voice = host.Manager<VoiceManager>("VoiceManager");
             string[] expected = { "StartRecord()", "StopRecord(False)", "StopRecord(True)", "Playsound(http://v/1.amr)" };
             Assert.Equal(Array.ConvertAll(expected, c => Phone + c), AndroidJavaObject.Calls);
-            voice.DownOver("2.5");
+            // The plug-in's length has a dot, whatever the device's culture.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                voice.DownOver("2.5");
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
             voice.Callback("http://v/2.amr");
             voice.StartRecordFail("");
             Assert.Equal("played http://v/1.amr 2.5|uploaded http://v/2.amr|no microphone", Got(host));

@@ -109,7 +109,8 @@ public class StartTests
             host.Start();
             Assert.True(host.RunUntil(() => host.Log.Contains("MiniGame.OnInitOK")));
             GameManager game = host.Manager<GameManager>("GameManager");
-            game.CanInGame = false;
+            // A first launch may not enter the game: the review screen shows.
+            Assert.False(game.CanInGame);
             host.Lua("local mini = UnityEngine.GameObject.Find('GameManager'):GetComponent('MiniGameManager') mini:ShowShenHe() mini:ShowShenHe()");
             host.Frames(1);
             UISlider slider = GameObject.Find("MiniGame/Camera/ShenHe/slider").GetComponent<UISlider>();
@@ -125,6 +126,12 @@ public class StartTests
 
             host.Lua("UnityEngine.GameObject.Find('GameManager'):GetComponent('MiniGameManager'):DestoryScene()");
             Assert.Null(GameObject.Find("MiniGame"));
+
+            // The next launch reads the stored permission.
+            host.Reset();
+            host.Start();
+            Assert.True(host.RunUntil(() => Regex.Matches(host.Log, "MiniGame.OnInitOK").Count == 3));
+            Assert.True(host.Manager<GameManager>("GameManager").CanInGame);
         }
     }
 }

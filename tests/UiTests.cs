@@ -100,6 +100,19 @@ public class UiTests
             lua.CallFunction("UITest.CloseScene", "TestScene");
             host.Frames(1);
             Assert.Null(GameObject.Find("GameScene/TestScene"));
+
+            // Closed in the frame its build began, while the build waits for the frame's end: the
+            // builder is free for the next request.
+            host.Lua(@"local scenes = UnityEngine.GameObject.Find('GameManager'):GetComponent('SceneManager')
+                scenes:CreateScene('TestScene', function() end)
+                UnityEngine.GameObject.Find('localData'):GetComponent('TimerTool'):SetTimer(1, 1, function() end, function()
+                    if not closed and UnityEngine.GameObject.Find('GameScene/TestScene') then
+                        closed = true
+                        scenes:CloseScene('TestScene')
+                        scenes:CreateScene('TestScene', function(go) again = go end)
+                    end
+                end)");
+            Assert.True(host.RunUntil(() => host.Lua("return again")[0] != null, maxFrames: 10));
         }
     }
 

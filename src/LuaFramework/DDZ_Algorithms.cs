@@ -1710,9 +1710,9 @@ namespace LuaFramework
 
             if (allcards.Count > 4)
             {
-                // Carried pairs come in the pair hint order. Whole bombs and the rocket also
-                // appear in that list, and only their first two cards are used.
-                List<List<uint>> lsTwos = GetHintTwos(allcards, 0, bombs, rocket);
+                // Carried pairs come in the pair hint order. Whole bombs also appear in that list,
+                // and only their first two cards are used; the rocket is no pair and is left out.
+                List<List<uint>> lsTwos = GetHintTwos(allcards, 0, bombs, null);
                 List<List<uint>> lsThrees = GetAllThrees(allcards, tagSize);
 
                 for (int i = 0; i < lsThrees.Count; i++)
@@ -2325,8 +2325,8 @@ namespace LuaFramework
         /// <returns></returns>
         public static List<uint> GetAssociateJunkos(List<uint> allcards, uint tagSize, uint length , List<uint> owncards)
         {
-            // Needs strictly more cards than the straight length.
-            if (allcards.Count > length)
+            // Needs at least as many cards as the straight length.
+            if (allcards.Count >= length)
             {
                 allcards.Sort(new CompareCardsSizeMinToMax());// 按照从小到大排序
                 //找到一张牌之后 找到连续的几张牌 可能大小可能会有问题

@@ -9,7 +9,7 @@ namespace LuaFramework {
 
         protected static bool initialize = false;
         public bool IsPortraitScreen = false;
-        public bool CanInGame = true;
+        public bool CanInGame = false;
 
         List<string> downloadFiles = new List<string>();
 
@@ -17,7 +17,7 @@ namespace LuaFramework {
         {
 
             // Only a stored value of "1" sets CanInGame; any other value keeps the field's initial
-            // true.
+            // false.
             string result = LocalData.Instance.GetLocalData("caningame");
             if (result != string.Empty)
             {

@@ -182,6 +182,11 @@ namespace LuaFramework
                     NowReconnectServers.Remove(ID);
                 }
 
+                if (NeedReconnectServers.Contains(ID))
+                {
+                    NeedReconnectServers.Remove(ID);
+                }
+
 
                 if (PingServers.ContainsKey(ID))
                 {

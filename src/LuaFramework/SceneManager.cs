@@ -71,6 +71,12 @@ namespace LuaFramework {
 
             yield  return new WaitForEndOfFrame();
 
+            // A scene closed during the wait is gone: nothing is set up, and the builder is free.
+            if (Go == null)
+            {
+                isSpare = true;
+                yield break;
+            }
  
 
 

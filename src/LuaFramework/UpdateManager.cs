@@ -819,6 +819,7 @@ namespace LuaFramework
                 RenderTexture.active = previous;
                 RenderTexture.ReleaseTemporary(temp);
                 byte[] newpng = tex.EncodeToPNG();
+                Destroy(tex);
 
                 FileStream file = File.Open(md5FilePath, FileMode.Create);
                 BinaryWriter writer = new BinaryWriter(file);

@@ -76,13 +76,13 @@ namespace LuaFramework {
 
         }
         /// <summary>
-        /// Called with the clip length as text. float.Parse uses the current culture and throws if
-        /// arg is not a number.
+        /// Called with the clip length as text, with a dot as the decimal separator whatever the
+        /// device's culture; throws if arg is not a number.
         /// </summary>
         public void DownOver(string arg)
         {
             Debug.Log("DownOver--------------------");
-            float len = float.Parse(arg);
+            float len = float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture);
             if (downLoadSoundCallBack != null)
             {
                 downLoadSoundCallBack.Call(downLoadUrl, len);

@@ -75,10 +75,10 @@ namespace UnityEngine
             Debug.Log("Application.OpenURL: " + url);
         }
 
-        // A blank PNG of the screen's size in persistentDataPath.
+        // A blank PNG of the screen's size in persistentDataPath, written when the frame ends.
         public static void CaptureScreenshot(string filename)
         {
-            File.WriteAllBytes(Path.Combine(persistentDataPath, filename), new Texture2D(Screen.width, Screen.height).EncodeToPNG());
+            Host.screenshots.Add(Path.Combine(persistentDataPath, filename));
         }
     }
 

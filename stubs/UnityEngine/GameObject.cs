@@ -60,6 +60,10 @@ namespace UnityEngine
 
         internal Component AddComponent(Type componentType)
         {
+            if (destroyed)
+            {
+                throw new InvalidOperationException("AddComponent on the destroyed object " + name);
+            }
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
                 if (GetComponent(req.type) == null)

@@ -6,6 +6,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 
@@ -20,6 +21,8 @@ namespace UnityEngine
         static readonly List<Object> pendingDestroy = new List<Object>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         static bool inEndOfFrame;
+        // Screenshots asked for during a frame: blank PNGs of the screen's size, written when it ends.
+        internal static readonly List<string> screenshots = new List<string>();
         internal static int mainThread = Thread.CurrentThread.ManagedThreadId;
 
         // Records of what the game asked of the platform.
@@ -83,21 +86,34 @@ namespace UnityEngine
                 }
             }
             GUI.EndPass();
+            DestroyPending();
             inEndOfFrame = true;
             RunCoroutines();
             inEndOfFrame = false;
-            Object[] doomed = pendingDestroy.ToArray();
-            pendingDestroy.Clear();
-            foreach (Object o in doomed)
+            DestroyPending();
+            foreach (string path in screenshots)
             {
-                DestroyNow(o);
+                File.WriteAllBytes(path, new Texture2D(Screen.width, Screen.height).EncodeToPNG());
             }
+            screenshots.Clear();
 
             KeysDown.Clear();
             KeysUp.Clear();
             MouseButtonsDown.Clear();
             MouseButtonsUp.Clear();
             Touches.Clear();
+        }
+
+        // Objects destroyed during the frame go before its end-of-frame coroutines run, as in Unity,
+        // and those destroyed by these coroutines go after them.
+        static void DestroyPending()
+        {
+            Object[] doomed = pendingDestroy.ToArray();
+            pendingDestroy.Clear();
+            foreach (Object o in doomed)
+            {
+                DestroyNow(o);
+            }
         }
 
         public static void Reset()
@@ -112,6 +128,7 @@ namespace UnityEngine
             coroutines.Clear();
             invokes.Clear();
             pendingDestroy.Clear();
+            screenshots.Clear();
             Time.frameCount = 0;
             Time.time = 0;
             Time.deltaTime = 0;
