@@ -27,9 +27,7 @@ namespace LuaFramework
         {
             // Shifts the suit nibble down and adds one, so suits run from 1 to 16 and a suit is
             // never 0. For example 0x25 gives suit 3.
-            uint uSuit = ((card & SuitMask) >> 4) + 1;
-
-            return uSuit;
+            return ((card & SuitMask) >> 4) + 1;
         }
 
         /// <summary>
@@ -504,7 +502,7 @@ namespace LuaFramework
             {
                 uint initSize = GetCardSize(cards[0]);
                 uint temp = initSize;
-                bool flag = true;
+                bool isConsecutive = true;
                 for (int i = 1; i < cards.Count; i++)
                 {
                     uint size = GetCardSize(cards[i]);
@@ -515,11 +513,11 @@ namespace LuaFramework
                     }
                     else
                     {
-                        flag = false;
+                        isConsecutive = false;
                         break;
                     }
                 }
-                if (flag)
+                if (isConsecutive)
                 {
                     info.CardsType = DDZCardsType.JUNKO;
                     // A straight is ranked by its lowest size. CompareCards also requires the same
@@ -545,7 +543,7 @@ namespace LuaFramework
                 {
                     uint initSize = GetCardSize(cards[0]);
                     uint temp = initSize;
-                    bool flag = true;
+                    bool isConsecutive = true;
                     // Pair i sits at positions 2i and 2i+1. Each pair must match inside itself and
                     // be one higher than the pair before it.
                     for (int i = 1; i < cards.Count / 2; i++)
@@ -559,11 +557,11 @@ namespace LuaFramework
                         }
                         else
                         {
-                            flag = false;
+                            isConsecutive = false;
                             break;
                         }
                     }
-                    if (flag)
+                    if (isConsecutive)
                     {
                         info.CardsType = DDZCardsType.JUNKO_TWO;
                         info.CardsSize = initSize;
@@ -590,7 +588,7 @@ namespace LuaFramework
                 {
                     uint initSize = GetCardSize(cards[0]);
                     uint temp = initSize;
-                    bool flag = true;
+                    bool isConsecutive = true;
                     // Triple i sits at positions 3i to 3i+2.
                     for (int i = 1; i < cards.Count / 3; i++)
                     {
@@ -604,11 +602,11 @@ namespace LuaFramework
                         }
                         else
                         {
-                            flag = false;
+                            isConsecutive = false;
                             break;
                         }
                     }
-                    if (flag)
+                    if (isConsecutive)
                     {
                         info.CardsType = DDZCardsType.JUNKO_THREE;
                         info.CardsSize = initSize;
@@ -800,8 +798,7 @@ namespace LuaFramework
                     uint nextSize = GetCardSize(temp);
                     if (curSize == nextSize)
                     {
-                        List<uint> lsTemp = new List<uint> { card, temp };
-                        twos.Insert(twos.Count, lsTemp);
+                        twos.Insert(twos.Count, new List<uint> { card, temp });
                         // Records the size just taken, so a triple or a four of a kind of that
                         // size adds only one pair.
                         size = nextSize;
@@ -839,8 +836,7 @@ namespace LuaFramework
 
                     if (curSize == nextSize_1 && curSize == nextSize_2)
                     {
-                        List<uint> lsTemp = new List<uint> { card, temp_1, temp_2 };
-                        threes.Insert(threes.Count, lsTemp);
+                        threes.Insert(threes.Count, new List<uint> { card, temp_1, temp_2 });
                     }
                 }
             }
@@ -862,8 +858,7 @@ namespace LuaFramework
             {
                 List<uint> ls = new List<uint>();
                 ls.Add(allcards[0]);
-                List<uint> lsTemp = ls;
-                ones.Insert(ones.Count, lsTemp);
+                ones.Insert(ones.Count, ls);
             }
 
             // A card counts as a single only when neither neighbour shares its size. Cards from
@@ -875,8 +870,7 @@ namespace LuaFramework
                 {
                     List<uint> ls = new List<uint>();
                     ls.Add(allcards[0]);
-                    List<uint> lsTemp = ls;
-                    ones.Insert(ones.Count, lsTemp);
+                    ones.Insert(ones.Count, ls);
                 }
                 for (int i = 1; i < allcards.Count - 1; i++)
                 {
@@ -885,16 +879,14 @@ namespace LuaFramework
                     {
                         List<uint> ls = new List<uint>();
                         ls.Add(allcards[i]);
-                        List<uint> lsTemp = ls;
-                        ones.Insert(ones.Count, lsTemp);
+                        ones.Insert(ones.Count, ls);
                     }
                 }
                 if (GetCardSize(allcards[allcards.Count - 1]) > tagSize && GetCardSize(allcards[allcards.Count - 1]) != GetCardSize(allcards[allcards.Count - 2]))
                 {
                     List<uint> ls = new List<uint>();
                     ls.Add(allcards[allcards.Count - 1]);
-                    List<uint> lsTemp = ls;
-                    ones.Insert(ones.Count, lsTemp);
+                    ones.Insert(ones.Count, ls);
                 }
             }
             return ones;
@@ -929,8 +921,7 @@ namespace LuaFramework
                     List<uint> ls = new List<uint>();
                     ls.Add(allcards[0]);
                     ls.Add(allcards[1]);
-                    List<uint> lsTemp = ls;
-                    twos.Insert(twos.Count, lsTemp);
+                    twos.Insert(twos.Count, ls);
                 }
                 for (int i = 1; i < allcards.Count - 2; i++)
                 {
@@ -941,8 +932,7 @@ namespace LuaFramework
                         List<uint> ls = new List<uint>();
                         ls.Add(allcards[i]);
                         ls.Add(allcards[i+1]);
-                        List<uint> lsTemp = ls;
-                        twos.Insert(twos.Count, lsTemp);
+                        twos.Insert(twos.Count, ls);
                     }
                 }
                 // The last two cards form a pair only if the third card from the end has a
@@ -953,8 +943,7 @@ namespace LuaFramework
                     List<uint> ls = new List<uint>();
                     ls.Add(allcards[allcards.Count - 2]);
                     ls.Add(allcards[allcards.Count - 1]);
-                    List<uint> lsTemp = ls;
-                    twos.Insert(twos.Count, lsTemp);
+                    twos.Insert(twos.Count, ls);
                 }
             }          
             return twos;
@@ -990,57 +979,57 @@ namespace LuaFramework
                 // Bombs of every size and the rocket are collected once here. Each helper then
                 // appends them after the plain answers and keeps bomb-breaking plays last.
                 List<List<uint>> bombs = GetHintBombs(allCards, 0);
-                List<uint> ls = GetHintRocket(allCards);
+                List<uint> rocket = GetHintRocket(allCards);
 
                 switch (info.CardsType)
                 {
                     case DDZCardsType.ONE:
-                        hints = GetHintOnes(allCards, info.CardsSize, bombs, ls);
+                        hints = GetHintOnes(allCards, info.CardsSize, bombs, rocket);
                         break;
                     case DDZCardsType.TWO:
-                        hints = GetHintTwos(allCards, info.CardsSize, bombs, ls);
+                        hints = GetHintTwos(allCards, info.CardsSize, bombs, rocket);
                         break;
                     case DDZCardsType.THREE:
-                        hints = GetHintThrees(allCards, info.CardsSize, bombs, ls);
+                        hints = GetHintThrees(allCards, info.CardsSize, bombs, rocket);
                         break;
                     case DDZCardsType.THREE_AND_ONE:
-                        hints = GetHintThreeAndOnes(allCards, info.CardsSize, bombs, ls);
+                        hints = GetHintThreeAndOnes(allCards, info.CardsSize, bombs, rocket);
                         break;
                     case DDZCardsType.THREE_AND_TWO:
-                        hints = GetHintThreeAndTwos(allCards, info.CardsSize, bombs, ls);
+                        hints = GetHintThreeAndTwos(allCards, info.CardsSize, bombs, rocket);
                         break;
                     // This code offers no same-type answer to a four of a kind with carried cards,
                     // only bombs and the rocket.
                     case DDZCardsType.FOUR_AND_ONES:
                         hints = GetHintBombs(allCards, 0);
-                        if (ls.Count > 0)
+                        if (rocket.Count > 0)
                         {
-                            hints.Add(ls);
+                            hints.Add(rocket);
                         }
                         break;
                     case DDZCardsType.FOUR_AND_TWOS:
                         hints = GetHintBombs(allCards, 0);
-                        if (ls.Count > 0)
+                        if (rocket.Count > 0)
                         {
-                            hints.Add(ls);
+                            hints.Add(rocket);
                         }
                         break;
                     case DDZCardsType.JUNKO:
                         // The straight length is the table card count. Consecutive pairs pass half
                         // the count, and consecutive triples pass a third of it.
-                        hints = GetHintJunkos(allCards, info.CardsSize,(uint)tableCards.Count, bombs, ls);
+                        hints = GetHintJunkos(allCards, info.CardsSize,(uint)tableCards.Count, bombs, rocket);
                         break;
                     case DDZCardsType.JUNKO_TWO:
-                        hints = GetHintJunkoTwos(allCards, info.CardsSize,(uint)tableCards.Count/2, bombs, ls);
+                        hints = GetHintJunkoTwos(allCards, info.CardsSize,(uint)tableCards.Count/2, bombs, rocket);
                         break;
                     case DDZCardsType.JUNKO_THREE:
-                        hints = GetHintJunkoThrees(allCards, info.CardsSize, (uint)tableCards.Count / 3, bombs, ls);
+                        hints = GetHintJunkoThrees(allCards, info.CardsSize, (uint)tableCards.Count / 3, bombs, rocket);
                         break;
                     case DDZCardsType.AIRPLANE_ONE:
-                        hints = GetHintAirplanes(allCards, info.CardsSize, (uint)tableCards.Count, true, bombs, ls);
+                        hints = GetHintAirplanes(allCards, info.CardsSize, (uint)tableCards.Count, true, bombs, rocket);
                         break;
                     case DDZCardsType.AIRPLANE_TWO:
-                        hints = GetHintAirplanes(allCards, info.CardsSize, (uint)tableCards.Count, false, bombs, ls);
+                        hints = GetHintAirplanes(allCards, info.CardsSize, (uint)tableCards.Count, false, bombs, rocket);
                         break;
                     // An unrecognised or empty table play yields no hints.
                     default:
@@ -1103,8 +1092,7 @@ namespace LuaFramework
                     {
                         // Stored in reverse, highest suit first, to match the descending order
                         // used for hints.
-                        List<uint> lsTemp = new List<uint> { temp3, temp2, temp1, card };
-                        bombs.Insert(bombs.Count, lsTemp);
+                        bombs.Insert(bombs.Count, new List<uint> { temp3, temp2, temp1, card });
                     }
                 }
             }
@@ -1351,9 +1339,9 @@ namespace LuaFramework
                 List<uint> junko = new List<uint>();
                 junko.Add(allcards[i]);
                 uint curSize = GetCardSize(allcards[i]);
-                // flag marks a straight that uses a card from a bomb. Such straights are listed
-                // after the bombs and the rocket.
-                bool flag = bombCards.Contains(allcards[i]);
+                // usesBombCard marks a straight that uses a card from a bomb. Such straights are
+                // listed after the bombs and the rocket.
+                bool usesBombCard = bombCards.Contains(allcards[i]);
                 if (curSize > size && curSize > tagSize)
                 {
                     for (int j = i; j < allcards.Count - 1; j++)
@@ -1371,9 +1359,9 @@ namespace LuaFramework
                             // lowest.
                             junko.Insert(0, next);
 
-                            if (flag == false && bombCards.Contains(next))
+                            if (usesBombCard == false && bombCards.Contains(next))
                             {
-                                flag = true;
+                                usesBombCard = true;
                             }
 
                             if (junko.Count == length)
@@ -1392,7 +1380,7 @@ namespace LuaFramework
                     }
                     if (junko.Count == length)
                     {
-                        if (flag)
+                        if (usesBombCard)
                         {
                             bombjunkos.Insert(bombjunkos.Count, junko);
                         }
@@ -1451,7 +1439,7 @@ namespace LuaFramework
                 // from highest to lowest.
                 List<uint> junkoTwo = new List<uint> { lsTwos[i][1], lsTwos[i][0] };
                 uint curSize = GetCardSize(lsTwos[i][0]);
-                bool flag = bombCards.Contains(lsTwos[i][0]);
+                bool usesBombCard = bombCards.Contains(lsTwos[i][0]);
                 if (curSize > size && curSize > tagSize)
                 {
                     // Only length - 1 steps are checked from i. Any gap makes the card count fall
@@ -1467,9 +1455,9 @@ namespace LuaFramework
                             junkoTwo.Insert(0, lsTwos[j + 1][0]);
                             junkoTwo.Insert(0, lsTwos[j + 1][1]);
 
-                            if (flag == false && bombCards.Contains(next))
+                            if (usesBombCard == false && bombCards.Contains(next))
                             {
-                                flag = true;
+                                usesBombCard = true;
                             }
                         }
                         else if (tempSize == nextSize && tempSize < 13)
@@ -1483,7 +1471,7 @@ namespace LuaFramework
                     }
                     if (junkoTwo.Count == length * 2)
                     {
-                        if (flag)
+                        if (usesBombCard)
                         {
                             bombjunkoTwos.Insert(bombjunkoTwos.Count, junkoTwo);
                         }
@@ -1537,7 +1525,7 @@ namespace LuaFramework
             {
                 List<uint> junkoThree = new List<uint> { lsThrees[i][2], lsThrees[i][1], lsThrees[i][0] };
                 uint curSize = GetCardSize(lsThrees[i][0]);
-                bool flag = bombCards.Contains(lsThrees[i][0]);
+                bool usesBombCard = bombCards.Contains(lsThrees[i][0]);
                 if (curSize > size && curSize > tagSize && curSize < 13)
                 {
                     for (int j = i; j < i + length - 1; j++)
@@ -1552,9 +1540,9 @@ namespace LuaFramework
                             junkoThree.Insert(0, lsThrees[j + 1][1]);
                             junkoThree.Insert(0, lsThrees[j + 1][2]);
 
-                            if(flag==false && bombCards.Contains(next))
+                            if(usesBombCard==false && bombCards.Contains(next))
                             {
-                                flag = true;
+                                usesBombCard = true;
                             }
                         }
                         else if (tempSize == nextSize && tempSize < 13)
@@ -1568,7 +1556,7 @@ namespace LuaFramework
                     }
                     if (junkoThree.Count == length * 3)
                     {
-                        if (flag)
+                        if (usesBombCard)
                         {
                             bombjunkoThrees.Insert(bombjunkoThrees.Count, junkoThree);
                         }
@@ -1627,10 +1615,10 @@ namespace LuaFramework
                 {
                     List<uint> lsThree = new List<uint> { lsThrees[i][2], lsThrees[i][1], lsThrees[i][0] };
                     uint curSize = GetCardSize(lsThree[0]);
-                    bool flag = false;
+                    bool usesBombCard = false;
                     if (bombCards.Contains(lsThree[0]))
                     {
-                        flag = true;
+                        usesBombCard = true;
                     }
                     // Takes the first candidate of a different size. A smaller card is appended at
                     // the end and a larger one put in front, so the four cards stay in descending
@@ -1645,7 +1633,7 @@ namespace LuaFramework
                                 lsThree.Insert(lsThree.Count, lsOnes[j][0]);
                                 if (bombCards.Contains(lsOnes[j][0]))
                                 {
-                                    flag = true;
+                                    usesBombCard = true;
                                 }
                                 break;
                             }
@@ -1654,7 +1642,7 @@ namespace LuaFramework
                                 lsThree.Insert(0, lsOnes[j][0]);
                                 if (bombCards.Contains(lsOnes[j][0]))
                                 {
-                                    flag = true;
+                                    usesBombCard = true;
                                 }
                                 break;
                             }
@@ -1664,7 +1652,7 @@ namespace LuaFramework
                     // When no carried card of a different size exists, the triple is dropped.
                     if (lsThree.Count == 4)
                     {
-                        if (flag)
+                        if (usesBombCard)
                         {
                             bombThrees.Insert(bombThrees.Count, lsThree);
                         }
@@ -1720,10 +1708,10 @@ namespace LuaFramework
                     List<uint> lsThree = new List<uint> { lsThrees[i][2], lsThrees[i][1], lsThrees[i][0] };
 
                     uint curSize = GetCardSize(lsThree[0]);
-                    bool flag = false;
+                    bool usesBombCard = false;
                     if (bombCards.Contains(lsThree[0]))
                     {
-                        flag = true;
+                        usesBombCard = true;
                     }
                     for (int j = 0; j < lsTwos.Count; j++)
                     {
@@ -1734,7 +1722,7 @@ namespace LuaFramework
                             lsThree.Insert(lsThree.Count, lsTwos[j][1]);
                             if (bombCards.Contains(lsTwos[j][0]))
                             {
-                                flag = true;
+                                usesBombCard = true;
                             }
                             break;
                         }
@@ -1744,7 +1732,7 @@ namespace LuaFramework
                             lsThree.Insert(0, lsTwos[j][0]);
                             if (bombCards.Contains(lsTwos[j][0]))
                             {
-                                flag = true;
+                                usesBombCard = true;
                             }
                             break;
                         }
@@ -1753,7 +1741,7 @@ namespace LuaFramework
                     // When no pair of a different size exists, the triple is dropped.
                     if (lsThree.Count == 5)
                     {
-                        if (flag)
+                        if (usesBombCard)
                         {
                             bombThrees.Insert(bombThrees.Count, lsThree);
                         }
@@ -1829,25 +1817,25 @@ namespace LuaFramework
                                 // size is appended, and one above the first size is put in front.
                                 // Candidates whose size falls inside the run's range are skipped,
                                 // which keeps the triples' own cards out.
-                                uint maxSize = GetCardSize(airplane[airplane.Count - 1]);
-                                uint minSize = GetCardSize(airplane[0]);
+                                uint lowestSize = GetCardSize(airplane[airplane.Count - 1]);
+                                uint highestSize = GetCardSize(airplane[0]);
 
-                                uint num = count;
+                                uint carriesLeft = count;
                                 for (int k = 0; k < ones.Count; k++)
                                 {
                                     uint tempSize = GetCardSize(ones[k]);
-                                    if (tempSize < maxSize)
+                                    if (tempSize < lowestSize)
                                     {
                                         airplane.Insert(airplane.Count, ones[k]);
-                                        num--;
+                                        carriesLeft--;
                                     }
-                                    else if (tempSize > minSize)
+                                    else if (tempSize > highestSize)
                                     {
                                         airplane.Insert(0, ones[k]);
-                                        num--;
+                                        carriesLeft--;
                                     }
 
-                                    if (num <= 0)
+                                    if (carriesLeft <= 0)
                                     {
                                         bool hasbomb = false;
                                         for (int l = 0; l < airplane.Count; l++)
@@ -1895,27 +1883,27 @@ namespace LuaFramework
                                     airplane.Insert(airplane.Count, junkoThrees[i][j]);
                                 }
 
-                                uint maxSize = GetCardSize(airplane[airplane.Count - 1]);
-                                uint minSize = GetCardSize(airplane[0]);
+                                uint lowestSize = GetCardSize(airplane[airplane.Count - 1]);
+                                uint highestSize = GetCardSize(airplane[0]);
 
-                                uint num = count;
+                                uint carriesLeft = count;
                                 for (int k = 0; k < twos.Count; k++)
                                 {
                                     uint tempSize = GetCardSize(twos[k][0]);
-                                    if (tempSize < maxSize)
+                                    if (tempSize < lowestSize)
                                     {
                                         airplane.Insert(airplane.Count, twos[k][1]);
                                         airplane.Insert(airplane.Count, twos[k][0]);
-                                        num--;
+                                        carriesLeft--;
                                     }
-                                    else if (tempSize > minSize)
+                                    else if (tempSize > highestSize)
                                     {
                                         airplane.Insert(0, twos[k][0]);
                                         airplane.Insert(0, twos[k][1]);
-                                        num--;
+                                        carriesLeft--;
                                     }
 
-                                    if (num <= 0)
+                                    if (carriesLeft <= 0)
                                     {
                                         bool hasbomb = false;
                                         for (int l = 0; l < airplane.Count; l++)
@@ -2029,12 +2017,11 @@ namespace LuaFramework
                 uint curSize = GetCardSize(card);
                 if (curSize > size && bombCards.Contains(card) == false)
                 {
-                    uint temp0 = allcards[i + 1];
-                    uint temp0Size = GetCardSize(temp0);
-                    if (curSize == temp0Size)
+                    uint nextCard = allcards[i + 1];
+                    uint nextSize = GetCardSize(nextCard);
+                    if (curSize == nextSize)
                     {
-                        List<uint> lsTemp = new List<uint> { card, temp0};
-                        twos.Insert(twos.Count, lsTemp);
+                        twos.Insert(twos.Count, new List<uint> { card, nextCard});
                         size = curSize;
                     }
                 }
@@ -2042,10 +2029,10 @@ namespace LuaFramework
 
             for (int j = 0; j < bombs.Count; j++)
             {
-                List<uint> ls21 = new List<uint> { bombs[j][3], bombs[j][2] };
-                List<uint> ls22 = new List<uint> { bombs[j][1], bombs[j][0] };
-                twos.Insert(twos.Count, ls21);
-                twos.Insert(twos.Count, ls22);
+                List<uint> lowSuitPair = new List<uint> { bombs[j][3], bombs[j][2] };
+                List<uint> highSuitPair = new List<uint> { bombs[j][1], bombs[j][0] };
+                twos.Insert(twos.Count, lowSuitPair);
+                twos.Insert(twos.Count, highSuitPair);
             }
 
             return twos;
@@ -2247,14 +2234,14 @@ namespace LuaFramework
 
                     for (int i = 0; i < lsThrees.Count; i++)
                     {
-                        List<uint> temp = lsThrees[i];
+                        List<uint> hint = lsThrees[i];
                         // lsThrees holds new lists, so adding the carried card does not touch
                         // allcards.
-                        temp.Insert(temp.Count, lsOnes[lsOnes.Count - 1][0]);
+                        hint.Insert(hint.Count, lsOnes[lsOnes.Count - 1][0]);
                         bool hasAllSelectCars = true;
                         for (int j = 0; j < owncards.Count; j++)
                         {
-                            if (temp.Contains(owncards[j]) == false)
+                            if (hint.Contains(owncards[j]) == false)
                             {
                                 hasAllSelectCars = false;
                                 break;
@@ -2263,7 +2250,7 @@ namespace LuaFramework
 
                         if (hasAllSelectCars)
                         {
-                            return temp;
+                            return hint;
                         }
                     }
                 }
@@ -2292,14 +2279,14 @@ namespace LuaFramework
 
                     for (int i = 0; i < lsThrees.Count; i++)
                     {
-                        List<uint> temp = lsThrees[i];
-                        temp.Insert(temp.Count, lsTwo[lsTwo.Count - 1][0]);
-                        temp.Insert(temp.Count, lsTwo[lsTwo.Count - 1][1]);
+                        List<uint> hint = lsThrees[i];
+                        hint.Insert(hint.Count, lsTwo[lsTwo.Count - 1][0]);
+                        hint.Insert(hint.Count, lsTwo[lsTwo.Count - 1][1]);
 
                         bool hasAllSelectCars = true;
                         for (int j = 0; j < owncards.Count; j++)
                         {
-                            if (temp.Contains(owncards[j]) == false)
+                            if (hint.Contains(owncards[j]) == false)
                             {
                                 hasAllSelectCars = false;
                                 break;
@@ -2308,7 +2295,7 @@ namespace LuaFramework
 
                         if (hasAllSelectCars)
                         {
-                            return temp;
+                            return hint;
                         }
                     }
                 }
@@ -2695,16 +2682,16 @@ namespace LuaFramework
 
             // This call sorts allcards ascending in place. If no triples are found, the result is
             // empty and the carried cards are dropped too.
-            List<uint> junkos = GetAssociateJunkoThrees(allcards, tagSize, count, owns);
-            if (junkos.Count > 0)
+            List<uint> junkoThrees = GetAssociateJunkoThrees(allcards, tagSize, count, owns);
+            if (junkoThrees.Count > 0)
             {
                 for (int i = 0; i < hint.Count; i++)
                 {
-                    junkos.Insert(junkos.Count, hint[i]);
+                    junkoThrees.Insert(junkoThrees.Count, hint[i]);
                 }
             }
-            junkos.Sort(new CompareCardsSizeMaxToMin());
-            return junkos;
+            junkoThrees.Sort(new CompareCardsSizeMaxToMin());
+            return junkoThrees;
         }
 
 
