@@ -18,12 +18,12 @@ public class CameraAdapt : MonoBehaviour {
         Debug.LogError("是竖屏：" + (Screen.orientation == ScreenOrientation.Portrait));
 
 
-        bool is_isPortraitScreen = AppFacade.Instance.GetManager<GameManager>("GameManager").IsPortraitScreen;
+        bool isPortraitScreen = AppFacade.Instance.GetManager<GameManager>("GameManager").IsPortraitScreen;
 
         if (Application.platform == RuntimePlatform.Android
           || Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            if (is_isPortraitScreen)
+            if (isPortraitScreen)
             {
                 if (realRadio < defaultRatio)
                 {

@@ -114,10 +114,10 @@ class PickGameObjectHelper : MonoBehaviour {
         //没有按下
         if (Input.GetMouseButtonUp(0) == false) {
             Vector3 v = Input.mousePosition;
-            Vector3 lastvec = new Vector3(v.x - this.m_LastPositon.x, Input.mousePosition.y - this.m_LastPositon.y, Input.mousePosition.z - this.m_LastPositon.z);
+            Vector3 delta = new Vector3(v.x - this.m_LastPositon.x, Input.mousePosition.y - this.m_LastPositon.y, Input.mousePosition.z - this.m_LastPositon.z);
             this.m_LastPositon = Input.mousePosition;
             if (m_Drug != null) {
-                m_Drug(lastvec);
+                m_Drug(delta);
             }
             return;
         }

@@ -22,14 +22,14 @@ public class SetRenderQueue : MonoBehaviour {
     private bool waitNext;
     private int nowRenderNum;
 
-    Renderer[] mats;
+    Renderer[] renderers;
 
     void Perform()
     {
-        for (int i = 0; i < mats.Length; i++)
+        for (int i = 0; i < renderers.Length; i++)
         {
             Material mat =
-                editSharedMaterial ? (mats[i].sharedMaterial) : (mats[i].material);
+                editSharedMaterial ? (renderers[i].sharedMaterial) : (renderers[i].material);
             mat.renderQueue = renderQueue;
         }
     }
@@ -54,7 +54,7 @@ public class SetRenderQueue : MonoBehaviour {
     void Start()
     {
         // Collected once, so renderers added to children later are not updated.
-        mats = base.gameObject.GetComponentsInChildren<Renderer>();
+        renderers = base.gameObject.GetComponentsInChildren<Renderer>();
     }
 
     void Update()
@@ -74,12 +74,12 @@ public class SetRenderQueue : MonoBehaviour {
                 return;
             }
 
-            for (int i = 0; i < mats.Length; i++)
+            for (int i = 0; i < renderers.Length; i++)
             {
-                if (mats[i] != null && mats[i].material != null)
+                if (renderers[i] != null && renderers[i].material != null)
                 {
                     // Before takes one above the target's queue, After one below.
-                    mats[i].material.renderQueue = 
+                    renderers[i].material.renderQueue = 
                         (_type == PosType.Before)
                             ? (_target.drawCall.renderQueue + 1) : (_target.drawCall.renderQueue - 1); 
                 }

@@ -70,7 +70,7 @@ public class SymjCtrl : MonoBehaviour
     private GameObject curTouchGo;
     private GameObject dragGo;
     private float startPos;
-    private float startTime;
+    private float dragDuration;
     private bool isDrag;
     private GameObject[] hands = new GameObject[4];
     private bool show;
@@ -92,8 +92,8 @@ public class SymjCtrl : MonoBehaviour
 
     
     /// <summary>
-    /// Comment for the EasyTouch layer. EasyTouch picks only layer 12, the layer
-    /// TileTransformSetting gives to the local player's hand tiles.
+    /// EasyTouch picks only layer 12, the layer TileTransformSetting gives to the local player's
+    /// hand tiles.
     /// </summary>
     private void Awake()
     {
@@ -118,8 +118,7 @@ public class SymjCtrl : MonoBehaviour
 
     private GameObject SpawnAnyTile()
     {
-        var instantiate = Instantiate(this.poolWan[0]) as GameObject;
-        return instantiate;
+        return Instantiate(this.poolWan[0]);
     }
 
     private GameObject SpawnTileById(int id)
@@ -127,7 +126,7 @@ public class SymjCtrl : MonoBehaviour
         var tilePrefab = this.GetTileFromPool(id);
         if (tilePrefab)
         {
-            var instantiate = Instantiate(tilePrefab) as GameObject;
+            var instantiate = Instantiate(tilePrefab);
             instantiate.name = instantiate.name.Replace("(Clone)", string.Empty);
             return instantiate;
         }
@@ -137,16 +136,16 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on tile ids. An id encodes suit*10 + rank. Suit 0 is Wan, 1 is Tong, 2 is Tiao and 3
-    /// is Zi, and rank starts at 1. Example: id 13 gives poolTong[2]. An unknown suit, or a rank
-    /// past the pool, returns null.
+    /// An id encodes suit*10 + rank. Suit 0 is Wan, 1 is Tong, 2 is Tiao and 3 is Zi, and rank
+    /// starts at 1. Example: id 13 gives poolTong[2]. An unknown suit, or a rank past the pool,
+    /// returns null.
     /// </summary>
     private GameObject GetTileFromPool(int id)
     {
-        var mark = id / 10;
-        var num = id % 10;
+        var suit = id / 10;
+        var rank = id % 10;
         GameObject[] poolArray = null;
-        switch (mark)
+        switch (suit)
         {
             case 0:
                 poolArray = this.poolWan;
@@ -162,18 +161,17 @@ public class SymjCtrl : MonoBehaviour
                 break;
         }
 
-        if (poolArray != null && num - 1 < poolArray.Length)
+        if (poolArray != null && rank - 1 < poolArray.Length)
         {
-            return poolArray[num - 1];
+            return poolArray[rank - 1];
         }
 
         return null;
     }
 
     /// <summary>
-    /// Comment on dice. Each face is reached by a fixed rotation from the face-1 pose. Face 6 can
-    /// be reached by turning 180 degrees on either x or z, and the axis is chosen at random so the
-    /// result varies.
+    /// Each face is reached by a fixed rotation from the face-1 pose. Face 6 can be reached by
+    /// turning 180 degrees on either x or z, and the axis is chosen at random so the result varies.
     /// </summary>
     private void SetDiceNumber(GameObject go, int num)
     {
@@ -211,10 +209,9 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on the start of a round. The table drops, the walls are built, and each wall starts
-    /// one tileLength out and tweens back to its place. Wall 3 is offset on -x and the others on +y
-    /// or +x. Then the table rises. Every wait is divided by m_startAnimSpeed, so that speed must
-    /// be non-zero.
+    /// The table drops, the walls are built, and each wall starts one tileLength out and tweens
+    /// back to its place. Wall 3 is offset on -x and the others on +y or +x. Then the table rises.
+    /// Every wait is divided by m_startAnimSpeed, so that speed must be non-zero.
     /// </summary>
     private IEnumerator CreateWallsCoroutine()
     {
@@ -266,36 +263,36 @@ public class SymjCtrl : MonoBehaviour
     //补牌
     public void CreateWallTiles(int forward, int back)
     {
-        // Comment on wall length. wallLength is re-read from the scripting layer each time. When
-        // nothing comes back, the last value is kept.
+        // wallLength is re-read from the scripting layer each time. When nothing comes back, the
+        // last value is kept.
         var retValues = Util.CallMethod(this.name, "GetWallLength");
         if (retValues != null)
         {
             wallLength = Util.Int(retValues[0]);
         }
 
-        // Comment on wall tiles. Wall tiles are created once and reused. DestroyAllTiles only
-        // deactivates them, and this branch reactivates them.
+        // Wall tiles are created once and reused. DestroyAllTiles only deactivates them, and this
+        // branch reactivates them.
         if (this.wallTiles.Count == 0)
         {
             //生成总牌堆
-            var wallLength = this.wallLength * 4;
-            for (var i = 0; i < wallLength; i++)
+            var totalLength = this.wallLength * 4;
+            for (var i = 0; i < totalLength; i++)
             {
                 //每堵墙16张
-                var j = i / this.wallLength;
+                var wallIndex = i / this.wallLength;
 
                 //0321
-                j = 4 - j;
-                if (j == 4)
+                wallIndex = 4 - wallIndex;
+                if (wallIndex == 4)
                 {
-                    j = 0;
+                    wallIndex = 0;
                 }
 
-                var wallGo = this.wallRoots[j];
+                var wallGo = this.wallRoots[wallIndex];
                 var wallTrans = wallGo.transform;
 
-                var e = i % this.wallLength;
+                var slot = i % this.wallLength;
 
                 var go = SpawnAnyTile();
 
@@ -304,13 +301,13 @@ public class SymjCtrl : MonoBehaviour
                 spawnTrans.localScale = Vector3.one;
                 spawnTrans.localEulerAngles = new Vector3(90, 0, 0);
 
-                // Comment on tile positions. Tiles are stacked in pairs: even e is the top tile at
-                // y = tileHeigth, and odd e is the bottom tile at y = 0. e/2 is integer division.
-                // Example with wallLength 16: a = 4.5, so e = 0 lands at x = 2.5 widths and e = 15
-                // at x = -4.5 widths.
-                var a = this.wallLength / 2 + 1f;
-                a = a / 2;
-                spawnTrans.localPosition = new Vector3((float)(e / 2 - a + 2) * -this.tileWidth, (e % 2 != 0) ? 0 : this.tileHeigth, 0f);
+                // Tiles are stacked in pairs: even slot is the top tile at y = tileHeigth, and odd
+                // slot is the bottom tile at y = 0. slot/2 is integer division. Example with
+                // wallLength 16: offset = 4.5, so slot = 0 lands at x = 2.5 widths and slot = 15 at
+                // x = -4.5 widths.
+                var offset = this.wallLength / 2 + 1f;
+                offset = offset / 2;
+                spawnTrans.localPosition = new Vector3((slot / 2 - offset + 2) * -this.tileWidth, (slot % 2 != 0) ? 0 : this.tileHeigth, 0f);
 
                 go.name = i.ToString();
 
@@ -327,8 +324,7 @@ public class SymjCtrl : MonoBehaviour
 
         //开抓的座位front,color,1321
         var postion = Util.Int(Util.CallMethod(this.name, "GetStartDrawSeat")[0]);
-        // Comment on the draw seat. Seats 1 and 3 are swapped so the seat matches the 0,3,2,1 wall
-        // order used above.
+        // Seats 1 and 3 are swapped so the seat matches the 0,3,2,1 wall order used above.
         if (postion == 3)
         {
             postion = 1;
@@ -338,14 +334,12 @@ public class SymjCtrl : MonoBehaviour
             postion = 3;
         }
 
-        // Comment on the draw position. Drawing starts two tiles per dice pip into the chosen
-        // wall, and the end sits one tile before that. Example: position 1, wallLength 16 and dice
-        // 5 give start 26 and end 25.
+        // Drawing starts two tiles per dice pip into the chosen wall, and the end sits one tile
+        // before that. Example: position 1, wallLength 16 and dice 5 give start 26 and end 25.
         this.wallStart = postion * wallLength + this.diceValue * 2;
         this.wallEnd = this.wallStart - 1;
-        var log = "庄 " + this.dealerIndex + " 骰子 " + this.diceValue + " 开抓方向0321 " + postion + " 开始位置 " + this.wallStart +
-                  " 结束位置 " + this.wallEnd;
-        Debug.Log(log);
+        Debug.Log("庄 " + this.dealerIndex + " 骰子 " + this.diceValue + " 开抓方向0321 " + postion + " 开始位置 " + this.wallStart +
+                  " 结束位置 " + this.wallEnd);
 
         if (forward != 0)
         {
@@ -373,28 +367,27 @@ public class SymjCtrl : MonoBehaviour
     {
         yield return new WaitForSeconds((delay + 1.5f) / m_startAnimSpeed);
 
-        var fake = new List<int>();
+        var order = new List<int>();
         for (var i = 0; i < HAND_TILE_LENGTH; i++)
         {
-            fake.Add(i);
+            order.Add(i);
         }
 
         if (index == 0)
         {
-            Shuffle(fake);
+            Shuffle(order);
             Util.CallMethod(this.name, "MyStartDraw");
         }
 
-        for (int i = 0, len = fake.Count; i < len; i++)
+        for (int i = 0, len = order.Count; i < len; i++)
         {
-            // Comment on tile order. For the local seat, the indices are shuffled, so tiles appear
-            // in random slots. The 95-degree dip below then lays them back in sorted slot order
-            // before SendGameStart.
-            var tile = this.firstHandTile[this.SceneToReal(index)][fake[i]];
+            // For the local seat, the indices are shuffled, so tiles appear in random slots. The
+            // 95-degree dip below then lays them back in sorted slot order before SendGameStart.
+            var tile = this.firstHandTile[this.SceneToReal(index)][order[i]];
             tile.transform.localPosition = this.GetHandTilePosition(i, HAND_TILE_LENGTH);
             StartCoroutine(this.AnimateTileFlip(tile, i, index));
-            // Comment on wall removal. Four tiles leave the wall per group of four dealt, followed
-            // by a pause. The 13th tile (i == 12) removes a single tile.
+            // Four tiles leave the wall per group of four dealt, followed by a pause. The 13th tile
+            // (i == 12) removes a single tile.
             if (i % 4 == 3)
             {
                 this.RemoveFormWall(4, false);
@@ -439,7 +432,7 @@ public class SymjCtrl : MonoBehaviour
         tr.to = Vector3.zero;
         if (seat == 0)
         {
-            var ex = Instantiate(exFan) as GameObject;
+            var ex = Instantiate(exFan);
             ex.transform.parent = tr.transform.parent;
             ex.transform.localPosition = tr.transform.localPosition;
             ex.transform.localEulerAngles = Vector3.zero;
@@ -454,8 +447,7 @@ public class SymjCtrl : MonoBehaviour
     //自己手牌的位置
     private Vector3 GetHandTilePosition(int index, int length)
     {
-        var vec = new Vector3(-index * this.tileWidth, 0, 0);
-        return vec;
+        return new Vector3(-index * this.tileWidth, 0, 0);
     }
 
     private static Color DEFAULT_COLOR = new Color(0.5568628f, 0.5568628f, 0.5568628f);
@@ -468,15 +460,15 @@ public class SymjCtrl : MonoBehaviour
     {
         if (go)
         {
-            var MeshRenderer = go.GetComponent<MeshRenderer>();
-            MeshRenderer.material.SetColor("_Color", color);
+            var meshRenderer = go.GetComponent<MeshRenderer>();
+            meshRenderer.material.SetColor("_Color", color);
         }
     }
 
     /// <summary>
-    /// Comment on seat numbering. Scene seats are table positions. Real seats are compact list
-    /// indices. With two players, scene seats 0 and 2 map to 0 and 1. With three players, 0, 1 and
-    /// 3 map to 0, 1 and 2. RealToScene is the inverse.
+    /// Scene seats are table positions. Real seats are compact list indices. With two players,
+    /// scene seats 0 and 2 map to 0 and 1. With three players, 0, 1 and 3 map to 0, 1 and 2.
+    /// RealToScene is the inverse.
     /// </summary>
     private int SceneToReal(int seat)
     {
@@ -526,9 +518,8 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on animation speeds. When any speeds are given, at least four are expected: start,
-    /// draw, insert and pulldown. These values divide every animation wait, so they must be
-    /// non-zero.
+    /// When any speeds are given, at least four are expected: start, draw, insert and pulldown.
+    /// These values divide every animation wait, so they must be non-zero.
     /// </summary>
     public void SetAnimSpeed(params float[] speeds)
     {
@@ -548,10 +539,10 @@ public class SymjCtrl : MonoBehaviour
         }
     }
 
-    public void SetDeskText(string text1, string text2)
+    public void SetDeskText(string roomText, string scoreText)
     {
-        this.room.text = text1;
-        this.score.text = text2;
+        this.room.text = roomText;
+        this.score.text = scoreText;
     }
 
     public void SetMaoText(string text)
@@ -565,8 +556,8 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on the countdown. The units digit goes on the colour's own TextMesh and the tens
-    /// digit on its first child. Example: sec 27 shows 7 and 2. Only two digits are shown.
+    /// The units digit goes on the colour's own TextMesh and the tens digit on its first child.
+    /// Example: sec 27 shows 7 and 2. Only two digits are shown.
     /// </summary>
     public void SetCountDown(int isYellow, int sec)
     {
@@ -592,8 +583,8 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on Reset. It clears bookkeeping only; no GameObjects are destroyed. goIds from
-    /// before the reset no longer resolve.
+    /// Clears bookkeeping only; no GameObjects are destroyed. goIds from before the reset no longer
+    /// resolve.
     /// </summary>
     public void Reset()
     {
@@ -606,8 +597,8 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on DestroyAllTiles. Wall tiles are only deactivated so they can be reused. Tiles in
-    /// the discard, hand and door roots are destroyed.
+    /// Wall tiles are only deactivated so they can be reused. Tiles in the discard, hand and door
+    /// roots are destroyed.
     /// </summary>
     public void DestroyAllTiles()
     {
@@ -648,8 +639,7 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on GetHand. Each hand model is found by the seat number used as its child name, then
-    /// cached.
+    /// Each hand model is found by the seat number used as its child name, then cached.
     /// </summary>
     public GameObject GetHand(int index)
     {
@@ -667,9 +657,8 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on direction textures. Textures come in pairs per direction: index direction*2 is
-    /// normal and the next index is highlighted. A highlighted call also records that seat as
-    /// dealer.
+    /// Textures come in pairs per direction: index direction*2 is normal and the next index is
+    /// highlighted. A highlighted call also records that seat as dealer.
     /// </summary>
     public void SetDirectionButton(int index, int direction, bool highlight)
     {
@@ -694,13 +683,13 @@ public class SymjCtrl : MonoBehaviour
         var mat = this.directionButtons[index].GetComponent<MeshRenderer>().material;
         var currentTexture = mat.GetTexture("_MainTex") as Texture2D;
 
-        // Comment on highlight state. The pairing above makes an odd texture index mean
-        // highlighted. Stepping by ±1 toggles the state while keeping the direction.
-        var seat = Array.IndexOf(directionTextures, currentTexture);
-        if ((seat % 2 == 1 && !isAct) || (seat % 2 == 0 && isAct == true))
+        // The pairing above makes an odd texture index mean highlighted. Stepping by ±1 toggles the
+        // state while keeping the direction.
+        var textureIndex = Array.IndexOf(directionTextures, currentTexture);
+        if ((textureIndex % 2 == 1 && !isAct) || (textureIndex % 2 == 0 && isAct == true))
         {
-            seat += !isAct ? -1 : 1;
-            var newTexture = this.directionTextures[seat];
+            textureIndex += !isAct ? -1 : 1;
+            var newTexture = this.directionTextures[textureIndex];
 
             mat.SetTexture("_MainTex", newTexture);
         }
@@ -720,8 +709,8 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on spawning. id 0 spawns a tile with no value. The returned goId is its index in
-    /// activeTiles and stays valid until Reset.
+    /// id 0 spawns a tile with no value. The returned goId is its index in activeTiles and stays
+    /// valid until Reset.
     /// </summary>
     public int SpawnTile(int id)
     {
@@ -736,8 +725,7 @@ public class SymjCtrl : MonoBehaviour
         }
 
         this.activeTiles.Add(go);
-        var goId = this.activeTiles.Count - 1;
-        return goId;
+        return this.activeTiles.Count - 1;
     }
 
     public void ChangeTile(int goId, int id)
@@ -748,12 +736,12 @@ public class SymjCtrl : MonoBehaviour
 
     public void ChangeTileGo(GameObject old, int id)
     {
-        // Comment on tile names. The tile's name holds its id, and GetTileValue and BlueTiles rely
-        // on that. Only the mesh is swapped, so material and colour are kept.
+        // The tile's name holds its id, and GetTileValue and BlueTiles rely on that. Only the mesh
+        // is swapped, so material and colour are kept.
         if (old && old.name != id.ToString())
         {
-            var instantiate = this.GetTileFromPool(id);
-            old.GetComponent<MeshFilter>().mesh = instantiate.GetComponent<MeshFilter>().mesh;
+            var tilePrefab = this.GetTileFromPool(id);
+            old.GetComponent<MeshFilter>().mesh = tilePrefab.GetComponent<MeshFilter>().mesh;
 
             old.name = id.ToString();
         }
@@ -775,8 +763,8 @@ public class SymjCtrl : MonoBehaviour
         //开局抓的牌
         if (this.firstHandTile.Count == 0)
         {
-            // Comment on the first deal. There is one list per real seat. The deal animation
-            // starts only when every list has 13 tiles.
+            // There is one list per real seat. The deal animation starts only when every list has
+            // 13 tiles.
             for (var i = 0; i < m_playersNum; i++)
             {
                 this.firstHandTile.Add(new List<GameObject>());
@@ -810,9 +798,8 @@ public class SymjCtrl : MonoBehaviour
             var i = 0;
 
             var real = SceneToReal(dealerIndex);
-            // Comment on deal order. Seats animate from the dealer downward, wrapping below 0,
-            // each starting 0.2 s after the previous one. Example with 4 players and dealer 1:
-            // seats 1, 0, 3, 2.
+            // Seats animate from the dealer downward, wrapping below 0, each starting 0.2 s after
+            // the previous one. Example with 4 players and dealer 1: seats 1, 0, 3, 2.
             for (var j = real; j > real - m_playersNum; j--)
             {
                 var seat = j;
@@ -830,9 +817,8 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on removing tiles. Forward removal takes from wallStart and wraps past the last
-    /// index. Reverse removal takes from wallEnd. Afterwards, the count of remaining tiles is sent
-    /// to the scripting layer.
+    /// Forward removal takes from wallStart and wraps past the last index. Reverse removal takes
+    /// from wallEnd. Afterwards, the count of remaining tiles is sent to the scripting layer.
     /// </summary>
     public GameObject RemoveFormWall(int length, bool reverse)
     {
@@ -849,9 +835,8 @@ public class SymjCtrl : MonoBehaviour
             {
                 index = i;
                 var changeIndex = index;
-                // Comment on stack order. Within a two-tile stack, the index is flipped (odd to
-                // odd-1, even to even+1). When drawing from the end, the top tile is taken before
-                // the one under it.
+                // Within a two-tile stack, the index is flipped (odd to odd-1, even to even+1).
+                // When drawing from the end, the top tile is taken before the one under it.
                 if (changeIndex % 2 == 1)
                 {
                     changeIndex--;
@@ -883,8 +868,8 @@ public class SymjCtrl : MonoBehaviour
                     i -= this.wallTiles.Count;
                 }
 
-                // Comment on the final tile. When start and end meet, the last stack may already
-                // have lost one tile. If so, the neighbour at i+1 is taken instead.
+                // When start and end meet, the last stack may already have lost one tile. If so,
+                // the neighbour at i+1 is taken instead.
                 if (this.wallStart == this.wallEnd)
                 {
                     if (!wallTiles[this.wallStart].activeSelf)
@@ -908,9 +893,9 @@ public class SymjCtrl : MonoBehaviour
             this.wallStart = i + 1;
         }
 
-        // Comment on the remaining-tile count. The count is derived from the gap between start and
-        // end. Example with 64 tiles: start 30 and end 25 give a gap of 5 and a count of 60. A gap
-        // of 1 would give 64, which is reported as 0.
+        // The count is derived from the gap between start and end. Example with 64 tiles: start 30
+        // and end 25 give a gap of 5 and a count of 60. A gap of 1 would give 64, which is reported
+        // as 0.
         var size = this.wallStart - this.wallEnd;
         if (size < 0)
         {
@@ -931,7 +916,6 @@ public class SymjCtrl : MonoBehaviour
     //从牌堆中直接最后一张牌
     public GameObject LastTileFromWall()
     {
-        GameObject ret = null;
         if (this.wallEnd < 0)
         {
             this.wallEnd = this.wallTiles.Count - 1;
@@ -952,9 +936,7 @@ public class SymjCtrl : MonoBehaviour
             index += this.wallTiles.Count;
         }
 
-        ret = this.wallTiles[index];
-
-        return ret;
+        return this.wallTiles[index];
     }
 
     public void SetTilePos(int goId, int seat, int rootType, float x, float y, float z)
@@ -965,9 +947,9 @@ public class SymjCtrl : MonoBehaviour
             return;
         }
 
-        // Comment on rootType 0. This only nudges the local hand: a tile rises when y is positive
-        // and higher than its current y, and drops back when it is raised and y is negative. Tiles
-        // in other roots are put back to y 0.
+        // rootType 0 only nudges the local hand: a tile rises when y is positive and higher than
+        // its current y, and drops back when it is raised and y is negative. Tiles in other roots
+        // are put back to y 0.
         if (rootType == 0)
         {
             //手牌
@@ -975,8 +957,8 @@ public class SymjCtrl : MonoBehaviour
             var root = go.transform.parent;
             if (root == this.handTileRoots[0].transform)
             {
-                var pos1 = go.transform.localPosition;
-                if ((pos1.y < y && y > 0) || ((pos1.y > 0) && (y < 0)))
+                var pos = go.transform.localPosition;
+                if ((pos.y < y && y > 0) || ((pos.y > 0) && (y < 0)))
                 {
                     go.transform.localPosition = go.transform.localPosition + new Vector3(x, y, z);
                 }
@@ -989,18 +971,17 @@ public class SymjCtrl : MonoBehaviour
             return;
         }
 
-        var root2 = this.GetTileRootTrans(seat, rootType);
-        go.transform.parent = root2;
+        go.transform.parent = this.GetTileRootTrans(seat, rootType);
         TileTransformSetting(goId, seat, rootType);
 
-        if (rootType == 1)
+        if (rootType == (int) TILE_ROOT_TYPE.HAND)
         {
-            var pos1 = go.transform.localPosition;
-            pos1.x = x;
-            pos1.y = 0;
-            pos1.z = z;
-            go.transform.localPosition = pos1;
-            // Comment on y == -1. This lays the tile face down instead of upright.
+            var pos = go.transform.localPosition;
+            pos.x = x;
+            pos.y = 0;
+            pos.z = z;
+            go.transform.localPosition = pos;
+            // y == -1 lays the tile face down instead of upright.
             if (y == -1)
             {
                 go.transform.localEulerAngles = new Vector3(-90, 0, 0);
@@ -1011,9 +992,9 @@ public class SymjCtrl : MonoBehaviour
             }
         }
 
-        // Comment on discards. The pointer marker is hidden and moved over the new discard's x and
-        // z. It stays hidden until ShowPoint.
-        if (rootType == 2)
+        // The pointer marker is hidden and moved over the new discard's x and z. It stays hidden
+        // until ShowPoint.
+        if (rootType == (int) TILE_ROOT_TYPE.DISCARD)
         {
             go.transform.localPosition = new Vector3(x, y, z);
             if (this.point.activeSelf)
@@ -1021,22 +1002,21 @@ public class SymjCtrl : MonoBehaviour
                 this.point.SetActive(false);
             }
 
-            var pos1 = this.point.transform.position;
-            var pos2 = go.transform.position;
-            pos1.x = pos2.x;
-            pos1.z = go.transform.position.z;
-            this.point.transform.position = pos1;
+            var pointPos = this.point.transform.position;
+            pointPos.x = go.transform.position.x;
+            pointPos.z = go.transform.position.z;
+            this.point.transform.position = pointPos;
         }
 
-        if (rootType == 3)
+        if (rootType == (int) TILE_ROOT_TYPE.DOOR)
         {
             if (this.point.activeSelf)
             {
                 this.point.SetActive(false);
             }
 
-            // Comment on door tiles. y is a code for orientation, not a height: -1 turns the tile
-            // sideways, -2 lays it face down, and any other value keeps it face up.
+            // y is a code for orientation, not a height: -1 turns the tile sideways, -2 lays it
+            // face down, and any other value keeps it face up.
             if (y == -1)
             {
                 go.transform.localEulerAngles = new Vector3(-90, -90, 0);
@@ -1056,33 +1036,32 @@ public class SymjCtrl : MonoBehaviour
 
     public Transform GetTileRootTrans(int seat, int rootType)
     {
-        GameObject[] array = null;
+        GameObject[] roots = null;
         switch (rootType)
         {
             case (int) TILE_ROOT_TYPE.HAND:
-                array = handTileRoots;
+                roots = handTileRoots;
                 break;
             case (int) TILE_ROOT_TYPE.DOOR:
-                array = doorRoots;
+                roots = doorRoots;
                 break;
             case (int) TILE_ROOT_TYPE.DISCARD:
-                array = discardRoots;
+                roots = discardRoots;
                 break;
         }
 
-        if (array != null && seat < array.Length)
+        if (roots != null && seat < roots.Length)
         {
-            return array[seat].transform;
+            return roots[seat].transform;
         }
 
         return null;
     }
 
-    public void TileTransformSetting(int id, int index, int rootType)
+    public void TileTransformSetting(int goId, int seat, int rootType)
     {
-        var go = this.GetActiveGameObject(id);
-        // Comment on the UI root. UI tiles are scaled by 800, go on layer 5 and always use the
-        // front material.
+        var go = this.GetActiveGameObject(goId);
+        // UI tiles are scaled by 800, go on layer 5 and always use the front material.
         if (rootType == (int) TILE_ROOT_TYPE.UI)
         {
             go.transform.localScale = Vector3.one * 800f;
@@ -1106,7 +1085,7 @@ public class SymjCtrl : MonoBehaviour
             go.transform.localEulerAngles = new Vector3(-90, 180, 0);
         }
 
-        if (index == 0)
+        if (seat == 0)
         {
             if (rootType == (int) TILE_ROOT_TYPE.HAND)
             {
@@ -1138,20 +1117,20 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on tile values. A tile's value is parsed from its name. A tile spawned with id 0
-    /// keeps its clone name, so it returns 0 and logs an error.
+    /// A tile's value is parsed from its name. A tile spawned with id 0 keeps its clone name, so it
+    /// returns 0 and logs an error.
     /// </summary>
     public int GetTileValue(int goId)
     {
         var go = this.GetActiveGameObject(goId);
-        var name = go.name;
-        var num = 0;
-        if (int.TryParse(name, out num))
+        var tileName = go.name;
+        var value = 0;
+        if (int.TryParse(tileName, out value))
         {
-            return num;
+            return value;
         }
 
-        Debug.LogError("位置的麻将牌值: " + name);
+        Debug.LogError("位置的麻将牌值: " + tileName);
         return 0;
     }
 
@@ -1161,15 +1140,15 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment for this coroutine. empty and insert arrive 1-based and are made 0-based first. Hand
-    /// slot k sits at x = -k * tileWidth, so a smaller x means a higher slot. Example: with
-    /// tileWidth 1, slot 3 is at x = -3.
+    /// empty and insert arrive 1-based and are made 0-based first. Hand slot k sits at x = -k *
+    /// tileWidth, so a smaller x means a higher slot. Example: with tileWidth 1, slot 3 is at x =
+    /// -3.
     /// </summary>
     private IEnumerator InsertTileCoroutine(int seat, int goid, int empty, int insert)
     {
         --empty;
         --insert;
-        var root = this.GetTileRootTrans(seat, 1);
+        var root = this.GetTileRootTrans(seat, (int) TILE_ROOT_TYPE.HAND);
         var last = this.GetActiveGameObject(goid).transform;
         if (seat == 0)
         {
@@ -1251,7 +1230,7 @@ public class SymjCtrl : MonoBehaviour
         }
         else
         {
-            // Comment for other seats. The hand model is moved onto the tile and carries it in its
+            // For other seats, the hand model is moved onto the tile and carries it in its
             // "majiang" bone. It then travels the slot distance along that seat's own axis: +z for
             // seat 1, -x for seat 2, -z for seat 3. Afterwards the tile is re-parented to its hand
             // root at the insert position.
@@ -1264,8 +1243,8 @@ public class SymjCtrl : MonoBehaviour
             var tileRoot = handGo.transform.GetChild(0).Find("majiang");
             if (!tileRoot)
             {
-                // Comment for hand models whose "majiang" node is not a direct child. For those,
-                // the bone path is searched.
+                // For hand models whose "majiang" node is not a direct child, the bone path is
+                // searched.
                 tileRoot = handGo.transform.GetChild(0).GetChild(0).GetChild(0).Find("Bone__Finger21/Bone__Finger22/Bone__Finger23/majiang");
             }
 
@@ -1357,7 +1336,7 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on PullDown. It covers seats 1 to 3 only; the local hand is left as it is.
+    /// Covers seats 1 to 3 only; the local hand is left as it is.
     /// </summary>
     public void PullDown()
     {
@@ -1365,8 +1344,7 @@ public class SymjCtrl : MonoBehaviour
         {
             foreach (Transform child in this.handTileRoots[i].transform)
             {
-                var go = child.gameObject;
-                StartCoroutine(this.PullDownAnimation(go));
+                StartCoroutine(this.PullDownAnimation(child.gameObject));
             }
         }
     }
@@ -1393,8 +1371,8 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on BlueTiles. It matches discard and door tiles by name, which is the tile id, so
-    /// every copy of that value is coloured.
+    /// Matches discard and door tiles by name, which is the tile id, so every copy of that value is
+    /// coloured.
     /// </summary>
     public void BlueTiles(int value, bool blue)
     {
@@ -1460,8 +1438,7 @@ public class SymjCtrl : MonoBehaviour
 
             var position = UITweener.Begin<TweenPosition>(go, 0.3f / m_drawAnimSpeed);
             position.to = go.transform.localPosition;
-            // Comment on the drop animation. The tile drops into place from y 0.1 while
-            // untwisting.
+            // The tile drops into place from y 0.1 while untwisting.
             position.from = new Vector3(position.to.x, 0.1f, position.to.z);
             position.method = UITweener.Method.EaseIn;
         }
@@ -1517,12 +1494,12 @@ public class SymjCtrl : MonoBehaviour
             return;
         }
 
-        this.startTime = 0;
+        this.dragDuration = 0;
         this.curTouchGo = null;
         this.isDrag = false;
 
-        // Comment on UI touches. A touch that hits anything under the UI camera is left to the UI
-        // and does not pick a tile.
+        // A touch that hits anything under the UI camera is left to the UI and does not pick a
+        // tile.
         var ray = this.uiCamera.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit;
         if (Physics.Raycast(ray, out hit))
@@ -1560,10 +1537,10 @@ public class SymjCtrl : MonoBehaviour
         {
             if (this.isDrag)
             {
-                // Comment on throwing a tile. A throw happens when the tile is released above
-                // dragShowDis, or when the drag lasted less than dragTime. The drag time is the
-                // sum of frame deltas over drag events.
-                if (Input.mousePosition.y > this.dragShowDis || this.startTime < this.dragTime)
+                // A throw happens when the tile is released above dragShowDis, or when the drag
+                // lasted less than dragTime. The drag time is the sum of frame deltas over drag
+                // events.
+                if (Input.mousePosition.y > this.dragShowDis || this.dragDuration < this.dragTime)
                 {
                     Util.CallMethod(this.name, "OnThrowTile", this.activeTiles.IndexOf(this.curTouchGo), int.Parse(this.curTouchGo.name), pos);
                 }
@@ -1587,7 +1564,7 @@ public class SymjCtrl : MonoBehaviour
             return;
         }
 
-        this.startTime += this.dtTime;
+        this.dragDuration += this.dtTime;
         if (this.curTouchGo)
         {
             if (!this.isDrag)
@@ -1606,8 +1583,8 @@ public class SymjCtrl : MonoBehaviour
             }
 
             var position = this.easyTouch.mainCam.ScreenToWorldPoint(Input.mousePosition);
-            // Comment on the drag copy. It is offset vertically by dragDeviation and placed at z =
-            // -1. It shows only above dragShowDis.
+            // The drag copy is offset vertically by dragDeviation and placed at z = -1. It shows
+            // only above dragShowDis.
             dragGo.transform.position = new Vector3(position.x, position.y + this.dragDeviation, -1);
 
             if (Input.mousePosition.y > this.dragShowDis)
@@ -1622,8 +1599,8 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on Shuffle. This is a Fisher–Yates shuffle. Random.Range with ints excludes the
-    /// maximum, so n + 1 lets k equal n.
+    /// A Fisher–Yates shuffle. Random.Range with ints excludes the maximum, so n + 1 lets k equal
+    /// n.
     /// </summary>
     public static void Shuffle<T>(IList<T> list)
     {
@@ -1639,8 +1616,7 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Comment on StringToIntArray. It takes comma-separated integers. An empty or non-numeric
-    /// entry makes int.Parse throw.
+    /// Takes comma-separated integers. An empty or non-numeric entry makes int.Parse throw.
     /// </summary>
     public static int[] StringToIntArray(string str)
     {
@@ -1667,8 +1643,7 @@ public class SymjCtrl : MonoBehaviour
             }
         }
 
-        // Comment on debug keys. Keypad plus and minus change Time.timeScale by 1, and keypad 0
-        // restores it.
+        // Keypad plus and minus change Time.timeScale by 1, and keypad 0 restores it.
         if (Input.GetKeyUp(KeyCode.KeypadPlus))
         {
             Time.timeScale++;
@@ -1801,10 +1776,10 @@ public class SymjCtrl : MonoBehaviour
         {
             Util.CallMethod(this.name, "Test", seat, tile);
             var voice= AppFacade.Instance.GetManager<VoiceManager>("VoiceManager");
-            int a;
-            if (int.TryParse(seat, out a))
+            int freq;
+            if (int.TryParse(seat, out freq))
             {
-                voice.SetMicroPhoneFreq(a);
+                voice.SetMicroPhoneFreq(freq);
             }
         }
         GUILayout.EndVertical();

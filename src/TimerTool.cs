@@ -57,10 +57,10 @@ public class TimerTool : MonoBehaviour {
         //计算时间
         float currenttime = Time.time;
         // Frame time uses Time.time, so the timer pauses and scales with Time.timeScale.
-        float per = (currenttime - this.LastTime);
+        float frameTime = (currenttime - this.LastTime);
         this.LastTime = currenttime;
         //计算流逝的时间
-        this.passtime += per;
+        this.passtime += frameTime;
         //检查是否需要调用lua 函数
         if (m_perFramefuntion != null) {
             m_perFramefuntion.Call(this.TimerID, this.GetRemainTime());

@@ -27,17 +27,17 @@ public class UIViewport : MonoBehaviour
     {
         if (topLeft != null && bottomRight != null)
         {
-            Vector3 temp = sourceCamera.WorldToScreenPoint(topLeft.position);
+            Vector3 top = sourceCamera.WorldToScreenPoint(topLeft.position);
             Vector3 bot = sourceCamera.WorldToScreenPoint(bottomRight.position);
 
             // Viewport rect is normalized from the bottom-left, so y and height come from
             // bottomRight. E.g. corners at (100,500) and (300,200) on a 1000x1000 screen give
             // (0.1, 0.2, 0.2, 0.3).
             Rect rect = new Rect(
-                temp.x / Screen.width,
+                top.x / Screen.width,
                 bot.y / Screen.height,
-                (bot.x - temp.x) / Screen.width,
-                (temp.y - bot.y) / Screen.height);
+                (bot.x - top.x) / Screen.width,
+                (top.y - bot.y) / Screen.height);
 
             // Orthographic size scales with the viewport's height fraction.
             float size = fullSize * rect.height;
