@@ -36,17 +36,17 @@ class DebugCmdMgr
         string[] substrings = inputString.Split(new string[] { " " }, StringSplitOptions.None);
 
         //Get all input command args
-        string[] tmpStr = new string[substrings.Length - 1];
-        for (int i = 0; i < tmpStr.Length; i++)
+        string[] cmdArgs = new string[substrings.Length - 1];
+        for (int i = 0; i < cmdArgs.Length; i++)
         {
-            tmpStr[i] = substrings[i + 1];
+            cmdArgs[i] = substrings[i + 1];
         }
 
         //if command exist
         if (_cmdTable.ContainsKey(substrings[0].ToLower()))
         {
             DebugConsole.Instance.Log(inputString, DebugConsole.MessageType.Command);
-            ((DebugCommand)_cmdTable[substrings[0].ToLower()])(tmpStr);
+            ((DebugCommand)_cmdTable[substrings[0].ToLower()])(cmdArgs);
         }
         else
         {
@@ -63,8 +63,7 @@ class DebugCmdMgr
     {
         // Only the first four arguments reach Lua. Any beyond those are dropped, and missing ones
         // are passed as null.
-        var arg0 = args.Length <= 0 ? null : (args[0]);
-        LuaFramework.Util.CallMethod("DebugCmdMgr", arg0, args.Length <= 1 ? null : (args[1]), args.Length <= 2 ? null : (args[2]), args.Length <= 3 ? null : (args[3]));
+        LuaFramework.Util.CallMethod("DebugCmdMgr", args.Length <= 0 ? null : (args[0]), args.Length <= 1 ? null : (args[1]), args.Length <= 2 ? null : (args[2]), args.Length <= 3 ? null : (args[3]));
     }
 
     public void Clear(params string[] args)

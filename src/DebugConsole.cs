@@ -460,24 +460,21 @@ class DebugConsole : MonoBehaviour
     {
         if (_instance != null)
         {
-            Message newLogMsg = new Message(messageText, stackTrace, MessageType.Log);
-            _instance.AddLogMessage(newLogMsg);
+            _instance.AddLogMessage(new Message(messageText, stackTrace, MessageType.Log));
         }
     }
     public static void LogWarning(string messageText, string stackTrace = "")
     {
         if(_instance != null)
         {
-            Message newLogMsg = new Message(messageText, stackTrace, MessageType.Warning);
-            _instance.AddLogMessage(newLogMsg);
+            _instance.AddLogMessage(new Message(messageText, stackTrace, MessageType.Warning));
         }
     }
     public static void LogError(string messageText, string stackTrace = "")
     {
         if (_instance != null)
         {
-            Message newLogMsg = new Message(messageText, stackTrace, MessageType.Error);
-            _instance.AddLogMessage(newLogMsg);
+            _instance.AddLogMessage(new Message(messageText, stackTrace, MessageType.Error));
         }
     }
 
@@ -486,8 +483,7 @@ class DebugConsole : MonoBehaviour
     /// </summary>
     public void Log(string messageText, MessageType messageType)
     {
-        Message newLogMsg = new Message(messageText, string.Empty, messageType);
-        AddLogMessage(newLogMsg);
+        AddLogMessage(new Message(messageText, string.Empty, messageType));
     }
 
     void OnDisable()
@@ -516,8 +512,7 @@ class DebugConsole : MonoBehaviour
                 messageType = MessageType.Warning;
                 break;
         }
-        Message newLogMsg = new Message(logString, stackTrace, messageType);
-        AddLogMessage(newLogMsg);
+        AddLogMessage(new Message(logString, stackTrace, messageType));
     }
 
     void WriteLogFile(string str)

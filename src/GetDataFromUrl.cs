@@ -20,9 +20,9 @@ public class GetDataFromUrl : MonoBehaviour {
     {
         WWW www = new WWW(url);
         yield return www;
-        string re = www.text;
+        string response = www.text;
         LuaInterface.LuaFunction func = (LuaInterface.LuaFunction)luafuc;
-        func.Call(re);
+        func.Call(response);
         yield break;
     }
 
@@ -38,10 +38,10 @@ public class GetDataFromUrl : MonoBehaviour {
     {
         WWW www = new WWW(url);
         yield return www;
-        string re = www.text;
+        string response = www.text;
         if (callback != null)
         {
-            callback(re);
+            callback(response);
         }
         yield break;
     }

@@ -99,9 +99,7 @@ public class InterFace : MonoBehaviour
 
     public string GetIPv6(string mHost, string mPort)
     {
-        string mHostResult = mHost + "&&ipv4";
-
-        return mHostResult;
+        return mHost + "&&ipv4";
     }
 
     public void needRoomId(LuaFunction callback)
@@ -356,10 +354,10 @@ public class InterFace : MonoBehaviour
     public void LoginErro(string erroType)
     {
         Debug.Log("登录错误-------------" + erroType);
-        int t = int.Parse(erroType);
+        int errorCode = int.Parse(erroType);
         if (m_loginErroCallback != null)
         {
-            m_loginErroCallback.Call(t);
+            m_loginErroCallback.Call(errorCode);
         }
     }
 
@@ -482,9 +480,9 @@ public class InterFace : MonoBehaviour
         yield return new WaitForEndOfFrame();
 
 
-        Texture2D texture1 = new Texture2D((int)rect.width, (int)rect.height, TextureFormat.RGB24, false);
-        texture1.ReadPixels(rect, 0, 0);
-        texture1.Apply();
+        Texture2D texture = new Texture2D((int)rect.width, (int)rect.height, TextureFormat.RGB24, false);
+        texture.ReadPixels(rect, 0, 0);
+        texture.Apply();
 
         if (picTaked != null)
         {
@@ -492,8 +490,8 @@ public class InterFace : MonoBehaviour
         }
         yield return 0;
 
-        byte[] bytes = texture1.EncodeToPNG();
-        Destroy(texture1);
+        byte[] bytes = texture.EncodeToPNG();
+        Destroy(texture);
         File.WriteAllBytes(sspath, bytes);
         Debug.Log("Screenshot saved: " + sspath);
 
@@ -816,11 +814,11 @@ public class InterFace : MonoBehaviour
                  Input.location.lastData.timestamp);
 
         JsonData data = new JsonData();
-        data["latitude"] = (double)Input.location.lastData.latitude;
-        data["longitude"] = (double)Input.location.lastData.longitude;
-        data["altitude"] = (double)Input.location.lastData.altitude;
-        data["horizontalAccuracy"] = (double)Input.location.lastData.horizontalAccuracy;
-        data["verticalAccuracy"] = (double)Input.location.lastData.verticalAccuracy;
+        data["latitude"] = Input.location.lastData.latitude;
+        data["longitude"] = Input.location.lastData.longitude;
+        data["altitude"] = Input.location.lastData.altitude;
+        data["horizontalAccuracy"] = Input.location.lastData.horizontalAccuracy;
+        data["verticalAccuracy"] = Input.location.lastData.verticalAccuracy;
         data["timestamp"] = (int)Input.location.lastData.timestamp;
 
         string json = data.ToJson();
