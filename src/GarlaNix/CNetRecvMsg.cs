@@ -20,8 +20,7 @@ namespace GarlaNix
             // Rewinds first so repeated calls each decode from the start. m_DataMsg must be set,
             // which the builder does only while a handler runs.
             m_DataMsg.Position = 0;
-            T obj = Serializer.Deserialize<T>(m_DataMsg);
-            return obj;
+            return Serializer.Deserialize<T>(m_DataMsg);
         }
 
     }

@@ -110,13 +110,12 @@ namespace LuaFramework
         {
             // Right shift on int copies the sign bit, and the masks drop those copies. Example:
             // 0x80000001 becomes 0x01000080.
-            int result = (int)(
+            return (int)(
                 ((value >> 24) & 0x000000FF) |
                 ((value >> 8 ) & 0x0000FF00) |
                 ((value << 8 ) & 0x00FF0000) |
                 ((value << 24) & 0xFF000000)
                 );
-            return result;
         }
         private static long swapByteOrder(long value)
         {
@@ -143,11 +142,10 @@ namespace LuaFramework
 
         private static uint swapByteOrder(uint value)
         {
-            uint result = (value >> 24 & 0x000000FF) |
+            return (value >> 24 & 0x000000FF) |
                 (value >> 8 & 0x0000FF00) |
                 (value << 8 & 0x00FF0000) |
                 (value << 24 & 0xFF000000);
-            return result; 
         }
 
         private static double swapByteOrder(double value)

@@ -125,10 +125,10 @@ namespace LuaFramework
             m_LinkMap.Add(key, serverInfo);
             m_NetWorkList.Add(key, new CNetWorkGlobal());
             //建立分发对象
-            CGameHandleMessage temp = new CGameHandleMessage();
-            m_Logic.Add(key, temp);
-            m_NetWorkList[key].RegisterHandleMessageClient(temp);
-            temp.InitData(key, filename, classname, functionname, GetMessage);
+            CGameHandleMessage logic = new CGameHandleMessage();
+            m_Logic.Add(key, logic);
+            m_NetWorkList[key].RegisterHandleMessageClient(logic);
+            logic.InitData(key, filename, classname, functionname, GetMessage);
             m_NetWorkList[key].RegisterNetWorkStateLister(NetWorkStateCallBack);
             // A true result only means the attempt started; the server counts as connected when
             // ConnectSuccessMsg arrives within DefaultConnectTimeout.
@@ -156,7 +156,7 @@ namespace LuaFramework
         {
             if (m_NetWorkList.ContainsKey(ID))
             {
-                CNetWorkGlobal temp = m_NetWorkList[ID];
+                CNetWorkGlobal netWork = m_NetWorkList[ID];
                 m_NetWorkList.Remove(ID);
                 if (m_LinkMap.ContainsKey(ID))
                 {
@@ -199,9 +199,9 @@ namespace LuaFramework
                 }
 
 
-                if (temp != null)
+                if (netWork != null)
                 {
-                    temp.DisConnect();
+                    netWork.DisConnect();
                 }
                 
             }
@@ -223,18 +223,17 @@ namespace LuaFramework
                 // this server, a new send is not tracked.
                 if ((waitMsgIDList != null) && (waitMsgIDList.Length > 0) && !WaitMsgList.ContainsKey(key))
                 {
-                    WaitMsgData temp = new WaitMsgData();
-                    temp.ServerID = key;
-                    temp.SendMsgID = msgID;
+                    WaitMsgData waitData = new WaitMsgData();
+                    waitData.ServerID = key;
+                    waitData.SendMsgID = msgID;
                     for (int i = 0; i < waitMsgIDList.Length; i++)
                     {
                         // Lua values arrive as object; Convert.ToInt32 accepts any boxed numeric
                         // type.
-                        int tempID = System.Convert.ToInt32(waitMsgIDList[i]);
-                        temp.WaitMsgIDList.Add(tempID);
+                        waitData.WaitMsgIDList.Add(System.Convert.ToInt32(waitMsgIDList[i]));
                     }
-                    temp.SendTime = Time.realtimeSinceStartup;
-                    WaitMsgList.Add(key, temp);
+                    waitData.SendTime = Time.realtimeSinceStartup;
+                    WaitMsgList.Add(key, waitData);
                 }
 
                 if (m_LinkMap.ContainsKey(key) && msgID != CheckLoseC2SMsgID)
@@ -307,8 +306,8 @@ namespace LuaFramework
 
             if (WaitMsgList.ContainsKey(key))
             {
-                WaitMsgData temp = WaitMsgList[key];
-                if (temp.WaitMsgIDList.Contains(msgID))
+                WaitMsgData waitData = WaitMsgList[key];
+                if (waitData.WaitMsgIDList.Contains(msgID))
                 {
                     WaitMsgList.Remove(key);
                     if (WaitMsgList.Count == 0)
@@ -340,18 +339,18 @@ namespace LuaFramework
                 int key = keyArr[i];
                 if (m_LinkMap.ContainsKey(key))
                 {
-                    ServerInfo temp = m_LinkMap[key];
-                    if ((temp.Ip == ip) && (temp.Port == port))
+                    ServerInfo serverInfo = m_LinkMap[key];
+                    if ((serverInfo.Ip == ip) && (serverInfo.Port == port))
                     {
                         if (a_eState == GarlaNix.EClientNetWorkState.E_CNWS_ON_CONNECTED_FAILED)
                         {
-                            DebugConsole.Log("服务器" + temp.ServerId + "连接失败,尝试等待重新连接");
-                            AddWaitReconnectServer(temp.ServerId);
+                            DebugConsole.Log("服务器" + serverInfo.ServerId + "连接失败,尝试等待重新连接");
+                            AddWaitReconnectServer(serverInfo.ServerId);
                         }
                         else if (a_eState == GarlaNix.EClientNetWorkState.E_CNWS_ON_DISCONNECTED)
                         {
-                            DebugConsole.Log("服务器" + temp.ServerId + "断开连接,尝试等待重新连接");
-                            AddWaitReconnectServer(temp.ServerId);
+                            DebugConsole.Log("服务器" + serverInfo.ServerId + "断开连接,尝试等待重新连接");
+                            AddWaitReconnectServer(serverInfo.ServerId);
                         }
                     }
                 }
@@ -420,11 +419,11 @@ namespace LuaFramework
 
             if (NowReconnectServers.Count > 0)
             {
-                int[] tempArr = new int[NowReconnectServers.Count];
-                NowReconnectServers.Keys.CopyTo(tempArr, 0);
-                for (int i = 0; i < tempArr.Length; i++)
+                int[] keyArr = new int[NowReconnectServers.Count];
+                NowReconnectServers.Keys.CopyTo(keyArr, 0);
+                for (int i = 0; i < keyArr.Length; i++)
                 {
-                    int key = tempArr[i];
+                    int key = keyArr[i];
                     
                     // The whole cycle fails 30 s after it began, however many attempts were made.
                     if (Time.realtimeSinceStartup - NowReconnectServers[key] >= DefaultReconnectTimeout)
@@ -437,11 +436,11 @@ namespace LuaFramework
 
             if (WaitConnectServers.Count > 0)
             {
-                int[] tempArr = new int[WaitConnectServers.Count];
-                WaitConnectServers.Keys.CopyTo(tempArr, 0);
-                for (int i = 0; i < tempArr.Length; i++)
+                int[] keyArr = new int[WaitConnectServers.Count];
+                WaitConnectServers.Keys.CopyTo(keyArr, 0);
+                for (int i = 0; i < keyArr.Length; i++)
                 {
-                    int key = tempArr[i];
+                    int key = keyArr[i];
                     // A first connect must see ConnectSuccessMsg within 2 s or it moves to the
                     // reconnect path.
                     if (Time.realtimeSinceStartup - WaitConnectServers[key] >= DefaultConnectTimeout)
@@ -463,12 +462,12 @@ namespace LuaFramework
                     {
                         continue;
                     }
-                    WaitMsgData temp = WaitMsgList[keyArr[i]];
+                    WaitMsgData waitData = WaitMsgList[keyArr[i]];
                     // A reply timeout on any server clears all pending waits and queues that
                     // server for reconnection.
-                    if (Time.realtimeSinceStartup - temp.SendTime >= DefaultTimeout)
+                    if (Time.realtimeSinceStartup - waitData.SendTime >= DefaultTimeout)
                     {
-                        int serverID = temp.ServerID;
+                        int serverID = waitData.ServerID;
                         WaitMsgList.Clear();
                         if (m_NetWorkList.ContainsKey(serverID))
                         {

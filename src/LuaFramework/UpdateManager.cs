@@ -102,7 +102,7 @@ namespace LuaFramework
 
         private VersionInfo GetLocalVersion()
         {
-            VersionInfo _localVersion = new VersionInfo();
+            VersionInfo localVersion = new VersionInfo();
             string localPath = Util.DataPath + "version.txt";
             if (File.Exists(localPath))
             {
@@ -110,10 +110,10 @@ namespace LuaFramework
                 if (strs != null && strs.Length > 0)
                 {
                     string vStr = strs[0].Replace("version|", string.Empty);
-                    _localVersion = StringToVersion(vStr);
+                    localVersion = StringToVersion(vStr);
                 }
             }
-            return _localVersion;
+            return localVersion;
         }
 
         public void CheckExtractResource(OnResInitedCallback callback)
@@ -152,8 +152,7 @@ namespace LuaFramework
             {
                 if (newFiles[i].Contains("lua/"))
                 {
-                    string stringToJson = luafilesData[newFiles[i]].ToString();
-                    string[] luaPath = JsonMapper.ToObject<string[]>(stringToJson);
+                    string[] luaPath = JsonMapper.ToObject<string[]>(luafilesData[newFiles[i]].ToString());
                     for (int j = 0; j < luaPath.Length; j++)
                     {
                         luaList.Add(luaPath[j]);
@@ -346,7 +345,7 @@ namespace LuaFramework
             yield return www;
             if (www.error != null)
             {
-                Debug.Log(www.error.ToString());
+                Debug.Log(www.error);
                 if (CloseAppEvent != null)
                 {
                     CloseAppEvent("检查更新失败");
@@ -564,8 +563,8 @@ namespace LuaFramework
                         Dictionary<string, List<TLMd5File>>.Enumerator enumerator = version_filelist.GetEnumerator();
                         while (enumerator.MoveNext())
                         {
-                            KeyValuePair<string, List<TLMd5File>> list = enumerator.Current;
-                            Util.Log("开始下载版本"+list.Key);
+                            KeyValuePair<string, List<TLMd5File>> versionFiles = enumerator.Current;
+                            Util.Log("开始下载版本"+versionFiles.Key);
 
                             int nowNum = 0;
                             if (UpdateBarEvent != null)
@@ -577,32 +576,32 @@ namespace LuaFramework
 
                                 UpdateBarEvent(m_info);
                             }
-                            for (int i = 0; i < list.Value.Count; i++)
+                            for (int i = 0; i < versionFiles.Value.Count; i++)
                             {
                                 nowNum++;
-                                string localfile = (Util.DataPath + list.Value[i].filename).Trim();
+                                string localfile = (Util.DataPath + versionFiles.Value[i].filename).Trim();
                                 if (!IsUnderDataPath(localfile))
                                 {
-                                    OnUpdateFailed(list.Value[i].filename);
+                                    OnUpdateFailed(versionFiles.Value[i].filename);
                                     yield break;
                                 }
-                                newFiles.Add(list.Value[i].filename);
+                                newFiles.Add(versionFiles.Value[i].filename);
                                 string path = Path.GetDirectoryName(localfile);
 
                                 if (!Directory.Exists(path))
                                 {
                                     Directory.CreateDirectory(path);
                                 }
-                                string fileUrl = Util.WebUrl + list.Value[i].filename + "?v=" + random;
+                                string fileUrl = Util.WebUrl + versionFiles.Value[i].filename + "?v=" + random;
                                 bool canUpdate = !File.Exists(localfile);
                                 if (!canUpdate)
                                 {
-                                    string remoteMd5 = list.Value[i].md5.Trim();
-                                    if (localFilesMd5.ContainsKey(list.Value[i].filename))
+                                    string remoteMd5 = versionFiles.Value[i].md5.Trim();
+                                    if (localFilesMd5.ContainsKey(versionFiles.Value[i].filename))
                                     {
-                                        string localMd5 = localFilesMd5[list.Value[i].filename];
+                                        string localMd5 = localFilesMd5[versionFiles.Value[i].filename];
 
-                                        canUpdate = !((list.Value[i].filename + "|" + remoteMd5).Equals(localMd5));
+                                        canUpdate = !((versionFiles.Value[i].filename + "|" + remoteMd5).Equals(localMd5));
                                     }
                                     else
                                     {
@@ -632,7 +631,7 @@ namespace LuaFramework
                                         if (UpdateBarEvent != null)
                                         {
                                             UpdateBarInfo info = new UpdateBarInfo();
-                                            info.barValue = GetDownloadPercentage(nowNum, list.Value.Count, m_dowmloadPerc);
+                                            info.barValue = GetDownloadPercentage(nowNum, versionFiles.Value.Count, m_dowmloadPerc);
                                             info.promptValue = m_info.promptValue + " " + m_downloadV;
                                             info.isDownload = true;
 
@@ -640,7 +639,7 @@ namespace LuaFramework
                                         }
                                         yield return new WaitForEndOfFrame();
                                     }
-                                    localFilesMd5[list.Value[i].filename] = list.Value[i].filename + "|" + list.Value[i].md5.Trim();
+                                    localFilesMd5[versionFiles.Value[i].filename] = versionFiles.Value[i].filename + "|" + versionFiles.Value[i].md5.Trim();
                                     string[] localFiles = new string[localFilesMd5.Count];
                                     localFilesMd5.Values.CopyTo(localFiles, 0);
 
@@ -652,15 +651,15 @@ namespace LuaFramework
                                 if (UpdateBarEvent != null)
                                 {
                                     m_info = new UpdateBarInfo();
-                                    m_info.barValue = GetDownloadPercentage(nowNum + 1, list.Value.Count, m_dowmloadPerc);
+                                    m_info.barValue = GetDownloadPercentage(nowNum + 1, versionFiles.Value.Count, m_dowmloadPerc);
                                     m_info.promptValue = "下载速度：";
                                     m_info.isDownload = true;
 
                                     UpdateBarEvent(m_info);
                                 }
                             }
-                            string[] versionkey = new string[1] { "version|" + list.Key };
-                            NowVersion = list.Key;
+                            string[] versionkey = new string[1] { "version|" + versionFiles.Key };
+                            NowVersion = versionFiles.Key;
                             File.WriteAllLines(Util.DataPath + "version.txt", versionkey);
                             yield return new WaitForEndOfFrame();
                         }
@@ -722,7 +721,7 @@ namespace LuaFramework
 	        {
                 return (nowNum - 1.000f) / allNum;
 	        }
-            return ((nowNum - 1.000f) / allNum) + ((nowPer * 1f) / allNum);
+            return ((nowNum - 1.000f) / allNum) + (nowPer / allNum);
 	    }
 
         void OnUpdateFinish()
