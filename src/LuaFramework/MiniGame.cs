@@ -18,9 +18,9 @@ namespace LuaFramework
             shenhe = transform.Find("Camera/ShenHe").gameObject;
             slider = shenhe.transform.Find("slider").GetComponent<UISlider>();
             Debug.LogError("是否进游戏sdfsdsdfsd：");
-            bool CanInGame = AppFacade.Instance.GetManager<GameManager>("GameManager").CanInGame;
-            Debug.LogError("是否进游戏："+CanInGame);
-            if (!CanInGame)
+            bool canInGame = AppFacade.Instance.GetManager<GameManager>("GameManager").CanInGame;
+            Debug.LogError("是否进游戏："+canInGame);
+            if (!canInGame)
             {
                 ShowShenHe();
             }

@@ -27,7 +27,7 @@ namespace LuaFramework
                 else
                 {
                     GameObject prefab = Util.LoadPrefab(prefabName);
-                    obj = GameObject.Instantiate(prefab) as GameObject;
+                    obj = GameObject.Instantiate(prefab);
                     obj.AddComponent<MiniGame>();
                     obj.name = prefabName;
                 }

@@ -109,12 +109,12 @@ namespace LuaFramework
         /// <summary>
         /// Shows (or hides) a created panel.
         /// </summary>
-        public void OpenUI(string name, bool b)
+        public void OpenUI(string name, bool show)
         {
             GameObject panel = Panel(name);
             if (panel != null)
             {
-                panel.SetActive(b);
+                panel.SetActive(show);
             }
         }
 

@@ -37,14 +37,14 @@ namespace LuaFramework {
             // first finishes, DownOver reports the second URL.
             downLoadUrl = url;
             downLoadSoundCallBack = func;
-            AndroidJavaClass jcLogin = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            if (jcLogin == null)
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            if (unityPlayer == null)
             {
                 Debug.Log("DoLogin unityPlayer is null");
                 return;
             }
 
-            AndroidJavaObject curActivity = jcLogin.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaObject curActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             if (curActivity == null)
             {
                 Debug.Log("DoLogin curActivity is null");
@@ -58,14 +58,14 @@ namespace LuaFramework {
         /// </summary>
         public void StopRecord()
         {
-            AndroidJavaClass jcLogin = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            if (jcLogin == null)
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            if (unityPlayer == null)
             {
                 Debug.Log("DoLogin unityPlayer is null");
                 return;
             }
 
-            AndroidJavaObject curActivity = jcLogin.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaObject curActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             if (curActivity == null)
             {
                 Debug.Log("DoLogin curActivity is null");
@@ -105,14 +105,14 @@ namespace LuaFramework {
             UpLoadSoundCallBack = fun;
 
             Debug.Log("通知麦克设备开始录音");
-            AndroidJavaClass jcLogin = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            if (jcLogin == null)
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            if (unityPlayer == null)
             {
                 Debug.Log("DoLogin unityPlayer is null");
                 return;
             }
 
-            AndroidJavaObject curActivity = jcLogin.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaObject curActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             if (curActivity == null)
             {
                 Debug.Log("DoLogin curActivity is null");
@@ -131,14 +131,14 @@ namespace LuaFramework {
 
         public void CancelRecord()
         {
-            AndroidJavaClass jcLogin = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            if (jcLogin == null)
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            if (unityPlayer == null)
             {
                 Debug.Log("DoLogin unityPlayer is null");
                 return;
             }
 
-            AndroidJavaObject curActivity = jcLogin.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaObject curActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             if (curActivity == null)
             {
                 Debug.Log("DoLogin curActivity is null");
