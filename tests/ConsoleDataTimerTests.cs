@@ -4,7 +4,7 @@ using LuaFramework;
 using UnityEngine;
 using Xunit;
 
-// The debug console (J13), local data and web requests for Lua (J14) and timers for Lua (J15).
+// The debug console, local data and web requests for Lua and timers for Lua.
 public class ConsoleDataTimerTests
 {
     // A started game, its Lua state up.
@@ -17,8 +17,8 @@ public class ConsoleDataTimerTests
 
     static List<DebugConsole.Message> Messages()
     {
-        FieldInfo list = typeof(DebugConsole).GetField("_messageList", BindingFlags.NonPublic | BindingFlags.Instance);
-        return (List<DebugConsole.Message>)list.GetValue(DebugConsole.Instance);
+        FieldInfo field = typeof(DebugConsole).GetField("_messageList", BindingFlags.NonPublic | BindingFlags.Instance);
+        return (List<DebugConsole.Message>)field.GetValue(DebugConsole.Instance);
     }
 
     static Color ColourOf(string text)

@@ -5,7 +5,7 @@ using LuaFramework;
 using UnityEngine;
 using Xunit;
 
-// The platform bridge (J16, InterFace from Lua) and voice chat (J17, VoiceManager): calls reach the
+// The platform bridge (InterFace from Lua) and voice chat (VoiceManager): calls reach the
 // phone stand-in, the phone's answers come back through the receiving C# methods, and the platform's
 // web API is the stand-in server with the tests/data/platform answers.
 public class InterFaceTests

@@ -4,7 +4,8 @@ using LuaFramework;
 using LuaInterface;
 using Xunit;
 
-// J8 and J11 from Lua: the bindings registered by LuaBinder, called from scripts in the game's Lua state.
+// The DDZ rules and the debug tool from Lua: the bindings registered by LuaBinder, called from
+// scripts in the game's Lua state.
 public class LuaTests : IDisposable
 {
     readonly GameHost host = new GameHost();

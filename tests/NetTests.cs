@@ -5,7 +5,7 @@ using LuaFramework;
 using UnityEngine;
 using Xunit;
 
-// Server connections for Lua (J9) and their upkeep (J10), run from Lua chunks in the running game's
+// Server connections for Lua and their upkeep, run from Lua chunks in the running game's
 // Lua state against the in-process stand-in server; the frame loop is stepped here.
 public class NetTests
 {

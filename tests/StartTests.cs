@@ -5,8 +5,8 @@ using LuaFramework;
 using UnityEngine;
 using Xunit;
 
-// The start (J1), first-launch extraction (J2), the login-server address (J4), the mini game and
-// entering the game (J6), and the server config's error paths.
+// The start, first-launch extraction, the login-server address, the mini game and entering the
+// game, and the server config's error paths.
 public class StartTests
 {
     static string PanelText()

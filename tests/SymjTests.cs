@@ -6,7 +6,7 @@ using LuaFramework;
 using UnityEngine;
 using Xunit;
 
-// The mahjong table (J12): SymjCtrl in a scene built the way the table's Unity scene holds it,
+// The mahjong table: SymjCtrl in a scene built the way the table's Unity scene holds it,
 // driven from Lua through its binding with the frame loop stepped. The table's Lua module (named
 // after the GameObject, "Mahjong") logs each call SymjCtrl makes to it.
 public class SymjTests : IDisposable

@@ -5,8 +5,7 @@ using LuaFramework;
 using UnityEngine;
 using Xunit;
 
-// Util (J20) and the DDZ rules (J11) from Lua, scenes (J18), panels (J19), the emoji label (J21),
-// button sounds (J22), camera and UI helpers (J23).
+// Util from Lua, scenes, panels, the emoji label, button sounds, camera and UI helpers.
 public class UiTests
 {
     // A started game with tests/data/ui (views, bundles, Lua files) added to its data folder.

@@ -8,7 +8,7 @@ using LuaInterface;
 using UnityEngine;
 using Xunit;
 
-// The update check and download (J3), the update screen (J5), relogin (J7) and the UpdateManager
+// The update check and download, the update screen, relogin and the UpdateManager
 // binding, against the stand-in server with tests/data/update: a server config at 1.0.2 and its
 // update files under res/.
 public class UpdateTests

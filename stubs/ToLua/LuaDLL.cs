@@ -39,7 +39,7 @@ namespace LuaInterface
 
         public static LuaTypes lua_type(IntPtr L, int idx)
         {
-            return (LuaTypes)(int)Lua.FromIntPtr(L).Type(idx);
+            return (LuaTypes)Lua.FromIntPtr(L).Type(idx);
         }
 
         public static double lua_tonumber(IntPtr L, int idx)
