@@ -1140,9 +1140,9 @@ public class SymjCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// empty and insert arrive 1-based and are made 0-based first. Hand slot k sits at x = -k *
-    /// tileWidth, so a smaller x means a higher slot. Example: with tileWidth 1, slot 3 is at x =
-    /// -3.
+    /// empty and insert arrive 1-based and are made 0-based first. Hand slot k sits at
+    /// x = -k * tileWidth, so a smaller x means a higher slot. Example: with tileWidth 1, slot 3 is
+    /// at x = -3.
     /// </summary>
     private IEnumerator InsertTileCoroutine(int seat, int goid, int empty, int insert)
     {
